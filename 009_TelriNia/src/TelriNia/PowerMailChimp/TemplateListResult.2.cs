@@ -19,5 +19,9 @@ namespace TelriNia.PowerMailChimp
 
         private TemplateListInfo _templateInfo;
         public TemplateListInfo TempInfo { get { return _templateInfo; } set { _templateInfo = value; } }
+
+        public List<TemplateListInfo> UserTemplates { get; set; }
+        public List<TemplateListInfo> GalleryTemplates { get; set; }
+        public List<TemplateListInfo> BaseTemplates { get; set; }
     }
 }
