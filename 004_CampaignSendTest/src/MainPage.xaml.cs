@@ -94,8 +94,7 @@ namespace CampaignSendTest
                 {
                     string error = "No organization records returned";
                     string errMsg = BuildErrorMessage(error);
-                    Dispatcher.BeginInvoke(() => ShowMessage(errMsg, false));
-                    btnSendTest.Visibility = System.Windows.Visibility.Collapsed;
+                    Dispatcher.BeginInvoke(() => { ShowMessage(errMsg, false); btnSendTest.Visibility = System.Windows.Visibility.Collapsed; });
                     return;
                 }
 
@@ -119,8 +118,7 @@ namespace CampaignSendTest
                 {
                     string error = "No organization records returned";
                     string errMsg = BuildErrorMessage(error);
-                    Dispatcher.BeginInvoke(() => ShowMessage(errMsg, false));
-                    btnSendTest.Visibility = System.Windows.Visibility.Collapsed;
+                    Dispatcher.BeginInvoke(() => { ShowMessage(errMsg, false); btnSendTest.Visibility = System.Windows.Visibility.Collapsed; });
                     return;
                 }                
                 
@@ -178,8 +176,7 @@ namespace CampaignSendTest
             else
             {
                 string errMsg = BuildErrorMessage(e.Error);
-                Dispatcher.BeginInvoke(() => ShowMessage(errMsg, false));
-                btnSendTest.Visibility = System.Windows.Visibility.Collapsed;
+                Dispatcher.BeginInvoke(() => { ShowMessage(errMsg, false); btnSendTest.Visibility = System.Windows.Visibility.Collapsed; });
             }
 
         }
@@ -193,6 +190,10 @@ namespace CampaignSendTest
                 m_CampaignStatistics = e.Data[0];
 
                 LoadTest(OrgName);
+            }
+            else
+            {
+                ShowMessage(BuildErrorMessage("No MailChimp campaign found for this campaign id."), false);
             }
         }
 
@@ -353,7 +354,7 @@ namespace CampaignSendTest
                 {
                     string errMsg = "Unexpected issue.  Unsuccessful unscheduling of your email.  " + e.Message;
                     string error = BuildErrorMessage(errMsg);
-                    ShowMessage(error, false);
+                    Dispatcher.BeginInvoke(() => ShowMessage(error, false));
                     return;
                 }
             }
@@ -362,7 +363,7 @@ namespace CampaignSendTest
                 // e.Message is used here because the handler was given no exception variable.
                 string errMsg = "Unexpected issue.  Unsuccessful unscheduling of your email.  " + e.Message;
                 string error = BuildErrorMessage(errMsg);
-                ShowMessage(error, false);
+                Dispatcher.BeginInvoke(() => ShowMessage(error, false));
             }
         }
 
@@ -424,9 +425,18 @@ namespace CampaignSendTest
                 else
                 {
                     m_bSent = false;
-                    string errMsg = "Unexpected issue.  Unsuccessful unscheduling of your email.  " +
+                    string errMsg = "Unexpected issue.  Unsuccessful sending of your test email.  " +
                                 e.Message;
                     ShowMessage(errMsg, false);
+                    // A campaign unscheduled for the test is put back at its old send time; only a
+                    // failure to do so adds to the message.
+                    if (m_bUnscheduled == true)
+                    {
+                        m_bUnscheduled = false;
+                        m_MailChimpConnector = new PowerMailChimp(OrgName.ToString(), m_sScheme);
+                        Dispatcher.BeginInvoke(() => m_MailChimpConnector.CampaignSchedule(APIKey, m_strOldScheduleTime, string.Empty));
+                        m_MailChimpConnector.evtListCampaignSchedule += (r) => { if (r.Success != true) Dispatcher.BeginInvoke(() => ShowMessage(errMsg + "\r\nUnsuccessful scheduling of your email again.  " + r.Message, false)); };
+                    }
                 }
             }
             catch (Exception ex)
