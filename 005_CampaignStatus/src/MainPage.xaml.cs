@@ -167,10 +167,10 @@ namespace CampaignStatus
                 // status holds the Status of the last item in Data; it stays empty when the list
                 // is null, Total is zero or Data is empty, so those cases fall through to the
                 // generic "Unable to Fetch" message.
-                if (status.Trim().ToLower().Equals("draft"))
+                if (status.Trim().ToLower().Equals(Campaign_Status.save.ToString()))
                 {
-                    // A draft campaign has no report yet, so the host's CloseButton is called
-                    // before the explanation is shown.
+                    // A draft campaign (status save) has no report yet, so the host's CloseButton
+                    // is called before the explanation is shown.
                     this.Dispatcher.BeginInvoke(() => CloseModalPopup());
                     this.Dispatcher.BeginInvoke(() => ShowErrorMsgForDraftMail());
                     this.Dispatcher.BeginInvoke(() => LoadingBar.Visibility = Visibility.Collapsed);
@@ -228,7 +228,7 @@ namespace CampaignStatus
 
         private void ShowErrorMsgForDraftMail()
         {
-            StatusLabel.Content = "The reportr for this campaign does not exist on mailchimp since the email has not been sent yet";
+            StatusLabel.Content = "The report for this campaign does not exist on mailchimp since the email has not been sent yet";
         }
 
     }
