@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Controls;
+
+namespace TelriNia.Dynamix.CRM.UserControls
+{
+    /// <summary>
+    /// The data grid the pages place (006, 008, 013): the SDK DataGrid under the library's name.
+    /// </summary>
+    public class PODataGrid : DataGrid
+    {
+        public PODataGrid()
+        {
+        }
+    }
+}
