@@ -12,7 +12,7 @@ using System.Windows.Shapes;
 using CampaignSchedule.CrmSdk;
 using System.Windows.Browser;
 using TelriNia.PowerMailChimp.SL;
-using CampaignSchedule.MCIntegrationService;
+using MarketingListSynchronize.MCIntegrationService;
 using System.Windows.Controls.Primitives;
 using System.Text;
 using System.IO;
@@ -776,7 +776,7 @@ namespace CampaignSchedule
                 CurrentTimeOffSet();
 
                 DateTime dtSchedule = Schedule.Value;
-                MCIntegrationService.MCIntegrationClient service = new MCIntegrationService.MCIntegrationClient(binding, endpoint);
+                MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.CheckCRMConnectionCompleted += new EventHandler<CheckCRMConnectionCompletedEventArgs>(mcIntegrationService_CheckCRMConnectionCompleted);
                 // The list of Guids goes only as the argument. Its overload passes no user state,
                 // yet the completion handler reads e.UserState as that list.
@@ -826,7 +826,7 @@ namespace CampaignSchedule
                 CurrentTimeOffSet();
                 DateTime Schedule1 = Schedule.Value;
                 ObservableCollection<Guid> observableGuid = new ObservableCollection<Guid>(lstGuid.ToList());
-                MCIntegrationService.MCIntegrationClient service = new MCIntegrationService.MCIntegrationClient(binding, endpoint);
+                MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.SynchronizeAndScheduleCampaignCompleted += new EventHandler<SynchronizeAndScheduleCampaignCompletedEventArgs>(mcIntegrationService_SynchronizeAndScheduleCampaignCompleted);
                 // The same UTC Schedule value is passed for both date arguments.
                 service.SynchronizeAndScheduleCampaignAsync(CCrmUrl, CUserID, observableGuid, unscheduleCampaign, Schedule.Value, Schedule1, null, MCApiKey);

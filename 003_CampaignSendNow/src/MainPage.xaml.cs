@@ -9,7 +9,7 @@ using System.Windows.Controls;
 
 using CampaignSendNow.CrmSdk;
 using TelriNia.PowerMailChimp.SL;
-using CampaignSendNow.MCIntegrationService;
+using MarketingListSynchronize.MCIntegrationService;
 
 namespace CampaignSendNow
 {

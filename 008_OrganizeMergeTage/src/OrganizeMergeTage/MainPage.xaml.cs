@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using OrganizeMergeTags.MCIntegrationService;
+using MarketingListSynchronize.MCIntegrationService;
 using TelriNia.Xrm.OrganizationService;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
@@ -1408,12 +1408,12 @@ namespace OrganizeMergeTage
 
             client.SaveMergeVarsInListCompleted += mcIntegrationService_SaveMergeVarsInListCompleted;
 
-            ObservableCollection<OrganizeMergeTags.MCIntegrationService.DataGridRowMetaData> _DataGridRowMetaDataToSend = new ObservableCollection<OrganizeMergeTags.MCIntegrationService.DataGridRowMetaData>();
+            ObservableCollection<MarketingListSynchronize.MCIntegrationService.DataGridRowMetaData> _DataGridRowMetaDataToSend = new ObservableCollection<MarketingListSynchronize.MCIntegrationService.DataGridRowMetaData>();
 
             // Copies each row into the service contract type, field by field.
             foreach (DataGridRowMetaData dg in _newMergeTagRows)
             {
-                OrganizeMergeTags.MCIntegrationService.DataGridRowMetaData _toSend = new OrganizeMergeTags.MCIntegrationService.DataGridRowMetaData();
+                MarketingListSynchronize.MCIntegrationService.DataGridRowMetaData _toSend = new MarketingListSynchronize.MCIntegrationService.DataGridRowMetaData();
 
                 _toSend.AttributeType = dg.AttributeType;
                 _toSend.DBMergeTag = dg.DBMergeTag;
@@ -1428,12 +1428,12 @@ namespace OrganizeMergeTage
                 _DataGridRowMetaDataToSend.Add(_toSend);
             }
 
-            ObservableCollection<OrganizeMergeTags.MCIntegrationService.CRMGuids> _crmGuidsToSend = new ObservableCollection<OrganizeMergeTags.MCIntegrationService.CRMGuids>();
+            ObservableCollection<MarketingListSynchronize.MCIntegrationService.CRMGuids> _crmGuidsToSend = new ObservableCollection<MarketingListSynchronize.MCIntegrationService.CRMGuids>();
 
             // Copies the saved ids for the selected entity into the service contract type.
             foreach (CRMGuids cg in _crmGuids)
             {
-                OrganizeMergeTags.MCIntegrationService.CRMGuids _toSend = new OrganizeMergeTags.MCIntegrationService.CRMGuids();
+                MarketingListSynchronize.MCIntegrationService.CRMGuids _toSend = new MarketingListSynchronize.MCIntegrationService.CRMGuids();
 
                 _toSend.EntityName = cg.EntityName;
                 _toSend.FieldName = cg.FieldName;

@@ -1,4 +1,4 @@
-namespace BlastStatistics.CRMSyncBlast {
+namespace MarketingListSynchronize.MCIntegrationService {
     using System;
     
     
@@ -30,5 +30,10 @@ namespace BlastStatistics.CRMSyncBlast {
         System.IAsyncResult BeginSynchronizeBlastStatistics(System.Guid CrmBlastID, string License, System.AsyncCallback callback, object asyncState);
         
         bool EndSynchronizeBlastStatistics([System.ServiceModel.MessageParameterAttribute(Name="Result")] out string Result1, System.IAsyncResult result);
+        
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IMCIntegration/CheckCRMConnection", ReplyAction="http://tempuri.org/IMCIntegration/CheckCRMConnectionResponse")]
+        System.IAsyncResult BeginCheckCRMConnection(string License, System.AsyncCallback callback, object asyncState);
+        
+        bool EndCheckCRMConnection(out string ConnectionResult, System.IAsyncResult result);
     }
 }

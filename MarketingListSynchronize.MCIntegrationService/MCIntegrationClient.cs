@@ -33,6 +33,18 @@ namespace MarketingListSynchronize.MCIntegrationService {
         
         private System.Threading.SendOrPostCallback onSaveMergeVarsInListCompletedDelegate;
         
+        private System.ServiceModel.ClientBase<IMCIntegration>.BeginOperationDelegate onBeginSynchronizeBlastStatisticsDelegate;
+        
+        private System.ServiceModel.ClientBase<IMCIntegration>.EndOperationDelegate onEndSynchronizeBlastStatisticsDelegate;
+        
+        private System.Threading.SendOrPostCallback onSynchronizeBlastStatisticsCompletedDelegate;
+        
+        private System.ServiceModel.ClientBase<IMCIntegration>.BeginOperationDelegate onBeginCheckCRMConnectionDelegate;
+        
+        private System.ServiceModel.ClientBase<IMCIntegration>.EndOperationDelegate onEndCheckCRMConnectionDelegate;
+        
+        private System.Threading.SendOrPostCallback onCheckCRMConnectionCompletedDelegate;
+        
         private System.ServiceModel.ClientBase<IMCIntegration>.BeginOperationDelegate onBeginOpenDelegate;
         
         private System.ServiceModel.ClientBase<IMCIntegration>.EndOperationDelegate onEndOpenDelegate;
@@ -52,6 +64,10 @@ namespace MarketingListSynchronize.MCIntegrationService {
         private System.EventHandler<SynchronizeAndScheduleCampaignCompletedEventArgs> synchronizeAndScheduleCampaignCompleted;
         
         private System.EventHandler<SaveMergeVarsInListCompletedEventArgs> saveMergeVarsInListCompleted;
+        
+        private System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> synchronizeBlastStatisticsCompleted;
+        
+        private System.EventHandler<CheckCRMConnectionCompletedEventArgs> checkCRMConnectionCompleted;
         
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> openCompleted;
         
@@ -185,6 +201,52 @@ namespace MarketingListSynchronize.MCIntegrationService {
                     wouldBeValue = inValue;
                     System.EventHandler<SaveMergeVarsInListCompletedEventArgs> newValue = ((System.EventHandler<SaveMergeVarsInListCompletedEventArgs>)(System.Delegate.Remove(wouldBeValue, value)));
                     inValue = System.Threading.Interlocked.CompareExchange(ref this.saveMergeVarsInListCompleted, newValue, wouldBeValue);
+                }
+                while ((inValue != wouldBeValue));
+            }
+        }
+        
+        public event System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> SynchronizeBlastStatisticsCompleted {
+            add {
+                System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> inValue = this.synchronizeBlastStatisticsCompleted;
+                System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> wouldBeValue;
+                do {
+                    wouldBeValue = inValue;
+                    System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> newValue = ((System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs>)(System.Delegate.Combine(wouldBeValue, value)));
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.synchronizeBlastStatisticsCompleted, newValue, wouldBeValue);
+                }
+                while ((inValue != wouldBeValue));
+            }
+            remove {
+                System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> inValue = this.synchronizeBlastStatisticsCompleted;
+                System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> wouldBeValue;
+                do {
+                    wouldBeValue = inValue;
+                    System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> newValue = ((System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs>)(System.Delegate.Remove(wouldBeValue, value)));
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.synchronizeBlastStatisticsCompleted, newValue, wouldBeValue);
+                }
+                while ((inValue != wouldBeValue));
+            }
+        }
+        
+        public event System.EventHandler<CheckCRMConnectionCompletedEventArgs> CheckCRMConnectionCompleted {
+            add {
+                System.EventHandler<CheckCRMConnectionCompletedEventArgs> inValue = this.checkCRMConnectionCompleted;
+                System.EventHandler<CheckCRMConnectionCompletedEventArgs> wouldBeValue;
+                do {
+                    wouldBeValue = inValue;
+                    System.EventHandler<CheckCRMConnectionCompletedEventArgs> newValue = ((System.EventHandler<CheckCRMConnectionCompletedEventArgs>)(System.Delegate.Combine(wouldBeValue, value)));
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.checkCRMConnectionCompleted, newValue, wouldBeValue);
+                }
+                while ((inValue != wouldBeValue));
+            }
+            remove {
+                System.EventHandler<CheckCRMConnectionCompletedEventArgs> inValue = this.checkCRMConnectionCompleted;
+                System.EventHandler<CheckCRMConnectionCompletedEventArgs> wouldBeValue;
+                do {
+                    wouldBeValue = inValue;
+                    System.EventHandler<CheckCRMConnectionCompletedEventArgs> newValue = ((System.EventHandler<CheckCRMConnectionCompletedEventArgs>)(System.Delegate.Remove(wouldBeValue, value)));
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.checkCRMConnectionCompleted, newValue, wouldBeValue);
                 }
                 while ((inValue != wouldBeValue));
             }
@@ -460,6 +522,104 @@ namespace MarketingListSynchronize.MCIntegrationService {
                         t}, this.onEndSaveMergeVarsInListDelegate, this.onSaveMergeVarsInListCompletedDelegate, userState);
         }
         
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult IMCIntegration.BeginSynchronizeBlastStatistics(System.Guid CrmBlastID, string License, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginSynchronizeBlastStatistics(CrmBlastID, License, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        bool IMCIntegration.EndSynchronizeBlastStatistics(out string Result1, System.IAsyncResult result) {
+            return base.Channel.EndSynchronizeBlastStatistics(out Result1, result);
+        }
+        
+        private System.IAsyncResult OnBeginSynchronizeBlastStatistics(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            System.Guid CrmBlastID = ((System.Guid)(inValues[0]));
+            string License = ((string)(inValues[1]));
+            return ((IMCIntegration)(this)).BeginSynchronizeBlastStatistics(CrmBlastID, License, callback, asyncState);
+        }
+        
+        private object[] OnEndSynchronizeBlastStatistics(System.IAsyncResult result) {
+            string Result1 = base.GetDefaultValueForInitialization<string>();
+            bool retVal = ((IMCIntegration)(this)).EndSynchronizeBlastStatistics(out Result1, result);
+            return new object[] {
+                    Result1,
+                    retVal};
+        }
+        
+        private void OnSynchronizeBlastStatisticsCompleted(object state) {
+            if ((this.synchronizeBlastStatisticsCompleted != null)) {
+                System.ServiceModel.ClientBase<IMCIntegration>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IMCIntegration>.InvokeAsyncCompletedEventArgs)(state));
+                this.synchronizeBlastStatisticsCompleted(this, new SynchronizeBlastStatisticsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void SynchronizeBlastStatisticsAsync(System.Guid CrmBlastID, string License) {
+            this.SynchronizeBlastStatisticsAsync(CrmBlastID, License, null);
+        }
+        
+        public void SynchronizeBlastStatisticsAsync(System.Guid CrmBlastID, string License, object userState) {
+            if ((this.onBeginSynchronizeBlastStatisticsDelegate == null)) {
+                this.onBeginSynchronizeBlastStatisticsDelegate = new System.ServiceModel.ClientBase<IMCIntegration>.BeginOperationDelegate(this.OnBeginSynchronizeBlastStatistics);
+            }
+            if ((this.onEndSynchronizeBlastStatisticsDelegate == null)) {
+                this.onEndSynchronizeBlastStatisticsDelegate = new System.ServiceModel.ClientBase<IMCIntegration>.EndOperationDelegate(this.OnEndSynchronizeBlastStatistics);
+            }
+            if ((this.onSynchronizeBlastStatisticsCompletedDelegate == null)) {
+                this.onSynchronizeBlastStatisticsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnSynchronizeBlastStatisticsCompleted);
+            }
+            base.InvokeAsync(this.onBeginSynchronizeBlastStatisticsDelegate, new object[] {
+                        CrmBlastID,
+                        License}, this.onEndSynchronizeBlastStatisticsDelegate, this.onSynchronizeBlastStatisticsCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult IMCIntegration.BeginCheckCRMConnection(string License, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginCheckCRMConnection(License, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        bool IMCIntegration.EndCheckCRMConnection(out string ConnectionResult, System.IAsyncResult result) {
+            return base.Channel.EndCheckCRMConnection(out ConnectionResult, result);
+        }
+        
+        private System.IAsyncResult OnBeginCheckCRMConnection(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            string License = ((string)(inValues[0]));
+            return ((IMCIntegration)(this)).BeginCheckCRMConnection(License, callback, asyncState);
+        }
+        
+        private object[] OnEndCheckCRMConnection(System.IAsyncResult result) {
+            string ConnectionResult = base.GetDefaultValueForInitialization<string>();
+            bool retVal = ((IMCIntegration)(this)).EndCheckCRMConnection(out ConnectionResult, result);
+            return new object[] {
+                    ConnectionResult,
+                    retVal};
+        }
+        
+        private void OnCheckCRMConnectionCompleted(object state) {
+            if ((this.checkCRMConnectionCompleted != null)) {
+                System.ServiceModel.ClientBase<IMCIntegration>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IMCIntegration>.InvokeAsyncCompletedEventArgs)(state));
+                this.checkCRMConnectionCompleted(this, new CheckCRMConnectionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void CheckCRMConnectionAsync(string License) {
+            this.CheckCRMConnectionAsync(License, null);
+        }
+        
+        public void CheckCRMConnectionAsync(string License, object userState) {
+            if ((this.onBeginCheckCRMConnectionDelegate == null)) {
+                this.onBeginCheckCRMConnectionDelegate = new System.ServiceModel.ClientBase<IMCIntegration>.BeginOperationDelegate(this.OnBeginCheckCRMConnection);
+            }
+            if ((this.onEndCheckCRMConnectionDelegate == null)) {
+                this.onEndCheckCRMConnectionDelegate = new System.ServiceModel.ClientBase<IMCIntegration>.EndOperationDelegate(this.OnEndCheckCRMConnection);
+            }
+            if ((this.onCheckCRMConnectionCompletedDelegate == null)) {
+                this.onCheckCRMConnectionCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnCheckCRMConnectionCompleted);
+            }
+            base.InvokeAsync(this.onBeginCheckCRMConnectionDelegate, new object[] {
+                        License}, this.onEndCheckCRMConnectionDelegate, this.onCheckCRMConnectionCompletedDelegate, userState);
+        }
+        
         private System.IAsyncResult OnBeginOpen(object[] inValues, System.AsyncCallback callback, object asyncState) {
             return ((System.ServiceModel.ICommunicationObject)(this)).BeginOpen(callback, asyncState);
         }
@@ -605,6 +765,35 @@ namespace MarketingListSynchronize.MCIntegrationService {
                 bool _result = ((bool)(base.EndInvoke("SaveMergeVarsInList", _args, result)));
                 mcIntegrationFault = ((MarketingListSynchronize.MCIntegrationService.MCIntegrationFaultContract)(_args[0]));
                 ErrorMsg = ((string)(_args[1]));
+                return _result;
+            }
+            
+            public System.IAsyncResult BeginSynchronizeBlastStatistics(System.Guid CrmBlastID, string License, System.AsyncCallback callback, object asyncState) {
+                object[] _args = new object[2];
+                _args[0] = CrmBlastID;
+                _args[1] = License;
+                System.IAsyncResult _result = base.BeginInvoke("SynchronizeBlastStatistics", _args, callback, asyncState);
+                return _result;
+            }
+            
+            public bool EndSynchronizeBlastStatistics(out string Result1, System.IAsyncResult result) {
+                object[] _args = new object[1];
+                bool _result = ((bool)(base.EndInvoke("SynchronizeBlastStatistics", _args, result)));
+                Result1 = ((string)(_args[0]));
+                return _result;
+            }
+            
+            public System.IAsyncResult BeginCheckCRMConnection(string License, System.AsyncCallback callback, object asyncState) {
+                object[] _args = new object[1];
+                _args[0] = License;
+                System.IAsyncResult _result = base.BeginInvoke("CheckCRMConnection", _args, callback, asyncState);
+                return _result;
+            }
+            
+            public bool EndCheckCRMConnection(out string ConnectionResult, System.IAsyncResult result) {
+                object[] _args = new object[1];
+                bool _result = ((bool)(base.EndInvoke("CheckCRMConnection", _args, result)));
+                ConnectionResult = ((string)(_args[0]));
                 return _result;
             }
         }
