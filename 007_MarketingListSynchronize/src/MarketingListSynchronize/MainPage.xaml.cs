@@ -41,6 +41,10 @@ namespace MarketingListSynchronize
             {
                 _sMarketingListId = (string)HtmlPage.Window.Eval("parent.Xrm.Page.data.entity.getId()");
 
+                // A list that is not saved yet has no id.
+                if (string.IsNullOrEmpty(_sMarketingListId))
+                    Dispatcher.BeginInvoke(() => ShowError("Save the marketing list before synchronizing it."));
+
             }
             catch (Exception ex)
             {
@@ -111,7 +115,7 @@ namespace MarketingListSynchronize
                     // with no name makes ToLower throw, and the catch below reports it.
                     if (item.GetAttributeValue<string>("name").ToLower() == "telvimex group")
                     {
-                        _sCampaignId = item.GetAttributeValue<string>("campaignid");
+                        _sCampaignId = item.GetAttributeValue<Guid>("campaignid").ToString();
                         break;
                     }
                 }
@@ -254,9 +258,13 @@ namespace MarketingListSynchronize
 
                 string sOutput = "Please wait, this process will take some time.";
 
-                // This shows right after the asynchronous call starts, before it completes.
-                // ShowError also hides the progress bar.
-                Dispatcher.BeginInvoke(() => ShowError(sOutput));
+                // This shows right after the asynchronous call starts, before it completes. The
+                // progress bar, which ShowError hides, stays visible until the reply.
+                Dispatcher.BeginInvoke(() =>
+                {
+                    ShowError(sOutput);
+                    LoadingProgressBar.Visibility = Visibility.Visible;
+                });
             }
             catch (Exception ex)
             {
