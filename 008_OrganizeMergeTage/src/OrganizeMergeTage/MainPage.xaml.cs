@@ -473,7 +473,7 @@ namespace OrganizeMergeTage
                         setMCLists.Data = setMCLists.Data.OrderBy(p => p.Name).ToList();
                         cb_MailChimpLists.ItemsSource = setMCLists.Data;
                         cb_MailChimpLists.DisplayMemberPath = "Name";
-                        cb_MailChimpLists.SelectedValuePath = "ID";
+                        cb_MailChimpLists.SelectedValuePath = "Id";
                         cb_MailChimpLists.SelectedIndex = 0;
                     }
                     else
@@ -588,8 +588,8 @@ namespace OrganizeMergeTage
                     addedRows = 0;
 
                     _otherCrmGuids.Clear();
+                    _crmGuids.Clear();
 
-                    // With no saved settings, _crmGuids keeps whatever it held before.
                     if (mergeTagResults.Entities.Count == 0)
                     {
                         totalEntityMergeTags = 0;
@@ -597,7 +597,6 @@ namespace OrganizeMergeTage
                     }
                     else
                     {
-                        _crmGuids.Clear();
                         totalEntityMergeTags = mergeTagResults.Entities.Count();
 
                         foreach (Entity setting in mergeTagResults.Entities)
@@ -670,7 +669,7 @@ namespace OrganizeMergeTage
 
                 /* Get any information you would like out of an entity */
                 var metaDataReq = new OrganizationRequest { RequestName = "RetrieveEntity" };
-                metaDataReq["MetadataFilters"] = EntityFilters.Attributes;
+                metaDataReq["EntityFilters"] = EntityFilters.Attributes;
                 metaDataReq["LogicalName"] = Entity;
                 metaDataReq["MetadataId"] = Guid.Empty;
                 metaDataReq["RetrieveAsIfPublished"] = false;
@@ -1237,7 +1236,7 @@ namespace OrganizeMergeTage
                 {
                     // Confirms before the delete, because it removes data both in CRM and in the
                     // list.
-                    MessageBoxResult _deleteResult = MessageBox.Show("Are you certain that you would like to delete this Merge Tag?", "Error", MessageBoxButton.OKCancel);
+                    MessageBoxResult _deleteResult = MessageBox.Show("Are you certain that you would like to delete this Merge Tag?", "Delete Merge Tag", MessageBoxButton.OKCancel);
                     if (_deleteResult == MessageBoxResult.OK)
                     {
                         grd_Loading.Visibility = System.Windows.Visibility.Visible;
@@ -1278,6 +1277,10 @@ namespace OrganizeMergeTage
                                     {
                                         cb_SaveList(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.OldMergeTag);
                                         performUpdate = true;
+                                    }
+                                    else
+                                    {
+                                        ExitingRecordsPage = true;
                                     }
                                 }
                                 else if (_contactMergeTags.Any(p => p.Tag.Equals(_deleteTag.MergeTage.ToUpper())))
@@ -1450,8 +1453,8 @@ namespace OrganizeMergeTage
 
         private void mcIntegrationService_SaveMergeVarsInListCompleted(object sender, SaveMergeVarsInListCompletedEventArgs e)
         {
-            // Transport errors and service faults are shown, and ErrorMsg is checked independently
-            // of them.
+            // Transport errors and service faults are shown. ErrorMsg can be read only when there was
+            // no transport error.
             if (e.Error != null)
             {
                 Dispatcher.BeginInvoke(delegate
@@ -1467,7 +1470,7 @@ namespace OrganizeMergeTage
                 });
             }
 
-            if (!string.IsNullOrWhiteSpace(e.ErrorMsg))
+            if (e.Error == null && !string.IsNullOrWhiteSpace(e.ErrorMsg))
             {
                Dispatcher.BeginInvoke(delegate
                 {
