@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using TelriNia.PowerMailChimp.SL;
 
 namespace TelriNia.PowerMailChimp
 {

@@ -1,7 +1,7 @@
 using System;
 
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.Campaign.ReportData;
+using static TelriNia.PowerMailChimp.Types.Campaign.ReportData;
 
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

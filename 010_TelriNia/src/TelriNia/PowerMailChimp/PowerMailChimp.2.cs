@@ -6,7 +6,7 @@ using Newtonsoft.Json.Linq;
 using Microsoft.Xrm.Sdk;
 
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.List;
+using static TelriNia.PowerMailChimp.Types.List;
 
 namespace TelriNia.PowerMailChimp
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.List;
-using TelriNia.PowerMailChimp.Types.Templates;
+using static TelriNia.PowerMailChimp.Types.List;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -243,7 +242,7 @@ namespace TelriNia.PowerMailChimp
             {
                 throw new Exception(Data_Message.SelectToken("error").ToString());
             }
-            MCList<BatchError> Errors = new MCList<BatchError>();
+            MCList<Types.List.BatchError> Errors = new MCList<Types.List.BatchError>();
             // "errors" is optional. When it is absent, the returned Errors collection is empty but
             // not null.
             if (Data_Message.SelectToken("errors") != null)
@@ -252,7 +251,7 @@ namespace TelriNia.PowerMailChimp
                 {
                     // Each error entry needs an integer code plus message and email. A missing
                     // field throws while the result is being built.
-                    Errors.Add(new BatchError((int)t.SelectToken("code"), t.SelectToken("message").ToString(), t.SelectToken("email").ToString()));
+                    Errors.Add(new Types.List.BatchError((int)t.SelectToken("code"), t.SelectToken("message").ToString(), t.SelectToken("email").ToString()));
                 }
             }
             // success_count and error_count must both be present. Casting a missing token to int

@@ -1,7 +1,5 @@
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.Campaign;
-using TelriNia.PowerMailChimp.Types.Lists;
-using TelriNia.PowerMailChimp.Types.Templates;
+using static TelriNia.PowerMailChimp.Types.Campaign;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
@@ -14,7 +12,7 @@ namespace TelriNia.PowerMailChimp
     {
         #region Templates
 
-        public TemplateInfo GetTemplateInfo(int tid, Types.Templates.Template_Info_Types_Options types)
+        public TemplateInfo GetTemplateInfo(int tid, Template_Info_Types_Options types)
         {
             Dictionary<string, string> additionalParams = new Dictionary<string, string>();
             additionalParams.Add("tid", tid.ToString());
@@ -129,7 +127,7 @@ namespace TelriNia.PowerMailChimp
                     JObject reqsegment = JObject.Parse(campaign.SelectToken("segment_opts").ToString());
                     // Only "0" maps to all. Any other match value, including a missing-but-present
                     // empty one, maps to any.
-                    Match match =  reqsegment.SelectToken("match").ToString() == "0" ? Match.all : Match.any;
+                    Match match =  reqsegment.SelectToken("match").ToString() == "0" ? Match.AND : Match.OR;
                     if (reqsegment.SelectToken("conditions") != null)
                     {
                         JArray conditions_JArray = JArray.Parse(reqsegment.SelectToken("conditions").ToString());
@@ -230,7 +228,7 @@ namespace TelriNia.PowerMailChimp
                     {
                         List<SegmentCondition> condition_List = new List<SegmentCondition>();
                         JObject reqsegment = JObject.Parse(campaign.SelectToken("segment_opts").ToString());
-                        Match match = reqsegment.SelectToken("match").ToString() == "0" ? Match.all : Match.any;
+                        Match match = reqsegment.SelectToken("match").ToString() == "0" ? Match.AND : Match.OR;
                         if (reqsegment.SelectToken("conditions") != null)
                         {
                             JArray conditions_JArray = JArray.Parse(reqsegment.SelectToken("conditions").ToString());

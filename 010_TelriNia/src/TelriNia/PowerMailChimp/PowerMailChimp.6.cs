@@ -8,8 +8,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
-using TelriNia.PowerMailChimp.Types.Campaign;
-using TelriNia.PowerMailChimp.Types.Campaign.Content;
+using static TelriNia.PowerMailChimp.Types.Campaign;
+using static TelriNia.PowerMailChimp.Types.Campaign.Content;
 
 #endregion
 
@@ -155,7 +155,7 @@ namespace TelriNia.PowerMailChimp
 
             // The exact runtime type is matched, so a subclass of Text, Archive, Html or Template
             // adds no content fields.
-            if (Content.GetType() == typeof(Text))
+            if (Content.GetType() == typeof(Base))
             {
                 // Content : Text
                 thisData.Add("content[text]", Content.Text);
@@ -209,7 +209,7 @@ namespace TelriNia.PowerMailChimp
             if (SegmentOpts != null)
             {
                 // Any Match value other than all is sent as "any".
-                thisData.Add("segment_opts[match]", SegmentOpts.Match == Match.all ? "all" : "any");
+                thisData.Add("segment_opts[match]", SegmentOpts.Match == Match.AND ? "all" : "any");
 
                 int count = 0;
                 // With Conditions null or empty, only the match rule is sent and no conditions are

@@ -4,9 +4,9 @@ using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.Campaign;
-using TelriNia.PowerMailChimp.Types.Campaign.Content;
-using TelriNia.PowerMailChimp.Types.Campaign.Stats;
+using static TelriNia.PowerMailChimp.Types.Campaign;
+using static TelriNia.PowerMailChimp.Types.Campaign.Content;
+using static TelriNia.PowerMailChimp.Types.Campaign.Stats;
 
 namespace TelriNia.PowerMailChimp {
     public partial class PowerMailChimp {
@@ -42,7 +42,7 @@ namespace TelriNia.PowerMailChimp {
                             // This key is assigned with the indexer rather than Add, so writing it
                             // on every condition never throws a duplicate-key error; the last
                             // dictionary entry processed decides its value.
-                            data["segment_opts[condition_type]"] = item.Key == Match.All ? "conditionsubject" : "Interests";
+                            data["segment_opts[condition_type]"] = item.Key == Match.AND ? "conditionsubject" : "Interests";
                             // The index x restarts at zero for each dictionary entry, so a second
                             // entry with conditions would repeat keys such as
                             // value[conditions][0][field] and Add would throw.

@@ -1,9 +1,9 @@
 using System;
 
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.Campaign.Stats;
+using static TelriNia.PowerMailChimp.Types.Campaign.Stats;
 
-using Common;
+using Common.StringTable;
 
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

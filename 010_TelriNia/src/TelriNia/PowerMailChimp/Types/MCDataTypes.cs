@@ -60,4 +60,22 @@ namespace TelriNia.PowerMailChimp.Types
         /// </value>
         public T Value { get { return _value; } set { _value = value; } }
     }
+    /// <summary>
+    /// Wraps a DateTime in a struct, so a value that is never set holds DateTime.MinValue.
+    /// </summary>
+    public struct MCDateTime
+    {
+        public DateTime Value;
+    }
+    /// <summary>
+    /// Represents the different reasons for unsubscribing from a mailing list.
+    /// </summary>
+    public enum UnsubscribeReason
+    {
+        Normal,
+        NoSignup,
+        Inappropriate,
+        Spam,
+        Other
+    }
 }

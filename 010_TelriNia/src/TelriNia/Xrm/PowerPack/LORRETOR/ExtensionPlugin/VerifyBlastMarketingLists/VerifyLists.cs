@@ -6,7 +6,7 @@ using Microsoft.Xrm.Sdk.Query;
 using TelriNia.Xrm.Common;
 using TelriNia.PowerMailChimp;
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.Campaign;
+using static TelriNia.PowerMailChimp.Types.Campaign;
 
 namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin.VerifyBlastMarketingLists
 {
