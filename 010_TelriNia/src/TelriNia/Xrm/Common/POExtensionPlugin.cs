@@ -85,7 +85,7 @@ namespace TelriNia.Xrm.Common
                         case "extensions":
                             foreach (XmlNode xnd in xndConfig.ChildNodes)
                             {
-                                if (xnd.Name != "#comment")
+                                if (xnd.Name == "#comment")
                                 {
                                     continue;
                                 }

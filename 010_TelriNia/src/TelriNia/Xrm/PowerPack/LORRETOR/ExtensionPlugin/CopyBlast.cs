@@ -97,32 +97,11 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin
 
         private bool CopyRelationShips(Guid sourceId, Guid targetId, IOrganizationService service)
         {
+            // The contacts whose parent customer is the source account.
             var queryrelationships = new QueryExpression
             {
-                EntityName = "account",
+                EntityName = "contact",
                 ColumnSet = new ColumnSet(new[] { "contactid", "firstname", "lastname" }),
-                LinkEntities =
-                                {
-                                    new LinkEntity
-                                    {
-                                        LinkFromEntityName = "account",
-                                        LinkFromAttributeName = "contactid",
-                                        LinkToEntityName = "contact",
-                                        LinkToAttributeName = "contactid",
-                                        LinkCriteria = new FilterExpression()
-                                        {
-                                            FilterOperator = LogicalOperator.And,
-                                            Conditions ={
-                                                        new ConditionExpression
-                                                            {
-                                                                Operator = ConditionOperator.Equal,
-                                                                AttributeName = "parentcustomerid",
-                                                                Values = {sourceId}
-                                                            }
-                                                        }
-                                        }
-                                    }
-                                },
                 Criteria = new FilterExpression
                 {
                     FilterOperator = LogicalOperator.And,
@@ -130,8 +109,9 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin
                                 {
                                     new ConditionExpression
                                     {
-                                        Operator = ConditionOperator.NotNull,
-                                        AttributeName = "accountid"
+                                        Operator = ConditionOperator.Equal,
+                                        AttributeName = "parentcustomerid",
+                                        Values = {sourceId}
                                     }
                                 }
                 }
