@@ -103,6 +103,22 @@ namespace TelriNia.PowerMailChimp.SL
             }
         }
 
+        /// <summary>
+        /// Exports the members of a list, narrowed by the segment's fields. The export answers
+        /// with one JSON array per line, which evtList receives as parsed by ParseSubscribeCSV.
+        /// </summary>
+        public void List(string ListID, Dictionary<string, string> Segment)
+        {
+            Dictionary<string, string> parameters = new Dictionary<string, string>();
+            parameters.Add("id", ListID.Trim());
+
+            foreach (var item in Segment)
+                parameters.Add(item.Key, item.Value);
+
+            MethodName = "list";
+            doPostJSON(MethodName, parameters);
+        }
+
         public void Lists(Dictionary<string, string> Filters)
         {
             MethodName = "lists";
@@ -113,18 +129,18 @@ namespace TelriNia.PowerMailChimp.SL
         /// Adds "start" and "limit" straight into the caller's dictionary. Add throws if either key
         /// is already there, so a dictionary cannot be passed twice.
         /// </summary>
-        public void Lists(Dictionary<string, string> Filters, int? Start, int? Limit)
+        public void Lists(Dictionary<string, string> dCriteria, int? iStart, int? iLimit)
         {
             MethodName = "lists";
 
             //we are asking for lists with filters and a start and limit
-            Filters.Add("start", (!Start.HasValue || Start.Value <= 0) ? "0" : Start.Value.ToString());
+            dCriteria.Add("start", (!iStart.HasValue || iStart.Value <= 0) ? "0" : iStart.Value.ToString());
             // Limit defaults to 25 and must be in 1..100, otherwise 25 is used. For example, Limit
             // 250 sends "25" and Limit 40 sends "40". Start values that are null or at most 0 send
             // "0".
-            Filters.Add("limit", (!Limit.HasValue) ? "25" : (Limit.Value > 0 && Limit.Value <= 100) ? Limit.Value.ToString() : "25");
+            dCriteria.Add("limit", (!iLimit.HasValue) ? "25" : (iLimit.Value > 0 && iLimit.Value <= 100) ? iLimit.Value.ToString() : "25");
 
-            MCAPICall(MethodName, Filters);
+            MCAPICall(MethodName, dCriteria);
         }
 
         public void Lists()
@@ -188,11 +204,11 @@ namespace TelriNia.PowerMailChimp.SL
                     localstats.Grouping_count = (statsObject.SelectToken("grouping_count") != null) ? Convert.ToInt32(statsObject.SelectToken("grouping_count").ToString()) : -1;
                     localstats.Group_count = (statsObject.SelectToken("group_count") != null) ? Convert.ToInt32(statsObject.SelectToken("group_count").ToString()) : -1;
                     localstats.Merge_var_count = (statsObject.SelectToken("merge_var_count") != null) ? Convert.ToInt32(statsObject.SelectToken("merge_var_count").ToString()) : -1;
-                    localstats.Avg_sub_rate = (statsObject.SelectToken("avg_sub_rate") != null && statsObject.SelectToken("avg_sub_rate").HasValues) ? Convert.ToInt32(statsObject.SelectToken("avg_sub_rate").ToString()) : -1;
-                    localstats.Avg_unsub_rate = (statsObject.SelectToken("avg_unsub_rate") != null && statsObject.SelectToken("avg_unsub_rate").HasValues) ? Convert.ToInt32(statsObject.SelectToken("avg_unsub_rate").ToString()) : -1;
-                    localstats.Target_sub_rate = (statsObject.SelectToken("target_sub_rate") != null && statsObject.SelectToken("target_sub_rate").HasValues) ? Convert.ToInt32(statsObject.SelectToken("target_sub_rate").ToString()) : -1;
-                    localstats.Open_rate = (statsObject.SelectToken("open_rate") != null && statsObject.SelectToken("open_rate").HasValues) ? Convert.ToInt32(statsObject.SelectToken("open_rate").ToString()) : -1;
-                    localstats.Click_rate = (statsObject.SelectToken("click_rate") != null && statsObject.SelectToken("click_rate").HasValues) ? Convert.ToInt32(statsObject.SelectToken("click_rate").ToString()) : -1;
+                    localstats.Avg_sub_rate = Convert.ToInt32((double?)statsObject.SelectToken("avg_sub_rate") ?? -1);
+                    localstats.Avg_unsub_rate = Convert.ToInt32((double?)statsObject.SelectToken("avg_unsub_rate") ?? -1);
+                    localstats.Target_sub_rate = Convert.ToInt32((double?)statsObject.SelectToken("target_sub_rate") ?? -1);
+                    localstats.Open_rate = Convert.ToInt32((double?)statsObject.SelectToken("open_rate") ?? -1);
+                    localstats.Click_rate = Convert.ToInt32((double?)statsObject.SelectToken("click_rate") ?? -1);
                 }
 
                 // Each entry gets its own Data and a single Stats, which stays at its defaults

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using TelriNia.PowerMailChimp.SL.Types.List;
+using static TelriNia.PowerMailChimp.SL.Types.List;
 
 
 namespace TelriNia.PowerMailChimp.SL
@@ -92,8 +92,8 @@ namespace TelriNia.PowerMailChimp.SL
                         geo = new Geo(
                             Convert.ToDouble(((object)jsgeo.SelectToken("latitude")).ToString()),
                             Convert.ToDouble(((object)jsgeo.SelectToken("longitude")).ToString()),
-                            Convert.ToInt32(((object)jsgeo.SelectToken("dstoff")).ToString()),
                             Convert.ToInt32(((object)jsgeo.SelectToken("gmtoff")).ToString()),
+                            Convert.ToInt32(((object)jsgeo.SelectToken("dstoff")).ToString()),
                             ((object)jsgeo.SelectToken("timezone")).ToString(),
                             ((object)jsgeo.SelectToken("cc")).ToString(),
                             ((object)jsgeo.SelectToken("region")).ToString());
@@ -130,15 +130,15 @@ namespace TelriNia.PowerMailChimp.SL
                     docs.Add(new MemberInfoDataItem(
                         ((object)result.SelectToken("email")).ToString(),
                         ((object)result.SelectToken("id")).ToString(),
-                        (EmailType)Enum.Parse(typeof(EmailType), ((object)result.SelectToken("email_type")).ToString(), true),
+                        (Types.List.EmailType)Enum.Parse(typeof(Types.List.EmailType), ((object)result.SelectToken("email_type")).ToString(), true),
                         ((object)result.SelectToken("ip_opt")).ToString(),
                         ((object)result.SelectToken("ip_signup")).ToString(),
                         Convert.ToInt32(((object)result.SelectToken("member_rating")).ToString()),
                         timestamp_opt,
-                        Convert.ToInt32(((object)result.SelectToken("list_id")).ToString()),
-                        ((object)result.SelectToken("status")).ToString(),
+                        Convert.ToInt32(((object)result.SelectToken("web_id")).ToString()),
+                        ((object)result.SelectToken("language")).ToString(),
                         merges,
-                        ((object)result.SelectToken("lid")).ToString(),
+                        ((object)result.SelectToken("status")).ToString(),
                         timestamp_signup,
                         new MCDict<string, string>(),
                         geo,
@@ -292,9 +292,9 @@ namespace TelriNia.PowerMailChimp.SL
             /* Constructing return object */
             BatchSubscribe Subscription = new BatchSubscribe(
 
-                add_count: (int)((JToken)jso.SelectToken("add_count")),
-                error_count: (int)((JToken)jso.SelectToken("error_count")),
-                update_count: (int)((JToken)jso.SelectToken("update_count")),
+                addCount: (int)((JToken)jso.SelectToken("add_count")),
+                errorCount: (int)((JToken)jso.SelectToken("error_count")),
+                updateCount: (int)((JToken)jso.SelectToken("update_count")),
                 errors: Errors);
 
             return Subscription;
@@ -320,16 +320,15 @@ namespace TelriNia.PowerMailChimp.SL
             // apply.
             if (Options != null)
             {
-                // The field type is sent under the "req" key, falling back to "email" when its
-                // text is blank.
-                dictionary.Add("req", string.IsNullOrWhiteSpace(Options.Field_Type.ToString()) ? "email" : Options.Field_Type.ToString());
+                // The field type falls back to "email" when its text is blank.
+                dictionary.Add("options[field_type]", string.IsNullOrWhiteSpace(Options.Field_Type.ToString()) ? "email" : Options.Field_Type.ToString());
                 // Booleans are lowercased to "true" or "false". Blank text falls back to false for
                 // req and to true for public and show.
-                dictionary.Add("opt[req]", string.IsNullOrWhiteSpace(Options.Req.ToString()) ? "false" : Options.Req.ToString().ToLower());
-                dictionary.Add("opt[public]", string.IsNullOrWhiteSpace(Options.Public.ToString()) ? "true" : Options.Public.ToString().ToLower());
-                dictionary.Add("opt[show]", string.IsNullOrWhiteSpace(Options.Show.ToString()) ? "true" : Options.Show.ToString().ToLower());
+                dictionary.Add("options[req]", string.IsNullOrWhiteSpace(Options.Req.ToString()) ? "false" : Options.Req.ToString().ToLower());
+                dictionary.Add("options[public]", string.IsNullOrWhiteSpace(Options.Public.ToString()) ? "true" : Options.Public.ToString().ToLower());
+                dictionary.Add("options[show]", string.IsNullOrWhiteSpace(Options.Show.ToString()) ? "true" : Options.Show.ToString().ToLower());
                 // A blank default value is sent as an empty string rather than omitted.
-                dictionary.Add("opt[default_value]", string.IsNullOrWhiteSpace(Options.Default_Value) ? "" : Options.Default_Value.ToString());
+                dictionary.Add("options[default_value]", string.IsNullOrWhiteSpace(Options.Default_Value) ? "" : Options.Default_Value.ToString());
             }
 
             // The request name is recorded in MethodName before sending, as in the other calls.
@@ -447,12 +446,12 @@ namespace TelriNia.PowerMailChimp.SL
                 var choices = new List<string>();
                 var response = new ListMergeVarsResults(
                     choices: choices,
-                    default_value: jaa[i].SelectToken("default_value").ToString(),
+                    defaultValue: jaa[i].SelectToken("default_value").ToString(),
                     field_type: jaa[i].SelectToken("field_type").ToString(),
                     req: Convert.ToBoolean(jaa[i].SelectToken("req").ToString()),
                     name: jaa[i].SelectToken("name").ToString(),
                     @order: Convert.ToInt32(jaa[i].SelectToken("order").ToString()),
-                    public_flag: Convert.ToBoolean(jaa[i].SelectToken("public").ToString()),
+                    isPublic: Convert.ToBoolean(jaa[i].SelectToken("public").ToString()),
                     show: Convert.ToBoolean(jaa[i].SelectToken("show").ToString()),
                     size: Convert.ToInt32(jaa[i].SelectToken("size").ToString()),
                     tag: jaa[i].SelectToken("tag").ToString());

@@ -150,13 +150,13 @@ namespace TelriNia.PowerMailChimp.SL
                 }
 
                 // The lowercased form_field is mapped onto GroupingType names; "checkboxes"
-                // becomes "checkbox", and the other cases only change letter case, which does not
+                // becomes "Checkboxes", and the other cases only change letter case, which does not
                 // matter since Enum.Parse below ignores case.
                 var grouptype = json_array[i].SelectToken("form_field").ToString().ToLower();
                 switch(grouptype)
                 {
                     case "checkboxes":
-                        grouptype = grouptype.Replace("checkboxes", "checkbox");
+                        grouptype = grouptype.Replace("checkboxes", "Checkboxes");
                         break;
                     case "dropdown":
                         grouptype = grouptype.Replace("dropdown", "Dropdown");
@@ -306,7 +306,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             for(int i = 0; i < json_array.Count; i++)
             {
-                var ListStatSeg_AddMembers = new ListStaticSegmentAddMembersResults();
+                var ListStatSeg_AddMembers = new ListStaticSegmentAddMembersResults(new List<ListStaticSegmentAddMembersError>(), 0);
                 ListStatSeg_AddMembers.Success = Convert.ToInt32(json_array[i].SelectToken("success").ToString());
 
                 ListStaticSegmentAddMembersError ListStatSeg_AddMemb_Errors;
@@ -315,8 +315,8 @@ namespace TelriNia.PowerMailChimp.SL
                 foreach(var item in json_array[i].SelectToken("errors"))
                 {
                     ListStatSeg_AddMemb_Errors = new ListStaticSegmentAddMembersError(item.SelectToken("code").ToString(),
-                        item.SelectToken("message").ToString(),
-                        item.SelectToken("email").ToString());
+                        item.SelectToken("email").ToString(),
+                        item.SelectToken("message").ToString());
                     ListStatSeg_AddMembers.Errors.Add(ListStatSeg_AddMemb_Errors);
                 }
                 results.Add(ListStatSeg_AddMembers);

@@ -3,8 +3,8 @@ using System.Windows.Browser;
 using Newtonsoft.Json.Linq;
 using System.Windows;
 using System.Collections.Generic;
-using TelriNia.PowerMailChimp.SL.Types.Campaign;
-using TelriNia.PowerMailChimp.SL.Types.Campaign.Stats;
+using static TelriNia.PowerMailChimp.SL.Types.Campaign;
+using static TelriNia.PowerMailChimp.SL.Types.Campaign.Stats;
 using SL.Extras;
 
 namespace TelriNia.PowerMailChimp.SL

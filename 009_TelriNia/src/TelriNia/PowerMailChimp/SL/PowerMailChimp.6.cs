@@ -230,20 +230,18 @@ namespace TelriNia.PowerMailChimp.SL
 
             foreach (JToken items in itemsunsubscribe)
             {
-                // A blank reason maps to enum value 0. Otherwise the numeric reason is cast
-                // straight to UnsubscribeReason, so a number with no matching member still
-                // produces a value.
-                reason.Value = (Types.List.UnsubscribeReason)(string.IsNullOrWhiteSpace(items.SelectToken(MCConst.reason).ToString()) ?
-            0 : Convert.ToInt32(items.SelectToken(MCConst.reason)));
+                // A blank reason leaves HasValue false and the value at 0. Otherwise the reason
+                // name is matched to UnsubscribeReason ignoring case.
+                reason.HasValue = !string.IsNullOrWhiteSpace(items.SelectToken(MCConst.reason).ToString());
+                reason.Value = !reason.HasValue ? default(Types.List.UnsubscribeReason) :
+            (Types.List.UnsubscribeReason)Enum.Parse(typeof(Types.List.UnsubscribeReason), items.SelectToken(MCConst.reason).ToString(), true);
 
                 lstUnsubscribes.Add(new Types.Campaign.Stats.UnsubscribesDataItem(items.SelectToken(MCConst.email_key).ToString(),
                     reason,
                     items.SelectToken(MCConst.reason_text).ToString()));
             }
 
-            // The first argument is jo.Count, the number of properties on the root object, not the
-            // number of list entries.
-            return new Types.Campaign.Stats.Unsubscribes((int)jo.Count, lstUnsubscribes);
+            return new Types.Campaign.Stats.Unsubscribes((int)jo.SelectToken(MCConst.total), lstUnsubscribes);
         }
         #endregion
 
@@ -276,9 +274,7 @@ namespace TelriNia.PowerMailChimp.SL
                 ));
             }
 
-            // The count passed is jo.Count, the number of root properties, not
-            // lstBounceMessages.Count.
-            return new Types.Campaign.Stats.BounceMessages((int)jo.Count, lstBounceMessages);
+            return new Types.Campaign.Stats.BounceMessages((int)jo.SelectToken(MCConst.total), lstBounceMessages);
         }
         #endregion
 
@@ -304,8 +300,7 @@ namespace TelriNia.PowerMailChimp.SL
                     Convert.ToInt32(item.SelectToken(MCConst.opens_key).ToString()))
                       );
             }
-            // The count passed is jo.Count, the number of root properties, not lstOpenedAIM.Count.
-            return new Types.Campaign.ReportData.OpenedAIM((int)jo.Count, lstOpenedAIM);
+            return new Types.Campaign.ReportData.OpenedAIM((int)jo.SelectToken(MCConst.total), lstOpenedAIM);
         }
         #endregion
     }

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using TelriNia.PowerMailChimp.SL.Types.Campaign;
-using TelriNia.PowerMailChimp.SL.Types.List;
+using static TelriNia.PowerMailChimp.SL.Types.Campaign;
+using static TelriNia.PowerMailChimp.SL.Types.List;
 using TelriNia.PowerMailChimp;
 
 namespace TelriNia.PowerMailChimp.SL
@@ -68,7 +68,7 @@ namespace TelriNia.PowerMailChimp.SL
                 RecipientList.Add(jtoken.ToString());
             }
 
-            return new ReportData.NotOpenedAIM(jsonResponse.Count, RecipientList);
+            return new ReportData.NotOpenedAIM((int)jsonResponse.SelectToken("total"), RecipientList);
         }
 
 
@@ -121,7 +121,7 @@ namespace TelriNia.PowerMailChimp.SL
                 RecipientList.Add(new ReportData.ClickDetail(jtoken.SelectToken("member").ToString(), Convert.ToInt32(jtoken.SelectToken("clicks").ToString())));
             }
 
-            return new ReportData.ClickDetailAIM(jsonResponse.Count, RecipientList);
+            return new ReportData.ClickDetailAIM((int)jsonResponse.SelectToken("total"), RecipientList);
         }
 
         public void FoldersList(Folder.Type FolderType)
@@ -184,11 +184,11 @@ namespace TelriNia.PowerMailChimp.SL
         public delegate void dlgCampaignBounceMessages(Types.Campaign.Stats.BounceMessages bounceMessagesStats);
         public delegate void dlgCampaignClickDetailAIM(ReportData.ClickDetailAIM reportClickDetail);
         public delegate void dlgCampaignInfo(Campaigns campaign);
-        public delegate void dlgCampaignMembers(Stats.Members members);
+        public delegate void dlgCampaignMembers(Types.Campaign.Stats.Members members);
         public delegate void dlgCampaignNotOpenedAIM(ReportData.NotOpenedAIM reportNotOpened);
         public delegate void dlgCampaignOpenedAIM(ReportData.OpenedAIM reportDataOpened);
-        public delegate void dlgCampaignStats(Stats.PCStats campaignStats);
-        public delegate void dlgCampaignUnsubscribes(Stats.Unsubscribes unsubscribesStats);
+        public delegate void dlgCampaignStats(Types.Campaign.Stats.PCStats campaignStats);
+        public delegate void dlgCampaignUnsubscribes(Types.Campaign.Stats.Unsubscribes unsubscribesStats);
         public delegate void dlgFolderList(Types.List.MCList<FolderListResult> FolderList);
         public delegate void dlgGenerateText(string convertedText);
         public delegate void dlgList(List<MCUserInformation> UserInfoList);

@@ -1,12 +1,9 @@
 using System;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using TelriNia.PowerMailChimp.SL.Actions;
 using TelriNia.PowerMailChimp.SL.Types;
-using TelriNia.PowerMailChimp.SL.Types.Campaign;
-using TelriNia.PowerMailChimp.SL.Types.TemplateManagement;
-using TelriNia.PowerMailChimp.SL.Types.Support;
-using TelriNia.PowerMailChimp.SL.Types.Campaign.Content;
+using static TelriNia.PowerMailChimp.SL.Types.Campaign;
+using static TelriNia.PowerMailChimp.SL.Types.Campaign.Content;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Json;
 
@@ -84,7 +81,7 @@ namespace TelriNia.PowerMailChimp.SL
             // Every field here is required. A missing key yields a null token and ToString throws.
             // Non-numeric ids make Convert.ToInt32 throw.
             template.TemplateID = Convert.ToInt32(item.SelectToken("id").ToString());
-            template.Name = item.SelectToken("Name").ToString();
+            template.Name = item.SelectToken("name").ToString();
             template.Layout = item.SelectToken("layout").ToString();
             template.Category = item.SelectToken("category").ToString();
             template.PreviewImageUrl = item.SelectToken("preview_image").ToString();
@@ -169,7 +166,7 @@ namespace TelriNia.PowerMailChimp.SL
                     {
                         userTemplates = new ListTemplatesResults(
                                                                         Convert.ToInt32(((JToken)itemList).SelectToken("id").ToString()), 
-                                                                        ((JToken)itemList).SelectToken("Name").ToString(), 
+                                                                        ((JToken)itemList).SelectToken("name").ToString(), 
                                                                         ((JToken)itemList).SelectToken("layout").ToString(),
                                                                         ((JToken)itemList).SelectToken("preview_image").ToString(),
                                                                         ((JToken)itemList).SelectToken("date_created").ToString(), 

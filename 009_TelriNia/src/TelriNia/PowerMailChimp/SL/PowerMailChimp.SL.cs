@@ -153,8 +153,8 @@ namespace TelriNia.PowerMailChimp.SL
                 oRequest.Method = "POST";
                 oRequest.ContentType = "application/x-www-form-urlencoded";
 
-                // "submit" returns its reply directly. Every other call returns at once, and its
-                // reply arrives later through chkAPICallCompleted.
+                // "submit" sends no body. Every other call writes its body first. Either way the
+                // call returns at once, and its reply arrives later through chkAPICallCompleted.
                 if (urlArguments.Equals("submit") == true)
                     return ExecuteWebRequest(oRequest);
                 else
@@ -209,7 +209,7 @@ namespace TelriNia.PowerMailChimp.SL
                 oRequest.Method = "POST";
                 oRequest.ContentType = "application/x-www-form-urlencoded";
 
-                // This path is always synchronous and never raises chkAPICallCompleted itself.
+                // The request has no body; its reply arrives later through chkAPICallCompleted.
                 return ExecuteWebRequest(oRequest);
             }
             catch (Exception RscException)

@@ -15,49 +15,9 @@ namespace TelriNia.PowerMailChimp.SL
     public partial class PowerMailChimp
     {
 
-        #region "Delegates"
-        /// <summary>
-        /// Every delegate here has the same (object, EventArgs) shape, so one handler method can be
-        /// attached to any of these events; the result travels in the sender or a derived
-        /// EventArgs.
-        /// </summary>
-        public delegate void dlgLists(object o, EventArgs e);
-        public delegate void dlgList(object o, EventArgs e);
-        public delegate void dlgFolderList(object o, EventArgs e);
-        public delegate void dlgTemplatesList(object o, EventArgs e);
-        public delegate void dlgListBatchSubscribe(object o, EventArgs e);
-        public delegate void dlgMergeVarAdded(object o, EventArgs e);
-        public delegate void dlgMergeVarAdded_V2(object o, EventArgs e);
-        public delegate void dlgListMergeVars(object o, EventArgs e);
-        public delegate void dlgListInterestGroupingAdd(object o, EventArgs e);
-        public delegate void dlgListInterestGroupAdd(object o, EventArgs e);
-        public delegate void dlgListInterestGroupings(object o, EventArgs e);
-        public delegate void dlgListStaticSegmentAdd(object o, EventArgs e);
-        public delegate void dlgListStaticSegmentMembersAdd(object o, EventArgs e);
-        public delegate void dlgListInterestGroupDel(object o, EventArgs e);
-        public delegate void dlgListTemplates(object o, EventArgs e);
-        public delegate void dlgListTemplateInfo(object o, EventArgs e);
-        public delegate void dlgGenerateText(object o, EventArgs e);
-        public delegate void dlgListCampaigns(object o, EventArgs e);
-        public delegate void dlgListCampaignSendTest(object o, EventArgs e);
-        public delegate void dlgListCampaignSendNow(object o, EventArgs e);
-        public delegate void dlgListCampaignSchedule(object o, EventArgs e);
-        public delegate void dlgListCampaignUnSchedule(object o, EventArgs e);
-        public delegate void dlgCampaignStats(object o, EventArgs e);
-        public delegate void dlgCampaignOpenedAIM(object o, EventArgs e);
-        public delegate void dlgCampaignNotOpenedAIM(object o, EventArgs e);
-        public delegate void dlgCampaignClickDetailAIM(object o, EventArgs e);
-        public delegate void dlgCampaignUnsubscribes(object o, EventArgs e);
-        public delegate void dlgCampaignBounceMessages(object o, EventArgs e);
-        public delegate void dlgCampaignInfo(object o, EventArgs e);
-        public delegate void dlgCampaignMembers(object o, EventArgs e);
-        public delegate void dlgListMemberInfo(object o, EventArgs e);
-        public delegate void dlgListMergeVarDel(object o, EventArgs e);
-        public delegate void dlgListMergeVarUpdate(object o, EventArgs e);
-        #endregion
         #region "Events"
         /// <summary>
-        /// Only some of the delegates above have a matching event in this part of the class.
+        /// Only some of the delegates (PowerMailChimp.7.cs) have a matching event in this part of the class.
         /// </summary>
         public event dlgLists evtLists;
         public event dlgList evtList;
@@ -94,7 +54,7 @@ namespace TelriNia.PowerMailChimp.SL
         public PowerMailChimp(string APIKey)
         {
             this.ApiKey = APIKey;
-            this.UriScheme = @"http://";
+            this.UriScheme = @"http";
             // Initialize runs after ApiKey and UriScheme are set, so anything it does can read
             // both; moving the call earlier would let it see them unset.
             Initialize();
@@ -102,7 +62,7 @@ namespace TelriNia.PowerMailChimp.SL
         public PowerMailChimp(string APIKey, string UriScheme)
         {
             this.ApiKey = APIKey;
-            this.UriScheme = !string.IsNullOrWhiteSpace(UriScheme) ? UriScheme : @"http://";
+            this.UriScheme = !string.IsNullOrWhiteSpace(UriScheme) ? UriScheme : @"http";
             Initialize();
         }
     }
