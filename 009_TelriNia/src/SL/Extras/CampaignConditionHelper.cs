@@ -6,9 +6,9 @@ namespace SL.Extras
     public static class CampaignConditionHelper
     {
         /// <summary>
-        /// The campaign keywords, in the order of the segment editor: the last campaign, any of
-        /// the last five, all of the last five, and any campaign. A CAMPAIGN condition that comes
-        /// with no value (JSON null) names no campaign, so it reads as [3], any campaign.
+        /// The campaign keywords: the last campaign, any of the last five, all of the last five,
+        /// and any campaign. A CAMPAIGN condition that comes with no value (JSON null) names no
+        /// campaign, so GetSegmentOption reads it as [3], any campaign.
         /// </summary>
         public static string[] getcampaignidtypes()
         {

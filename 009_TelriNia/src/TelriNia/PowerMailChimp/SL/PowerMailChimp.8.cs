@@ -156,7 +156,7 @@ namespace TelriNia.PowerMailChimp.SL
         {
             T result;
             if (strResult.StartsWith("chkGetPostStreamResult:Exception"))
-                result = failed(strResult);
+                result = failed(GetErrorMessage(strResult));
             else
             {
                 try
