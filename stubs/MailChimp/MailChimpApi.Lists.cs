@@ -25,7 +25,13 @@ namespace TelriNia.Stubs
             };
             methods["list-batch-unsubscribe"] = BatchUnsubscribe;
             methods["listsForEmail"] = ListsForEmail;
-            methods["listMergeVars"] = c => new JsonArray(c.List("list_id")["merge_vars"].AsArray().Select(v => v.DeepClone()).ToArray());
+            methods["listMergeVars"] = c => new JsonArray(c.List("list_id")["merge_vars"].AsArray().Select(v =>
+            {
+                // The client reads "req" as a number.
+                var copy = v.DeepClone();
+                copy["req"] = (bool)v["req"] ? 1 : 0;
+                return copy;
+            }).ToArray());
             methods["listMergeVarAdd"] = MergeVarAdd;
             methods["listMergeVarUpdate"] = MergeVarUpdate;
             methods["listMergeVarDel"] = c =>
