@@ -69,11 +69,11 @@ namespace TelriNia.PowerMailChimp
                     tempStats.Grouping_count = statParsed.SelectToken("grouping_count") != null ? Convert.ToInt32(statParsed.SelectToken("grouping_count").ToString()) : -1;
                     tempStats.Group_count = statParsed.SelectToken("group_count") != null ? Convert.ToInt32(statParsed.SelectToken("group_count").ToString()) : -1;
                     tempStats.Merge_var_count = statParsed.SelectToken("merge_var_count") != null ? Convert.ToInt32(statParsed.SelectToken("merge_var_count").ToString()) : -1;
-                    tempStats.Avg_sub_rate = statParsed.SelectToken("avg_sub_rate") != null && statParsed.SelectToken("avg_sub_rate").HasValues == true ? Convert.ToInt32(statParsed.SelectToken("avg_sub_rate").ToString()) : -1;
-                    tempStats.Avg_unsub_rate = statParsed.SelectToken("avg_unsub_rate") != null && statParsed.SelectToken("avg_unsub_rate").HasValues == true ? Convert.ToInt32(statParsed.SelectToken("avg_unsub_rate").ToString()) : -1;
-                    tempStats.Target_sub_rate = statParsed.SelectToken("target_sub_rate") != null && statParsed.SelectToken("target_sub_rate").HasValues == true ? Convert.ToInt32(statParsed.SelectToken("target_sub_rate").ToString()) : -1;
-                    tempStats.Open_rate = statParsed.SelectToken("open_rate") == null || statParsed.SelectToken("open_rate").HasValues == false ? -1 : Convert.ToInt32(statParsed.SelectToken("open_rate").ToString());
-                    tempStats.Click_rate = statParsed.SelectToken("click_rate") == null || statParsed.SelectToken("click_rate").HasValues == false ? -1 : Convert.ToInt32(statParsed.SelectToken("click_rate").ToString());
+                    tempStats.Avg_sub_rate = statParsed.SelectToken("avg_sub_rate") != null ? Convert.ToInt32(Convert.ToDecimal(statParsed.SelectToken("avg_sub_rate").ToString())) : -1;
+                    tempStats.Avg_unsub_rate = statParsed.SelectToken("avg_unsub_rate") != null ? Convert.ToInt32(Convert.ToDecimal(statParsed.SelectToken("avg_unsub_rate").ToString())) : -1;
+                    tempStats.Target_sub_rate = statParsed.SelectToken("target_sub_rate") != null ? Convert.ToInt32(Convert.ToDecimal(statParsed.SelectToken("target_sub_rate").ToString())) : -1;
+                    tempStats.Open_rate = statParsed.SelectToken("open_rate") == null ? -1 : Convert.ToInt32(Convert.ToDecimal(statParsed.SelectToken("open_rate").ToString()));
+                    tempStats.Click_rate = statParsed.SelectToken("click_rate") == null ? -1 : Convert.ToInt32(Convert.ToDecimal(statParsed.SelectToken("click_rate").ToString()));
                 }
 
                 // One Stats object is added per list even when "stats" is missing or empty. In
@@ -175,7 +175,7 @@ namespace TelriNia.PowerMailChimp
                     if (hasGeo)
                     {
                         geoObject = JObject.Parse(item.SelectToken("geo").ToString());
-                        geoInfo = new Types.List.Geo(Convert.ToDouble(geoObject.SelectToken("longitude").ToString()), Convert.ToDouble(geoObject.SelectToken("latitude").ToString()), Convert.ToInt32(geoObject.SelectToken("gmtoff").ToString()), Convert.ToInt32(geoObject.SelectToken("dstoff").ToString()), geoObject.SelectToken("timezone").ToString(), geoObject.SelectToken("cc").ToString(), geoObject.SelectToken("region").ToString());
+                        geoInfo = new Types.List.Geo(Convert.ToDouble(geoObject.SelectToken("latitude").ToString()), Convert.ToDouble(geoObject.SelectToken("longitude").ToString()), Convert.ToInt32(geoObject.SelectToken("gmtoff").ToString()), Convert.ToInt32(geoObject.SelectToken("dstoff").ToString()), geoObject.SelectToken("timezone").ToString(), geoObject.SelectToken("cc").ToString(), geoObject.SelectToken("region").ToString());
                     }
                     hasClients = item.SelectToken("clients").HasValues && !item.SelectToken("clients").ToString().Contains("error");
                     if (hasClients)
@@ -201,7 +201,7 @@ namespace TelriNia.PowerMailChimp
 
                     // The email type is parsed case-insensitively against EmailType. An unknown
                     // value throws ArgumentException.
-                    data.Add(new MemberInfoDataItem(item.SelectToken("email_address").ToString(), item.SelectToken("id").ToString(), (EmailType)Enum.Parse(typeof(EmailType), item.SelectToken("email_type").ToString(), true), item.SelectToken("ip_signup").ToString(), item.SelectToken("ip_opt").ToString(), Convert.ToInt32(item.SelectToken("member_rating").ToString()), lastChanged, Convert.ToInt32(item.SelectToken("web_id").ToString()), item.SelectToken("status").ToString(), mergeVars, item.SelectToken("vip").ToString(), lastOpened, new MCDict<string, string>(), geoInfo, clients, segments));
+                    data.Add(new MemberInfoDataItem(item.SelectToken("email").ToString(), item.SelectToken("id").ToString(), (EmailType)Enum.Parse(typeof(EmailType), item.SelectToken("email_type").ToString(), true), item.SelectToken("ip_opt").ToString(), item.SelectToken("ip_signup").ToString(), Convert.ToInt32(item.SelectToken("member_rating").ToString()), lastOpened, Convert.ToInt32(item.SelectToken("web_id").ToString()), item.SelectToken("language").ToString(), mergeVars, item.SelectToken("status").ToString(), lastChanged, new MCDict<string, string>(), geoInfo, clients, segments));
                 }
             }
 

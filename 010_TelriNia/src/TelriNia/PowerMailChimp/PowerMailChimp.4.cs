@@ -35,7 +35,9 @@ namespace TelriNia.PowerMailChimp
             Dictionary<string, string> ApiArguments = new Dictionary<string, string>();
             ApiArguments.Add("ListID", ListID.Trim());
             ApiArguments.Add("Seg_ID", Seg_ID.ToString().Trim());
-            ApiArguments.Add("Batch", Batch.ToArray().ToString().Trim());
+            // Each address gets its own indexed key: Batch[0], Batch[1], and so on.
+            for (int i = 0; i < Batch.Count; i++)
+                ApiArguments.Add("Batch[" + i + "]", Batch[i].Trim());
 
             string Result = SendMethodRequest("list-static-segment-members-add", ApiArguments);
             List<ListStaticSegmentAddMembersResults> results = new List<ListStaticSegmentAddMembersResults>();
@@ -70,6 +72,7 @@ namespace TelriNia.PowerMailChimp
             foreach (JToken item in Data_Array)
             {
                 ListStaticSegmentAddMembersResults result = new ListStaticSegmentAddMembersResults();
+                result.Errors = new List<ListStaticSegmentAddMembersError>();
                 // Only total_added is read into Success, and total_skipped is not kept. If
                 // total_added is missing, SelectToken returns null and ToString throws.
                 result.Success = Convert.ToInt32(item.SelectToken("total_added").ToString());
@@ -80,7 +83,7 @@ namespace TelriNia.PowerMailChimp
                 {
                     // code, error and email are all required on each error entry. The code is kept
                     // as text, not converted to a number.
-                    ListStaticSegmentAddMembersError errors = new ListStaticSegmentAddMembersError(error.SelectToken("code").ToString(), error.SelectToken("error").ToString(), error.SelectToken("email").ToString());
+                    ListStaticSegmentAddMembersError errors = new ListStaticSegmentAddMembersError(error.SelectToken("code").ToString(), error.SelectToken("email").ToString(), error.SelectToken("error").ToString());
                     result.Errors.Add(errors);
                 }
 

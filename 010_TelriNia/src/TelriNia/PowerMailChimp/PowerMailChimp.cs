@@ -287,8 +287,8 @@ namespace TelriNia.PowerMailChimp
 
 					// One record is made per data line, in reply order.
 					UserInformation.Add( new MCUserInformation(
-						MC_FirstName, MC_LastName, MC_CompanyName, MC_Groupings,
-						MC_WebID, MC_EmailAddress, MTF));
+						MC_FirstName, MC_LastName, MC_EmailAddress, MC_CompanyName,
+						MC_WebID, MC_Groupings, MTF));
 				} while (Reader.Peek() != -1);
 				return UserInformation;
 			}
@@ -316,10 +316,10 @@ namespace TelriNia.PowerMailChimp
 
 		public MCList Lists(Dictionary<string, string> Filters, int? Start, int? Limit)
 		{
-			// Start is 1 when it is missing or not positive. Limit is 100 when it is missing or
-			// outside 1..100, e.g. 250 gives 100.
-			Filters.Add("", (!Start.HasValue ? "1" : (Start.Value <= 0 ? "1" : Start.Value.ToString())));
-			Filters.Add("", (!Limit.HasValue ? "100" : (0 < Limit.Value && Limit.Value <= 100 ? Limit.Value.ToString() : "100")));
+			// Start is the page number from 0; it is 0 when it is missing or not positive. Limit is
+			// 100 when it is missing or outside 1..100, e.g. 250 gives 100.
+			Filters.Add("start", (!Start.HasValue ? "0" : (Start.Value <= 0 ? "0" : Start.Value.ToString())));
+			Filters.Add("limit", (!Limit.HasValue ? "100" : (0 < Limit.Value && Limit.Value <= 100 ? Limit.Value.ToString() : "100")));
 		
 			return Lists(Filters);
 		}

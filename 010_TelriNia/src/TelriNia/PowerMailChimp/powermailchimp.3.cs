@@ -56,7 +56,7 @@ namespace TelriNia.PowerMailChimp
             }
             // add_count, update_count and error_count must all be present; a missing token makes
             // the int cast throw.
-            return new BatchSubscribe((int)ResultJSON.SelectToken("add_count"), (int)ResultJSON.SelectToken("update_count"), (int)ResultJSON.SelectToken("error_count"), ErrorList);
+            return new BatchSubscribe((int)ResultJSON.SelectToken("add_count"), (int)ResultJSON.SelectToken("error_count"), (int)ResultJSON.SelectToken("update_count"), ErrorList);
         }
         /// <summary>
         /// Subscribe or unsubscribe Email Addresses in batches. 
@@ -356,11 +356,11 @@ namespace TelriNia.PowerMailChimp
                 // Enum.Parse; a value with no matching member makes Enum.Parse throw.
                 switch (IG_Type)
                 {
-                    case "dropdown": IG_Type = "select";
+                    case "dropdown": IG_Type = "dropdown";
                         break;
                     case "radio": IG_Type = "radio";
                         break;
-                    case "checkboxes": IG_Type = "check";
+                    case "checkboxes": IG_Type = "checkboxes";
                         break;
                     default:
                         if (IG_Type == Common.StringTable.EncodedStringTable.ReadPrefixedString(2771))
@@ -368,10 +368,10 @@ namespace TelriNia.PowerMailChimp
                         break;
                 }
 
-                // list_id must be an integer token here; the cast throws if the service returns a
-                // non-numeric id.
+                // The grouping's id must be an integer token here; the cast throws if the service
+                // returns a non-numeric id.
                 InterestGrouping grouping = new InterestGrouping(
-                    (int)group.SelectToken("list_id"),
+                    (int)group.SelectToken("id"),
                     group.SelectToken("name").ToString(),
                     (GroupingType)Enum.Parse(typeof(GroupingType), IG_Type, true),
                     group.SelectToken("display_order").ToString(),
