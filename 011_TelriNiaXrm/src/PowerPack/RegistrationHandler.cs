@@ -22,7 +22,7 @@ namespace TelriNia.Xrm.PowerPack
             try
             {
                 if (oPluginExecutionContext.Stage == 40
-                    && oPluginExecutionContext.MessageName.Equals("Retrieve", StringComparison.InvariantCultureIgnoreCase)
+                    && oPluginExecutionContext.MessageName.Equals("RetrieveMultiple", StringComparison.InvariantCultureIgnoreCase)
                     && oPluginExecutionContext.PrimaryEntityName.Equals(configurationEntity.EntityName, StringComparison.InvariantCultureIgnoreCase)
                     && oPluginExecutionContext.InputParameters.Contains("Query"))
                 {
@@ -30,7 +30,7 @@ namespace TelriNia.Xrm.PowerPack
                     if (oQueryExpression != null && oQueryExpression.Criteria != null && oQueryExpression.Criteria.Conditions != null)
                     {
                         // Only queries that carry a condition on the name attribute equal to
-                        // "telrinia_data" are handled; all other Retrieve queries pass through
+                        // "telrinia_data" are handled; all other RetrieveMultiple queries pass through
                         // untouched.
                         if (oQueryExpression.Criteria.Conditions.Count(fn => fn.AttributeName == configurationEntity.POName && fn.Values != null && fn.Values.Count > 0 && fn.Values[0].ToString() == "telrinia_data") > 0)
                         {

@@ -6,7 +6,7 @@ namespace TelriNia.Xrm.PowerPack.Service {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.datacontract.org/2004/07/TelriNia.Xrm.PowerPack.Service")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(schemas.microsoft.com.xrm._2011.Contracts.OptionSetValue))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Microsoft.Xrm.Sdk.OptionSetValue))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(OperationId))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Response))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(RegistrationStatus))]
@@ -256,6 +256,35 @@ namespace TelriNia.Xrm.PowerPack.Service {
             }
             set {
                 this.OrgNameField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RegistrationStatus", Namespace="http://schemas.datacontract.org/2004/07/TelriNia.Xrm.PowerPack.Service")]
+    public enum RegistrationStatus : int {
+        
+        // The default, so a reply without a status reads as not licensed.
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotRegistered = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Active = 1,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.datacontract.org/2004/07/TelriNia.Xrm.PowerPack.Service")]
+    public class PicklistItem : object, System.Runtime.Serialization.IExtensibleDataObject {
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
             }
         }
     }
