@@ -1,5 +1,6 @@
 // Stand-in, not a real server: starts the proxy (Proxy.cs) with the MailChimp API stand-in
-// (MailChimpApi.cs) behind it, for the program's start and for the tests' in-process start.
+// (MailChimpApi.cs) and the licensing service stand-in (../Licensing/LicensingService.cs) behind
+// it, for the program's start and for the tests' in-process start.
 using System;
 using System.IO;
 
@@ -16,6 +17,7 @@ namespace TelriNia.Stubs
             MailChimp = new MailChimpApi(seedFile);
             foreach (string host in MailChimp.Hosts())
                 Proxy.AddHost(host, MailChimp.Handle);
+            Proxy.AddHost(LicensingService.Host, LicensingService.Handle);
         }
 
         /// <summary>Starts on 127.0.0.1:port (0 takes a free port) and writes the certificates to
