@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     
     /// <summary>
@@ -8,7 +8,7 @@ namespace CampaignSchedule.CrmSdk {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     
-    public class AttributeCollection : System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<string, object>> {
+    public class AttributeCollection : System.Collections.ObjectModel.ObservableCollection<KeyValuePair<string, object>> {
         
         public AttributeCollection() {
         }

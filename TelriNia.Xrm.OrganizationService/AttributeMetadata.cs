@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -38,9 +38,9 @@ namespace CampaignSchedule.CrmSdk {
         
         private string DeprecatedVersionField;
         
-        private CrmSdk.Label DescriptionField;
+        private Label DescriptionField;
         
-        private CrmSdk.Label DisplayNameField;
+        private Label DisplayNameField;
         
         private string EntityLogicalNameField;
         
@@ -181,7 +181,7 @@ namespace CampaignSchedule.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CrmSdk.Label Description {
+        public Label Description {
             get {
                 return this.DescriptionField;
             }
@@ -194,7 +194,7 @@ namespace CampaignSchedule.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CrmSdk.Label DisplayName {
+        public Label DisplayName {
             get {
                 return this.DisplayNameField;
             }

@@ -1,4 +1,4 @@
-namespace CampaignSendNow.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     #region Classes
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Contracts", Name="AttributePrivilege")]

@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     /// <summary>
     /// Linear-scan lookups over key/value lists, so each call costs O(n). Keys are matched with
@@ -6,9 +6,9 @@ namespace CampaignSchedule.CrmSdk {
     /// </summary>
     public static class CollectionExtensions  {
 
-        public static T GetItem<TKey, T>(System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<TKey, T>> collection, TKey key)
+        public static T GetItem<TKey, T>(this System.Collections.ObjectModel.ObservableCollection<KeyValuePair<TKey, T>> collection, TKey key)
         {
-            foreach (System.Collections.Generic.KeyValuePair<TKey, T> kvp in collection)
+            foreach (KeyValuePair<TKey, T> kvp in collection)
             {
                 if (kvp.Key.Equals(key)) {
                     return kvp.Value;
@@ -17,28 +17,28 @@ namespace CampaignSchedule.CrmSdk {
             return default(T);
         }
         
-        public static void SetItem<TKey, T>(System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<TKey, T>> collection, TKey key, T value)
+        public static void SetItem<TKey, T>(this System.Collections.ObjectModel.ObservableCollection<KeyValuePair<TKey, T>> collection, TKey key, T value)
         {
             for (int index = 0; index < collection.Count; index++)
             {
-                System.Collections.Generic.KeyValuePair<TKey, T> kvp = collection[index];
+                KeyValuePair<TKey, T> kvp = collection[index];
                 if (kvp.Key.Equals(key)) {
                     // Replaces the pair in place to keep its position and raise a Replace
                     // notification; duplicate keys leave later entries untouched.
-                    collection[index] = new System.Collections.Generic.KeyValuePair<TKey,T>(kvp.Key, value);
+                    collection[index] = new KeyValuePair<TKey,T>(kvp.Key, value);
                     return;
                 }
             }
 
             // Appends only when no existing key matched.
-            collection.Add(new System.Collections.Generic.KeyValuePair<TKey, T>(key, value));
+            collection.Add(new KeyValuePair<TKey, T>(key, value));
         }
         
-        public static bool TryGetValue<TKey, T>(System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<TKey, T>> collection, TKey key, out T value)
+        public static bool TryGetValue<TKey, T>(this System.Collections.ObjectModel.ObservableCollection<KeyValuePair<TKey, T>> collection, TKey key, out T value)
         {
             // A missing key leaves value at default(T) and returns false.
             value = default(T);
-            foreach (System.Collections.Generic.KeyValuePair<TKey, T> kvp in collection)
+            foreach (KeyValuePair<TKey, T> kvp in collection)
             {
                 if (kvp.Key.Equals(key))
                 {
@@ -47,6 +47,12 @@ namespace CampaignSchedule.CrmSdk {
                 }
             }
             return false;
+        }
+        
+        public static bool ContainsKey<TKey, T>(this System.Collections.ObjectModel.ObservableCollection<KeyValuePair<TKey, T>> collection, TKey key)
+        {
+            T value;
+            return TryGetValue(collection, key, out value);
         }
     }
 }

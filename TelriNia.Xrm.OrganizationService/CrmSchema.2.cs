@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 using System.ServiceModel;
 
 
-namespace CampaignSendNow.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
 	/// <summary>
 	/// The base type of the retrieved relationship metadata.
 	/// </summary>

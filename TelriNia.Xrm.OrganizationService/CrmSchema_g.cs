@@ -1,4 +1,4 @@
-namespace CampaignSendNow.CrmSdk
+namespace TelriNia.Xrm.OrganizationService
 {
     /// <summary>
     /// Filter criteria used to retrieve resource time slots.
@@ -10,23 +10,23 @@ namespace CampaignSendNow.CrmSdk
 
         private int AnchorOffsetField;
 
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.AppointmentsToIgnore> AppointmentsToIgnoreField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.AppointmentsToIgnore> AppointmentsToIgnoreField;
 
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.ConstraintRelation> ConstraintsField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.ConstraintRelation> ConstraintsField;
 
-        private CampaignSendNow.CrmSdk.SearchDirection DirectionField;
+        private TelriNia.Xrm.OrganizationService.SearchDirection DirectionField;
 
         private int DurationField;
 
         private int NumberOfResultsField;
 
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.ObjectiveRelation> ObjectivesField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.ObjectiveRelation> ObjectivesField;
 
         private int RecurrenceDurationField;
 
         private int RecurrenceTimeZoneCodeField;
 
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.RequiredResource> RequiredResourcesField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.RequiredResource> RequiredResourcesField;
 
         private string SearchRecurrenceRuleField;
 
@@ -65,10 +65,10 @@ namespace CampaignSendNow.CrmSdk
         }
 
         /// <summary>
-        /// Represents a collection of <see cref="T:CampaignSendNow.CrmSdk.AppointmentsToIgnore"/> objects. Each object represents a group of appointment IDs and a resource for scheduling appointments.
+        /// Represents a collection of <see cref="T:TelriNia.Xrm.OrganizationService.AppointmentsToIgnore"/> objects. Each object represents a group of appointment IDs and a resource for scheduling appointments.
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.AppointmentsToIgnore> AppointmentsToIgnore
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.AppointmentsToIgnore> AppointmentsToIgnore
         {
             get
             {
@@ -85,10 +85,10 @@ namespace CampaignSendNow.CrmSdk
         }
 
         /// <summary>
-        /// Represents a collection of <see cref="T:CampaignSendNow.CrmSdk.ConstraintRelation"/> objects. Each object represents a constraint, if any, for searching resource times.
+        /// Represents a collection of <see cref="T:TelriNia.Xrm.OrganizationService.ConstraintRelation"/> objects. Each object represents a constraint, if any, for searching resource times.
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.ConstraintRelation> Constraints
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.ConstraintRelation> Constraints
         {
             get
             {
@@ -105,10 +105,10 @@ namespace CampaignSendNow.CrmSdk
         }
 
         /// <summary>
-        /// Represents whether the search will proceed from the <see cref="P:CampaignSendNow.CrmSdk.AppointmentRequest.SearchWindowStart"/> or <see cref="P:CampaignSendNow.CrmSdk.AppointmentRequest.SearchWindowEnd"/> date.
+        /// Represents whether the search will proceed from the <see cref="P:TelriNia.Xrm.OrganizationService.AppointmentRequest.SearchWindowStart"/> or <see cref="P:TelriNia.Xrm.OrganizationService.AppointmentRequest.SearchWindowEnd"/> date.
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.SearchDirection Direction
+        public TelriNia.Xrm.OrganizationService.SearchDirection Direction
         {
             get
             {
@@ -165,10 +165,10 @@ namespace CampaignSendNow.CrmSdk
         }
 
         /// <summary>
-        /// Represents a collection of <see cref="T:CampaignSendNow.CrmSdk.ObjectiveRelation"/> objects. Each object represents an objective, if any, for searching resource times.
+        /// Represents a collection of <see cref="T:TelriNia.Xrm.OrganizationService.ObjectiveRelation"/> objects. Each object represents an objective, if any, for searching resource times.
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.ObjectiveRelation> Objectives
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.ObjectiveRelation> Objectives
         {
             get
             {
@@ -225,10 +225,10 @@ namespace CampaignSendNow.CrmSdk
         }
 
         /// <summary>
-        /// Represents a collection of <see cref="T:CampaignSendNow.CrmSdk.RequiredResource"/> objects. Each object represents a filter based on <b>ResourceSpecId</b> or <b>ResourceId.</b>
+        /// Represents a collection of <see cref="T:TelriNia.Xrm.OrganizationService.RequiredResource"/> objects. Each object represents a filter based on <b>ResourceSpecId</b> or <b>ResourceId.</b>
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.RequiredResource> RequiredResources
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.RequiredResource> RequiredResources
         {
             get
             {
@@ -720,7 +720,7 @@ namespace CampaignSendNow.CrmSdk
         }
     }
         /// <summary>
-    /// Defines the required resource for an <see cref="T:CampaignSendNow.CrmSdk.AppointmentRequest"/>.
+    /// Defines the required resource for an <see cref="T:TelriNia.Xrm.OrganizationService.AppointmentRequest"/>.
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/crm/2011/Contracts", Name="RequiredResource")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -815,15 +815,15 @@ namespace CampaignSendNow.CrmSdk
     /// Represents a base type for audit details.
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/crm/2011/Contracts", Name="AuditDetail")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(CampaignSendNow.CrmSdk.AttributeAuditDetail))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(CampaignSendNow.CrmSdk.RelationshipAuditDetail))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(CampaignSendNow.CrmSdk.RolePrivilegeAuditDetail))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(CampaignSendNow.CrmSdk.ShareAuditDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(TelriNia.Xrm.OrganizationService.AttributeAuditDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(TelriNia.Xrm.OrganizationService.RelationshipAuditDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(TelriNia.Xrm.OrganizationService.RolePrivilegeAuditDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(TelriNia.Xrm.OrganizationService.ShareAuditDetail))]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public class AuditDetail : object, System.ComponentModel.INotifyPropertyChanged {
 
-        private CampaignSendNow.CrmSdk.Entity AuditRecordField;
+        private TelriNia.Xrm.OrganizationService.Entity AuditRecordField;
         
         private System.ComponentModel.PropertyChangedEventHandler PropertyChangedField;
         
@@ -831,7 +831,7 @@ namespace CampaignSendNow.CrmSdk
         /// Represents an audit record.
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.Entity AuditRecord
+        public TelriNia.Xrm.OrganizationService.Entity AuditRecord
         {
             get
             {

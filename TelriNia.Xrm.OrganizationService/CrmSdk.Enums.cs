@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     
     [System.Runtime.Serialization.DataContractAttribute(Name="IntegerFormat", Namespace="http://schemas.microsoft.com/xrm/2011/Metadata")]

@@ -1,12 +1,12 @@
-namespace CampaignSendNow.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/crm/2011/Contracts", Name="MissingComponent")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public class MissingComponent : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private CampaignSendNow.CrmSdk.ComponentDetail DependentComponentField;
+        private TelriNia.Xrm.OrganizationService.ComponentDetail DependentComponentField;
         
-        private CampaignSendNow.CrmSdk.ComponentDetail RequiredComponentField;
+        private TelriNia.Xrm.OrganizationService.ComponentDetail RequiredComponentField;
         
         private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
         
@@ -14,7 +14,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.ComponentDetail DependentComponent {
+        public TelriNia.Xrm.OrganizationService.ComponentDetail DependentComponent {
             get {
                 return this.DependentComponentField;
             }
@@ -27,7 +27,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.ComponentDetail RequiredComponent {
+        public TelriNia.Xrm.OrganizationService.ComponentDetail RequiredComponent {
             get {
                 return this.RequiredComponentField;
             }
@@ -264,9 +264,9 @@ namespace CampaignSendNow.CrmSdk {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public class PrincipalAccess : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private CampaignSendNow.CrmSdk.AccessRights AccessMaskField;
+        private TelriNia.Xrm.OrganizationService.AccessRights AccessMaskField;
         
-        private CampaignSendNow.CrmSdk.EntityReference PrincipalField;
+        private TelriNia.Xrm.OrganizationService.EntityReference PrincipalField;
         
         private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
         
@@ -274,7 +274,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.AccessRights AccessMask {
+        public TelriNia.Xrm.OrganizationService.AccessRights AccessMask {
             get {
                 return this.AccessMaskField;
             }
@@ -287,7 +287,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.EntityReference Principal {
+        public TelriNia.Xrm.OrganizationService.EntityReference Principal {
             get {
                 return this.PrincipalField;
             }
@@ -336,7 +336,7 @@ namespace CampaignSendNow.CrmSdk {
         
         private System.Guid BusinessUnitIdField;
         
-        private CampaignSendNow.CrmSdk.PrivilegeDepth DepthField;
+        private TelriNia.Xrm.OrganizationService.PrivilegeDepth DepthField;
         
         private System.Guid PrivilegeIdField;
         
@@ -359,7 +359,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.PrivilegeDepth Depth {
+        public TelriNia.Xrm.OrganizationService.PrivilegeDepth Depth {
             get {
                 return this.DepthField;
             }
@@ -419,9 +419,9 @@ namespace CampaignSendNow.CrmSdk {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public class SearchResults : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.AppointmentProposal> ProposalsField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.AppointmentProposal> ProposalsField;
         
-        private CampaignSendNow.CrmSdk.TraceInfo TraceInfoField;
+        private TelriNia.Xrm.OrganizationService.TraceInfo TraceInfoField;
         
         private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
         
@@ -429,7 +429,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.AppointmentProposal> Proposals {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.AppointmentProposal> Proposals {
             get {
                 return this.ProposalsField;
             }
@@ -442,7 +442,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.TraceInfo TraceInfo {
+        public TelriNia.Xrm.OrganizationService.TraceInfo TraceInfo {
             get {
                 return this.TraceInfoField;
             }
@@ -489,7 +489,7 @@ namespace CampaignSendNow.CrmSdk {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public class TraceInfo : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.ErrorInfo> ErrorInfoListField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.ErrorInfo> ErrorInfoListField;
         
         private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
         
@@ -497,7 +497,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.ErrorInfo> ErrorInfoList {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.ErrorInfo> ErrorInfoList {
             get {
                 return this.ErrorInfoListField;
             }
@@ -542,13 +542,13 @@ namespace CampaignSendNow.CrmSdk {
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/crm/2011/Contracts", Name="RolePrivilegeAuditDetail")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    public class RolePrivilegeAuditDetail : CampaignSendNow.CrmSdk.AuditDetail {
+    public class RolePrivilegeAuditDetail : TelriNia.Xrm.OrganizationService.AuditDetail {
         
         private System.Collections.ObjectModel.ObservableCollection<System.Guid> InvalidNewPrivilegesField;
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.RolePrivilege> NewRolePrivilegesField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.RolePrivilege> NewRolePrivilegesField;
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.RolePrivilege> OldRolePrivilegesField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.RolePrivilege> OldRolePrivilegesField;
         
         public RolePrivilegeAuditDetail() {
         }
@@ -567,7 +567,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.RolePrivilege> NewRolePrivileges {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.RolePrivilege> NewRolePrivileges {
             get {
                 return this.NewRolePrivilegesField;
             }
@@ -580,7 +580,7 @@ namespace CampaignSendNow.CrmSdk {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.RolePrivilege> OldRolePrivileges {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.RolePrivilege> OldRolePrivileges {
             get {
                 return this.OldRolePrivilegesField;
             }

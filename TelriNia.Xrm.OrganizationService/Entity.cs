@@ -1,10 +1,13 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     
     /// <summary>
     /// Forms the base class for the late-bound and early-bound representation of data within Microsoft Dynamics CRM.
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Contracts", Name="Entity")]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(EntityReference))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(OptionSetValue))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Money))]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     

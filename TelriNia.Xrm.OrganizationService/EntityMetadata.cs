@@ -1,4 +1,4 @@
-namespace CampaignSendNow.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     /// <summary>
     ///Contains information for an entity, including metadata and relationships.
@@ -6,37 +6,37 @@ namespace CampaignSendNow.CrmSdk {
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Metadata", Name="EntityMetadata")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    public class EntityMetadata : CampaignSendNow.CrmSdk.MetadataBase {
+    public class EntityMetadata : TelriNia.Xrm.OrganizationService.MetadataBase {
         
         private System.Nullable<int> ActivityTypeMaskField;
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.AttributeMetadata> AttributesField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.AttributeMetadata> AttributesField;
         
         private System.Nullable<bool> AutoRouteToOwnerQueueField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty CanBeInManyToManyField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanBeInManyToManyField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty CanBePrimaryEntityInRelationshipField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanBePrimaryEntityInRelationshipField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty CanBeRelatedEntityInRelationshipField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanBeRelatedEntityInRelationshipField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty CanCreateAttributesField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanCreateAttributesField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty CanCreateChartsField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanCreateChartsField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty CanCreateFormsField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanCreateFormsField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty CanCreateViewsField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanCreateViewsField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty CanModifyAdditionalSettingsField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanModifyAdditionalSettingsField;
         
         private System.Nullable<bool> CanTriggerWorkflowField;
         
-        private CampaignSendNow.CrmSdk.Label DescriptionField;
+        private TelriNia.Xrm.OrganizationService.Label DescriptionField;
         
-        private CampaignSendNow.CrmSdk.Label DisplayCollectionNameField;
+        private TelriNia.Xrm.OrganizationService.Label DisplayCollectionNameField;
         
-        private CampaignSendNow.CrmSdk.Label DisplayNameField;
+        private TelriNia.Xrm.OrganizationService.Label DisplayNameField;
         
         private string IconLargeNameField;
         
@@ -48,21 +48,21 @@ namespace CampaignSendNow.CrmSdk {
         
         private System.Nullable<bool> IsActivityPartyField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsAuditEnabledField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsAuditEnabledField;
         
         private System.Nullable<bool> IsAvailableOfflineField;
         
         private System.Nullable<bool> IsChildEntityField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsConnectionsEnabledField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsConnectionsEnabledField;
         
         private System.Nullable<bool> IsCustomEntityField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsCustomizableField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsCustomizableField;
         
         private System.Nullable<bool> IsDocumentManagementEnabledField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsDuplicateDetectionEnabledField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsDuplicateDetectionEnabledField;
         
         private System.Nullable<bool> IsEnabledForChartsField;
         
@@ -70,39 +70,39 @@ namespace CampaignSendNow.CrmSdk {
         
         private System.Nullable<bool> IsIntersectField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsMailMergeEnabledField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsMailMergeEnabledField;
         
         private System.Nullable<bool> IsManagedField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsMappableField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsMappableField;
         
         private System.Nullable<bool> IsReadingPaneEnabledField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsRenameableField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsRenameableField;
         
         private System.Nullable<bool> IsValidForAdvancedFindField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsValidForQueueField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsValidForQueueField;
         
-        private CampaignSendNow.CrmSdk.BooleanManagedProperty IsVisibleInMobileField;
+        private TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsVisibleInMobileField;
         
         private string LogicalNameField;
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.ManyToManyRelationshipMetadata> ManyToManyRelationshipsField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.ManyToManyRelationshipMetadata> ManyToManyRelationshipsField;
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.OneToManyRelationshipMetadata> ManyToOneRelationshipsField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.OneToManyRelationshipMetadata> ManyToOneRelationshipsField;
         
         private System.Nullable<int> ObjectTypeCodeField;
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.OneToManyRelationshipMetadata> OneToManyRelationshipsField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.OneToManyRelationshipMetadata> OneToManyRelationshipsField;
         
-        private System.Nullable<CampaignSendNow.CrmSdk.OwnershipTypes> OwnershipTypeField;
+        private System.Nullable<TelriNia.Xrm.OrganizationService.OwnershipTypes> OwnershipTypeField;
         
         private string PrimaryIdAttributeField;
         
         private string PrimaryNameAttributeField;
         
-        private System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.SecurityPrivilegeMetadata> PrivilegesField;
+        private System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.SecurityPrivilegeMetadata> PrivilegesField;
         
         private string RecurrenceBaseEntityLogicalNameField;
         
@@ -132,7 +132,7 @@ namespace CampaignSendNow.CrmSdk {
         ///Type: <see cref="T:System.Collections.ObjectModel.ObservableCollection`1" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.AttributeMetadata> Attributes {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.AttributeMetadata> Attributes {
             get {
                 return this.AttributesField;
             }
@@ -163,10 +163,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Specifies whether the entity can be in many-to many relationships.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty CanBeInManyToMany {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanBeInManyToMany {
             get {
                 return this.CanBeInManyToManyField;
             }
@@ -180,10 +180,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Specifies whether the entity can be the main entity in a one-to-many relationship.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty CanBePrimaryEntityInRelationship {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanBePrimaryEntityInRelationship {
             get {
                 return this.CanBePrimaryEntityInRelationshipField;
             }
@@ -197,10 +197,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Specifies whether the entity can be the related entity in a one-to-many relationship.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty CanBeRelatedEntityInRelationship {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanBeRelatedEntityInRelationship {
             get {
                 return this.CanBeRelatedEntityInRelationshipField;
             }
@@ -214,10 +214,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Specifies whether attributes can be added to the entity.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty CanCreateAttributes {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanCreateAttributes {
             get {
                 return this.CanCreateAttributesField;
             }
@@ -231,10 +231,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Specifies whether the entity supports charts to be added to the entity.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty CanCreateCharts {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanCreateCharts {
             get {
                 return this.CanCreateChartsField;
             }
@@ -248,10 +248,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Specifies whether the entity supports forms to be added to the entity.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty CanCreateForms {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanCreateForms {
             get {
                 return this.CanCreateFormsField;
             }
@@ -265,10 +265,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Specifies whether the entity supports views to be added to the entity.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty CanCreateViews {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanCreateViews {
             get {
                 return this.CanCreateViewsField;
             }
@@ -282,10 +282,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Specifies whether additional settings can be modified.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty CanModifyAdditionalSettings {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty CanModifyAdditionalSettings {
             get {
                 return this.CanModifyAdditionalSettingsField;
             }
@@ -316,10 +316,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Label
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.Label" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.Label" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.Label Description {
+        public TelriNia.Xrm.OrganizationService.Label Description {
             get {
                 return this.DescriptionField;
             }
@@ -333,10 +333,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Gets or sets a friendly name for the entity collection.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.Label" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.Label" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.Label DisplayCollectionName {
+        public TelriNia.Xrm.OrganizationService.Label DisplayCollectionName {
             get {
                 return this.DisplayCollectionNameField;
             }
@@ -350,10 +350,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Label
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.Label" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.Label" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.Label DisplayName {
+        public TelriNia.Xrm.OrganizationService.Label DisplayName {
             get {
                 return this.DisplayNameField;
             }
@@ -452,10 +452,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Enables auditing for the entity.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsAuditEnabled {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsAuditEnabled {
             get {
                 return this.IsAuditEnabledField;
             }
@@ -503,10 +503,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates whether the entity can participate in connections.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsConnectionsEnabled {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsConnectionsEnabled {
             get {
                 return this.IsConnectionsEnabledField;
             }
@@ -537,10 +537,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates whether the entity is customizable.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsCustomizable {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsCustomizable {
             get {
                 return this.IsCustomizableField;
             }
@@ -571,10 +571,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates whether duplicate detection is enabled for the entity.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsDuplicateDetectionEnabled {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsDuplicateDetectionEnabled {
             get {
                 return this.IsDuplicateDetectionEnabledField;
             }
@@ -639,10 +639,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates whether mail merge is enabled for the entity.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsMailMergeEnabled {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsMailMergeEnabled {
             get {
                 return this.IsMailMergeEnabledField;
             }
@@ -673,10 +673,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates whether the entity is mappable.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsMappable {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsMappable {
             get {
                 return this.IsMappableField;
             }
@@ -707,10 +707,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates whether the entity can be renamed.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsRenameable {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsRenameable {
             get {
                 return this.IsRenameableField;
             }
@@ -741,10 +741,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates whether the entity is valid for Queue.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsValidForQueue {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsValidForQueue {
             get {
                 return this.IsValidForQueueField;
             }
@@ -758,10 +758,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates whether the entity should be prevented from displaying on the client.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.BooleanManagedProperty" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.BooleanManagedProperty" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public CampaignSendNow.CrmSdk.BooleanManagedProperty IsVisibleInMobile {
+        public TelriNia.Xrm.OrganizationService.BooleanManagedProperty IsVisibleInMobile {
             get {
                 return this.IsVisibleInMobileField;
             }
@@ -795,7 +795,7 @@ namespace CampaignSendNow.CrmSdk {
         ///Type: <see cref="T:System.Collections.ObjectModel.ObservableCollection`1" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.ManyToManyRelationshipMetadata> ManyToManyRelationships {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.ManyToManyRelationshipMetadata> ManyToManyRelationships {
             get {
                 return this.ManyToManyRelationshipsField;
             }
@@ -812,7 +812,7 @@ namespace CampaignSendNow.CrmSdk {
         ///Type: <see cref="T:System.Collections.ObjectModel.ObservableCollection`1" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.OneToManyRelationshipMetadata> ManyToOneRelationships {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.OneToManyRelationshipMetadata> ManyToOneRelationships {
             get {
                 return this.ManyToOneRelationshipsField;
             }
@@ -846,7 +846,7 @@ namespace CampaignSendNow.CrmSdk {
         ///Type: <see cref="T:System.Collections.ObjectModel.ObservableCollection`1" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.OneToManyRelationshipMetadata> OneToManyRelationships {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.OneToManyRelationshipMetadata> OneToManyRelationships {
             get {
                 return this.OneToManyRelationshipsField;
             }
@@ -860,10 +860,10 @@ namespace CampaignSendNow.CrmSdk {
         
         /// <summary>
         ///Indicates the ownership type for the entity.
-        ///Type: <see cref="T:CampaignSendNow.CrmSdk.OwnershipTypes" />
+        ///Type: <see cref="T:TelriNia.Xrm.OrganizationService.OwnershipTypes" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Nullable<CampaignSendNow.CrmSdk.OwnershipTypes> OwnershipType {
+        public System.Nullable<TelriNia.Xrm.OrganizationService.OwnershipTypes> OwnershipType {
             get {
                 return this.OwnershipTypeField;
             }
@@ -914,7 +914,7 @@ namespace CampaignSendNow.CrmSdk {
         ///Type: <see cref="T:System.Collections.ObjectModel.ObservableCollection`1" />
         ///</summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<CampaignSendNow.CrmSdk.SecurityPrivilegeMetadata> Privileges {
+        public System.Collections.ObjectModel.ObservableCollection<TelriNia.Xrm.OrganizationService.SecurityPrivilegeMetadata> Privileges {
             get {
                 return this.PrivilegesField;
             }

@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     
     /// <summary>

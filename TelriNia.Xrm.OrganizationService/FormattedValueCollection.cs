@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     
     /// <summary>
@@ -8,7 +8,7 @@ namespace CampaignSchedule.CrmSdk {
     [System.Runtime.Serialization.CollectionDataContractAttribute(ItemName="KeyValuePairOfstringstring", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts", Name="FormattedValueCollection")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     
-    public class FormattedValueCollection : System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<string, string>> {
+    public class FormattedValueCollection : System.Collections.ObjectModel.ObservableCollection<KeyValuePair<string, string>> {
         
         public FormattedValueCollection() {
         }

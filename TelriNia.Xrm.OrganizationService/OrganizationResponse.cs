@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     using System.Runtime.Serialization;
     [System.Runtime.Serialization.KnownType(typeof(RelationshipMetadataBase))]
     [System.Runtime.Serialization.KnownType(typeof(ParameterCollection))]

@@ -1,4 +1,4 @@
-namespace CampaignSendNow.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     /// <summary>
     /// OrganizationServiceClient facilitates making async calls to and from the organization service from a Silverlight Application. 
     /// </summary>

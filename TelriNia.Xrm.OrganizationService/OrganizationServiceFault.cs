@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     using System.Runtime.Serialization;
     [System.Runtime.Serialization.DataContractAttribute(Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace CampaignSendNow.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Contracts/Services", ConfigurationName="CrmSdk.IOrganizationService")]
@@ -10,34 +10,34 @@ namespace CampaignSendNow.CrmSdk {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Create" +
             "", ReplyAction="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Crea" +
             "teResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(CampaignSendNow.CrmSdk.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Crea" +
+        [System.ServiceModel.FaultContractAttribute(typeof(TelriNia.Xrm.OrganizationService.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Crea" +
             "teOrganizationServiceFaultFault", Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
-        System.IAsyncResult BeginCreate(CampaignSendNow.CrmSdk.Entity entity, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreate(TelriNia.Xrm.OrganizationService.Entity entity, System.AsyncCallback callback, object asyncState);
         
         System.Guid EndCreate(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Retr" +
             "ieve", ReplyAction="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Retr" +
             "ieveResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(CampaignSendNow.CrmSdk.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Retr" +
+        [System.ServiceModel.FaultContractAttribute(typeof(TelriNia.Xrm.OrganizationService.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Retr" +
             "ieveOrganizationServiceFaultFault", Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
-        System.IAsyncResult BeginRetrieve(string entityName, System.Guid id, CampaignSendNow.CrmSdk.ColumnSet columnSet, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginRetrieve(string entityName, System.Guid id, TelriNia.Xrm.OrganizationService.ColumnSet columnSet, System.AsyncCallback callback, object asyncState);
         
-        CampaignSendNow.CrmSdk.Entity EndRetrieve(System.IAsyncResult result);
+        TelriNia.Xrm.OrganizationService.Entity EndRetrieve(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Upda" +
             "te", ReplyAction="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Upda" +
             "teResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(CampaignSendNow.CrmSdk.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Upda" +
+        [System.ServiceModel.FaultContractAttribute(typeof(TelriNia.Xrm.OrganizationService.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Upda" +
             "teOrganizationServiceFaultFault", Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
-        System.IAsyncResult BeginUpdate(CampaignSendNow.CrmSdk.Entity entity, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginUpdate(TelriNia.Xrm.OrganizationService.Entity entity, System.AsyncCallback callback, object asyncState);
         
         void EndUpdate(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Dele" +
             "te", ReplyAction="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Dele" +
             "teResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(CampaignSendNow.CrmSdk.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Dele" +
+        [System.ServiceModel.FaultContractAttribute(typeof(TelriNia.Xrm.OrganizationService.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Dele" +
             "teOrganizationServiceFaultFault", Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
         System.IAsyncResult BeginDelete(string entityName, System.Guid id, System.AsyncCallback callback, object asyncState);
         
@@ -46,38 +46,38 @@ namespace CampaignSendNow.CrmSdk {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Exec" +
             "ute", ReplyAction="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Exec" +
             "uteResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(CampaignSendNow.CrmSdk.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Exec" +
+        [System.ServiceModel.FaultContractAttribute(typeof(TelriNia.Xrm.OrganizationService.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Exec" +
             "uteOrganizationServiceFaultFault", Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
-        System.IAsyncResult BeginExecute(CampaignSendNow.CrmSdk.OrganizationRequest request, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginExecute(TelriNia.Xrm.OrganizationService.OrganizationRequest request, System.AsyncCallback callback, object asyncState);
         
-        CampaignSendNow.CrmSdk.OrganizationResponse EndExecute(System.IAsyncResult result);
+        TelriNia.Xrm.OrganizationService.OrganizationResponse EndExecute(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Asso" +
             "ciate", ReplyAction="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Asso" +
             "ciateResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(CampaignSendNow.CrmSdk.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Asso" +
+        [System.ServiceModel.FaultContractAttribute(typeof(TelriNia.Xrm.OrganizationService.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Asso" +
             "ciateOrganizationServiceFaultFault", Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
-        System.IAsyncResult BeginAssociate(string entityName, System.Guid entityId, CampaignSendNow.CrmSdk.Relationship relationship, CampaignSendNow.CrmSdk.EntityReferenceCollection relatedEntities, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginAssociate(string entityName, System.Guid entityId, TelriNia.Xrm.OrganizationService.Relationship relationship, TelriNia.Xrm.OrganizationService.EntityReferenceCollection relatedEntities, System.AsyncCallback callback, object asyncState);
         
         void EndAssociate(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Disa" +
             "ssociate", ReplyAction="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Disa" +
             "ssociateResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(CampaignSendNow.CrmSdk.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Disa" +
+        [System.ServiceModel.FaultContractAttribute(typeof(TelriNia.Xrm.OrganizationService.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Disa" +
             "ssociateOrganizationServiceFaultFault", Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
-        System.IAsyncResult BeginDisassociate(string entityName, System.Guid entityId, CampaignSendNow.CrmSdk.Relationship relationship, CampaignSendNow.CrmSdk.EntityReferenceCollection relatedEntities, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginDisassociate(string entityName, System.Guid entityId, TelriNia.Xrm.OrganizationService.Relationship relationship, TelriNia.Xrm.OrganizationService.EntityReferenceCollection relatedEntities, System.AsyncCallback callback, object asyncState);
         
         void EndDisassociate(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Retr" +
             "ieveMultiple", ReplyAction="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Retr" +
             "ieveMultipleResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(CampaignSendNow.CrmSdk.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Retr" +
+        [System.ServiceModel.FaultContractAttribute(typeof(TelriNia.Xrm.OrganizationService.OrganizationServiceFault), Action="http://schemas.microsoft.com/xrm/2011/Contracts/Services/IOrganizationService/Retr" +
             "ieveMultipleOrganizationServiceFaultFault", Name="OrganizationServiceFault", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
-        System.IAsyncResult BeginRetrieveMultiple(CampaignSendNow.CrmSdk.QueryBase query, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginRetrieveMultiple(TelriNia.Xrm.OrganizationService.QueryBase query, System.AsyncCallback callback, object asyncState);
         
-        CampaignSendNow.CrmSdk.EntityCollection EndRetrieveMultiple(System.IAsyncResult result);
+        TelriNia.Xrm.OrganizationService.EntityCollection EndRetrieveMultiple(System.IAsyncResult result);
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/crm/2011/Contracts", Name="AccessRights")]
@@ -532,26 +532,6 @@ namespace CampaignSendNow.CrmSdk {
         DateAndTime = 1,
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Metadata", Name="IntegerFormat")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    public enum IntegerFormat : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        None = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Duration = 1,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        TimeZone = 2,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Language = 3,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Locale = 4,
-    }
-    
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Metadata", Name="AssociatedMenuBehavior")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public enum AssociatedMenuBehavior : int {
@@ -666,93 +646,6 @@ namespace CampaignSendNow.CrmSdk {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Or = 1,
-    }
-    
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Metadata", Name="ManagedPropertyEvaluationPriority")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    public enum ManagedPropertyEvaluationPriority : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        None = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Low = 1,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Normal = 2,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        High = 3,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Essential = 4,
-    }
-    
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Metadata", Name="ManagedPropertyOperation")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    public enum ManagedPropertyOperation : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        None = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Create = 1,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Update = 2,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Delete = 4,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        CreateUpdate = 3,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        UpdateDelete = 6,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        All = 7,
-    }
-    
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Metadata", Name="ManagedPropertyType")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    public enum ManagedPropertyType : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Operation = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Attribute = 1,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        CustomEvaluator = 2,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Custom = 3,
-    }
-    
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/xrm/2011/Metadata", Name="OwnershipTypes")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.FlagsAttribute()]
-    public enum OwnershipTypes : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        None = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        UserOwned = 1,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        TeamOwned = 2,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        BusinessOwned = 4,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        OrganizationOwned = 8,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        BusinessParented = 16,
     }
 }
 

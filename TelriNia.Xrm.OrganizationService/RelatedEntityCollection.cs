@@ -1,4 +1,4 @@
-namespace CampaignSchedule.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     
     
     /// <summary>
@@ -8,7 +8,7 @@ namespace CampaignSchedule.CrmSdk {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.CollectionDataContractAttribute(ItemName="KeyValuePairOfRelationshipEntityCollectionX_PsK4FkN", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts", Name="RelatedEntityCollection")]
     
-    public class RelatedEntityCollection : System.Collections.ObjectModel.ObservableCollection<System.Collections.Generic.KeyValuePair<Relationship, EntityCollection>> {
+    public class RelatedEntityCollection : System.Collections.ObjectModel.ObservableCollection<KeyValuePair<Relationship, EntityCollection>> {
         
         public RelatedEntityCollection() {
         }

@@ -1,4 +1,4 @@
-namespace CampaignSendNow.CrmSdk {
+namespace TelriNia.Xrm.OrganizationService {
     #region Classes
     
     [System.Runtime.Serialization.CollectionDataContractAttribute(ItemName="KeyValuePairOfRelationshipQueryBaseX_PsK4FkN", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts", Name="RelationshipQueryCollection")]
