@@ -9,7 +9,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
-using CampaignSchedule.CrmSdk;
+using TelriNia.Xrm.OrganizationService;
 using System.Windows.Browser;
 using TelriNia.PowerMailChimp.SL;
 using CampaignSchedule.MCIntegrationService;
@@ -66,7 +66,7 @@ namespace CampaignSchedule
 
             // The CRM URL scheme is passed to the PowerMailChimp client so its calls use the same
             // protocol as the CRM server.
-            NMethod = CrmServiceUtility.GetServerBaseUrl().Scheme; 
+            NMethod = ServiceUtility.GetServerBaseUrl().Scheme; 
             RetrievePassedParameters();
         }
 
@@ -164,7 +164,7 @@ namespace CampaignSchedule
                 OrganizationRequest request = new OrganizationRequest();
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
-                IOrganizationService service = CrmServiceUtility.GetOrganizationService();
+                IOrganizationService service = ServiceUtility.GetSoapService();
                 service.BeginExecute(request, ExecuteRetrieveMultipleUrlForm, service);
             }
             catch (Exception ex)
@@ -416,7 +416,7 @@ namespace CampaignSchedule
                 OrganizationRequest request = new OrganizationRequest();
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
-                IOrganizationService service = CrmServiceUtility.GetOrganizationService();
+                IOrganizationService service = ServiceUtility.GetSoapService();
                 service.BeginExecute(request, ExecuteRetrieveMultipleListIds, service);
             }
             catch (Exception ex)
@@ -554,7 +554,7 @@ namespace CampaignSchedule
                 OrganizationRequest request = new OrganizationRequest();
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
-                IOrganizationService service = CrmServiceUtility.GetOrganizationService();
+                IOrganizationService service = ServiceUtility.GetSoapService();
                 service.BeginExecute(request, ExecuteRetrieveMultipleMCListIds, service);
             }
             catch (Exception ex)
@@ -644,7 +644,7 @@ namespace CampaignSchedule
                 OrganizationRequest request = new OrganizationRequest();
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
-                OrganizationServiceClient client = (OrganizationServiceClient)CrmServiceUtility.GetOrganizationService();
+                OrganizationServiceClient client = (OrganizationServiceClient)ServiceUtility.GetSoapService();
                 // The list id is stashed on the client instance, and the client is passed as
                 // AsyncState. This lets the callback know which list this response belongs to.
                 client.MarketingListId = marketingListId;

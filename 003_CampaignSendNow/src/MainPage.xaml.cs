@@ -7,7 +7,8 @@ using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
 
-using CampaignSendNow.CrmSdk;
+using TelriNia.Xrm.OrganizationService;
+using CrmSdk = TelriNia.Xrm.OrganizationService;
 using TelriNia.PowerMailChimp.SL;
 using CampaignSendNow.MCIntegrationService;
 
@@ -126,7 +127,7 @@ public partial class MainPage : UserControl
 
 			request["Query"] = queryExpression;
 
-			IOrganizationService orgService = SdkProvider.GetCachedOrganizationService();
+			IOrganizationService orgService = ServiceUtility.GetSoapService();
 			// The service is passed as the async state so that process can call EndExecute on the
 			// same instance.
 			orgService.BeginExecute(request, process, orgService);
@@ -591,7 +592,7 @@ public partial class MainPage : UserControl
 			var request = new CrmSdk.OrganizationRequest { RequestName = "RetrieveMultiple" };
 			request["Query"] = qe;
 
-			_orgService = SdkProvider.GetCachedOrganizationService();
+			_orgService = ServiceUtility.GetSoapService();
 			_orgService.BeginExecute(request, runCSNMembers, _orgService);
 		}
 		catch (Exception e)
@@ -884,7 +885,7 @@ public partial class MainPage : UserControl
 			// MarketingListId is set on the cached client so that gatherAllMembers can read which
 			// list the reply belongs to. Because the client instance is shared, the last
 			// assignment may overwrite earlier ones.
-			var orgService = (OrganizationServiceClient)SdkProvider.GetCachedOrganizationService();
+			var orgService = (OrganizationServiceClient)ServiceUtility.GetSoapService();
 			orgService.MarketingListId = activeMarketingListId;
 			IOrganizationService service = orgService;
 			service.BeginExecute(request, gatherAllMembers, service);
