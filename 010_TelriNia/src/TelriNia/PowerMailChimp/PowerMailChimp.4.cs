@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.List;
-using TelriNia.PowerMailChimp.Types.Templates;
+using static TelriNia.PowerMailChimp.Types.List;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,7 +35,9 @@ namespace TelriNia.PowerMailChimp
             Dictionary<string, string> ApiArguments = new Dictionary<string, string>();
             ApiArguments.Add("ListID", ListID.Trim());
             ApiArguments.Add("Seg_ID", Seg_ID.ToString().Trim());
-            ApiArguments.Add("Batch", Batch.ToArray().ToString().Trim());
+            // Each address gets its own indexed key: Batch[0], Batch[1], and so on.
+            for (int i = 0; i < Batch.Count; i++)
+                ApiArguments.Add("Batch[" + i + "]", Batch[i].Trim());
 
             string Result = SendMethodRequest("list-static-segment-members-add", ApiArguments);
             List<ListStaticSegmentAddMembersResults> results = new List<ListStaticSegmentAddMembersResults>();
@@ -71,6 +72,7 @@ namespace TelriNia.PowerMailChimp
             foreach (JToken item in Data_Array)
             {
                 ListStaticSegmentAddMembersResults result = new ListStaticSegmentAddMembersResults();
+                result.Errors = new List<ListStaticSegmentAddMembersError>();
                 // Only total_added is read into Success, and total_skipped is not kept. If
                 // total_added is missing, SelectToken returns null and ToString throws.
                 result.Success = Convert.ToInt32(item.SelectToken("total_added").ToString());
@@ -81,7 +83,7 @@ namespace TelriNia.PowerMailChimp
                 {
                     // code, error and email are all required on each error entry. The code is kept
                     // as text, not converted to a number.
-                    ListStaticSegmentAddMembersError errors = new ListStaticSegmentAddMembersError(error.SelectToken("code").ToString(), error.SelectToken("error").ToString(), error.SelectToken("email").ToString());
+                    ListStaticSegmentAddMembersError errors = new ListStaticSegmentAddMembersError(error.SelectToken("code").ToString(), error.SelectToken("email").ToString(), error.SelectToken("error").ToString());
                     result.Errors.Add(errors);
                 }
 
@@ -243,7 +245,7 @@ namespace TelriNia.PowerMailChimp
             {
                 throw new Exception(Data_Message.SelectToken("error").ToString());
             }
-            MCList<BatchError> Errors = new MCList<BatchError>();
+            MCList<Types.List.BatchError> Errors = new MCList<Types.List.BatchError>();
             // "errors" is optional. When it is absent, the returned Errors collection is empty but
             // not null.
             if (Data_Message.SelectToken("errors") != null)
@@ -252,7 +254,7 @@ namespace TelriNia.PowerMailChimp
                 {
                     // Each error entry needs an integer code plus message and email. A missing
                     // field throws while the result is being built.
-                    Errors.Add(new BatchError((int)t.SelectToken("code"), t.SelectToken("message").ToString(), t.SelectToken("email").ToString()));
+                    Errors.Add(new Types.List.BatchError((int)t.SelectToken("code"), t.SelectToken("message").ToString(), t.SelectToken("email").ToString()));
                 }
             }
             // success_count and error_count must both be present. Casting a missing token to int

@@ -1,0 +1,11 @@
+namespace TelriNia.Xrm.OrganizationService {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.CollectionDataContractAttribute(ItemName="KeyValuePairOfstringanyType", Name="ErrorDetailCollection", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts")]
+    public partial class ErrorDetailCollection : System.Collections.ObjectModel.ObservableCollection<KeyValuePair<string, object>> {
+        public ErrorDetailCollection() {
+        }
+    }
+}
