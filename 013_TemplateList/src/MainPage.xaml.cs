@@ -12,7 +12,7 @@ namespace TemplateList
     using TelriNia.Dynamix.CRM.UserControls;
     using System.ServiceModel;
     using System.Windows.Browser;
-    using TelriNia.PowerMailChimp.SL.Types.List;
+    using static TelriNia.PowerMailChimp.SL.Types.List;
     using System.Collections.Generic;
     using TelriNia.PowerMailChimp.SL.Types;
     using System.Linq;
@@ -206,7 +206,7 @@ namespace TemplateList
             PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgBaseUrl);
 
             //bring in the folders first and only display templates in Folders
-            Dispatcher.BeginInvoke(() => pymc.FoldersList(Folder.Type.temp));
+            Dispatcher.BeginInvoke(() => pymc.FoldersList(Folder.Type.Template));
             // The handler is attached after the request is queued. That works because the request
             // runs later, on the Dispatcher, once this method has returned.
             pymc.evtFolderList += new PowerMailChimp.dlgFolderList(pymc_evtFolderList);
@@ -295,25 +295,34 @@ namespace TemplateList
 
         private void pymc_evtTemplatesList(TemplateListResult tlr)
         {
-            // On the first result the incoming list is adopted as the running collection; later
-            // results are merged into it, one callback per folder request.
-            if (AllTemplateInfo.UserTemplates == null)
-                AllTemplateInfo.UserTemplates = tlr.UserTemplates;
-            else
+            // The reply arrives on the request's thread, so the merge and the grid run on the UI
+            // thread, one reply at a time.
+            Dispatcher.BeginInvoke(() =>
             {
-                foreach (TemplateListInfo templateItem in tlr.UserTemplates)
+                // On the first result the incoming list is adopted as the running collection; later
+                // results are merged into it, one callback per folder request. A reply without user
+                // templates adds nothing.
+                if (AllTemplateInfo.UserTemplates == null)
+                    AllTemplateInfo.UserTemplates = tlr.UserTemplates;
+                else if (tlr.UserTemplates != null)
                 {
-                    if (!AllTemplateInfo.UserTemplates.Contains(templateItem))
-                        AllTemplateInfo.UserTemplates.Add(templateItem);
+                    foreach (TemplateListInfo templateItem in tlr.UserTemplates)
+                    {
+                        if (!AllTemplateInfo.UserTemplates.Contains(templateItem))
+                            AllTemplateInfo.UserTemplates.Add(templateItem);
+                    }
                 }
-            }
 
-            // Group by TemplateID and keep the first of each group, so a template that two matched
-            // folders both return shows up once. The Contains check above only drops entries that
-            // compare equal as objects.
-            var duplicateItems = from t in AllTemplateInfo.UserTemplates group t by t.TemplateID into g select g.FirstOrDefault();
-            TemplateGrid.ItemsSource = duplicateItems;
-            LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
+                // Group by TemplateID and keep the first of each group, so a template that two matched
+                // folders both return shows up once. The Contains check above only drops entries that
+                // compare equal as objects.
+                if (AllTemplateInfo.UserTemplates != null)
+                {
+                    var duplicateItems = from t in AllTemplateInfo.UserTemplates group t by t.TemplateID into g select g.FirstOrDefault();
+                    TemplateGrid.ItemsSource = duplicateItems;
+                }
+                LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
+            });
         }
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
@@ -373,19 +382,16 @@ namespace TemplateList
             if (IsPreview == true)
             {
                 //Launching page to show HTML Preview with Code
-                object result = HtmlPage.Window.Invoke("SelectedTempPreview",null);
-                // The host page must expose an element with id "Myframe" once SelectedTempPreview
-                // has run. Otherwise GetElementById finds nothing and setting the attribute fails.
-                HtmlElement Myframe = HtmlPage.Document.GetElementById("Myframe");
-                Myframe.SetAttribute("src",ti.Source);
+                // Source is the template's HTML itself, not an address: the host page writes it into
+                // its preview frame.
+                object result = HtmlPage.Window.Invoke("SelectedTempPreview", ti.Source);
                 LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
             }
             else
             {
                 PreviewWithCodeHtml = wc.getWebContent(ti.Source);
                 // Cap the returned markup at 4000 characters, so a page of 10000 characters comes
-                // back as its first 4000; the full template is still reachable through the source
-                // URL passed alongside it.
+                // back as its first 4000; the full template source is still passed alongside it.
                 if (PreviewWithCodeHtml.Length > 4000)
                 {
                     PreviewWithCodeHtml = PreviewWithCodeHtml.Substring(0,4000);

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Browser;
 using TelriNia.PowerMailChimp.SL;
 using TelriNia.Xrm.OrganizationService;
-using System.Text;
 
 namespace TemplateList
 {
@@ -13,36 +12,38 @@ namespace TemplateList
     {
         /// <summary>
         /// Only the scheme of the server address is kept, and it is passed to the mailing client
-        /// together with the organization name.
+        /// together with the key.
         /// </summary>
         private string baseUrl = string.Empty;      //to hold the server url scheme
-        private string organizationName = "SAMPLE_ORG";  //to hold the organization name
 
         public PreviewTemplate()
         {
             InitializeComponent();
 
             baseUrl = ServiceUtility.GetServerBaseUrl().Scheme;
-            // The template is requested for the fixed organization name straight away; the CRM
-            // lookup below is not called from here.
-            ResultText(organizationName);
+            // The template is requested once the CRM lookup below has read the key.
+            GetOrganizationDetails();
         }
 
         /// <summary>
-        /// this method creates query for retrieving organization details from CRM
+        /// this method creates query for retrieving the active system user that holds the key,
+        /// as the template list (MainPage) does
         /// </summary>
         void GetOrganizationDetails()
         {
             try
             {
+                var activeUser = new ConditionExpression { AttributeName = "statecode", Operator = ConditionOperator.Equal };
+                activeUser.Values.Add("0");
                 var query = new QueryExpression
                 {
-                    EntityName = "organization",
+                    EntityName = "systemuser",
                     ColumnSet = new ColumnSet
                     {
-                        //to retrieve organization name from CRM 
-                        Columns = new ObservableCollection<string> { "name", "friendlyname" }
-                    }
+                        //to retrieve the key, held as the user's last name
+                        Columns = new ObservableCollection<string> { "statecode", "lastname" }
+                    },
+                    Criteria = new FilterExpression { Conditions = new ObservableCollection<ConditionExpression> { activeUser } }
                 };
                 var request = new OrganizationRequest
                 {
@@ -64,7 +65,8 @@ namespace TemplateList
         }
 
         /// <summary>
-        /// this is the callback method for retriving organization details
+        /// this is the callback method for retriving the key: the lowercased last name of the first
+        /// active user, as in MainPage
         /// </summary>
         /// <param name="result"></param>
         void ExecuteResponse(IAsyncResult result)
@@ -77,28 +79,17 @@ namespace TemplateList
                                     .EndExecute(result); //ending asynch response and retrieving the result
                 //getting organizationResponse entities
                 var entityCollection = (EntityCollection)response["EntityCollection"];
-                StringBuilder sb = new StringBuilder();
-                if (entityCollection.Entities.Count == 0)
+                if (entityCollection.Entities.Count == 0 || !entityCollection.Entities[0].Attributes.ContainsKey("lastname"))
                 {
-                    sb.AppendLine("No organization found.");
                     // The callback may run off the UI thread, so the dialog is shown through the
                     // dispatcher.
-                    base.Dispatcher.BeginInvoke(() => MessageBox.Show("No organization found."));
+                    base.Dispatcher.BeginInvoke(() => MessageBox.Show("Please update current user with valid Last name"));
                 }
                 else
                 {
-                    foreach (var entity in entityCollection.Entities)
-                    {
-                        //compares retrieved organization name with current Organization name
-                        if (entity.GetAttributeValue<string>("name").ToLower() == "sample_org")
-                        {
-                            //store retrieved organization name in sb
-                            sb.AppendLine(entity.GetAttributeValue<string>("friendlyname"));
-                            // Only the first organization whose name matches is used.
-                            break;
-                        }
-                    }
-                    ResultText(sb.ToString());  //method calling fr displaying the result
+                    string key = entityCollection.Entities[0].GetAttributeValue<string>("lastname").ToLower();
+                    // The query string is read on the UI thread.
+                    base.Dispatcher.BeginInvoke(() => ResultText(key));  //method calling fr displaying the result
                 }
             }
             catch (Exception exc)
@@ -110,14 +101,15 @@ namespace TemplateList
         /// <summary>
         /// this method is for displaying the result
         /// </summary>
-        /// <param name="organizationName"></param>
+        /// <param name="organizationName">the key</param>
         void ResultText(string organizationName)
         {
             PowerMailChimp _mailChimp = new PowerMailChimp(organizationName.ToString(), baseUrl);
             Template_Info_Types_Options _includeOptions = new Template_Info_Types_Options() { };
             // A missing or empty templateid leaves the id at zero; a value that is not a whole
             // number makes Convert.ToInt32 throw.
-            string sTemplateId = HtmlPage.Document.QueryString["templateid"];
+            string sTemplateId;
+            HtmlPage.Document.QueryString.TryGetValue("templateid", out sTemplateId);
             //set default is Zero
             int nTemplateID = 0;
             if (!string.IsNullOrEmpty(sTemplateId))
@@ -132,9 +124,17 @@ namespace TemplateList
 
         void _mailChimp_evtListTemplateInfo(TemplateInfo oTemplateInfo)
         {
-            // The indicator starts busy in the XAML and is cleared only when template details
-            // arrive.
-            this.LoadingIndicator.IsBusy = false;
+            // The reply arrives on the request's thread, so it is shown on the UI thread. The
+            // indicator starts busy in the XAML and is cleared only when template details arrive;
+            // the template's HTML goes to the host page's preview frame.
+            this.Dispatcher.BeginInvoke(() =>
+            {
+                this.LoadingIndicator.IsBusy = false;
+                if (oTemplateInfo.Error != null)
+                    MessageBox.Show(oTemplateInfo.Error, "Template Preview", MessageBoxButton.OK);
+                else
+                    HtmlPage.Window.Invoke("SelectedTempPreview", oTemplateInfo.Source);
+            });
         }
     }
 }
