@@ -295,34 +295,35 @@ namespace TemplateList
 
         private void pymc_evtTemplatesList(TemplateListResult tlr)
         {
-            // The reply arrives on the request's thread, so the merge and the grid run on the UI
-            // thread, one reply at a time.
-            Dispatcher.BeginInvoke(() =>
-            {
-                // On the first result the incoming list is adopted as the running collection; later
-                // results are merged into it, one callback per folder request. A reply without user
-                // templates adds nothing.
-                if (AllTemplateInfo.UserTemplates == null)
-                    AllTemplateInfo.UserTemplates = tlr.UserTemplates;
-                else if (tlr.UserTemplates != null)
-                {
-                    foreach (TemplateListInfo templateItem in tlr.UserTemplates)
-                    {
-                        if (!AllTemplateInfo.UserTemplates.Contains(templateItem))
-                            AllTemplateInfo.UserTemplates.Add(templateItem);
-                    }
-                }
+            // The reply arrives on the request's thread, so the grid is filled on the UI thread.
+            Dispatcher.BeginInvoke(() => pymc_evtTemplatesList2(tlr));
+        }
 
-                // Group by TemplateID and keep the first of each group, so a template that two matched
-                // folders both return shows up once. The Contains check above only drops entries that
-                // compare equal as objects.
-                if (AllTemplateInfo.UserTemplates != null)
+        private void pymc_evtTemplatesList2(TemplateListResult tlr)
+        {
+            // On the first result the incoming list is adopted as the running collection; later
+            // results are merged into it, one callback per folder request. A reply without user
+            // templates adds nothing.
+            if (AllTemplateInfo.UserTemplates == null)
+                AllTemplateInfo.UserTemplates = tlr.UserTemplates;
+            else if (tlr.UserTemplates != null)
+            {
+                foreach (TemplateListInfo templateItem in tlr.UserTemplates)
                 {
-                    var duplicateItems = from t in AllTemplateInfo.UserTemplates group t by t.TemplateID into g select g.FirstOrDefault();
-                    TemplateGrid.ItemsSource = duplicateItems;
+                    if (!AllTemplateInfo.UserTemplates.Contains(templateItem))
+                        AllTemplateInfo.UserTemplates.Add(templateItem);
                 }
-                LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
-            });
+            }
+
+            // Group by TemplateID and keep the first of each group, so a template that two matched
+            // folders both return shows up once. The Contains check above only drops entries that
+            // compare equal as objects.
+            if (AllTemplateInfo.UserTemplates != null)
+            {
+                var duplicateItems = from t in AllTemplateInfo.UserTemplates group t by t.TemplateID into g select g.FirstOrDefault();
+                TemplateGrid.ItemsSource = duplicateItems;
+            }
+            LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
         }
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
