@@ -585,11 +585,9 @@ namespace TelriNia.PowerMailChimp
             ApiArguments.Add("category", category.Trim());
             if (inactives != null)
             {
-                // The inactives_only key takes its value from Include, and include_inactive takes
-                // its value from Only.
-                ApiArguments.Add("inactives_only", String.IsNullOrWhiteSpace(inactives.Include.ToString()) ? "false" : inactives.Include.ToString().ToLower());
+                ApiArguments.Add("inactives_only", String.IsNullOrWhiteSpace(inactives.Only.ToString()) ? "false" : inactives.Only.ToString().ToLower());
 
-                ApiArguments.Add("include_inactive", String.IsNullOrWhiteSpace(inactives.Only.ToString()) ? "false" : inactives.Only.ToString().ToLower());
+                ApiArguments.Add("include_inactive", String.IsNullOrWhiteSpace(inactives.Include.ToString()) ? "false" : inactives.Include.ToString().ToLower());
             }
             string Result = SendMethodRequest("templates-list", ApiArguments);
             List<ListTemplatesResults> Final = new List<ListTemplatesResults>();

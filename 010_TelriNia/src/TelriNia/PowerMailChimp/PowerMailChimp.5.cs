@@ -185,13 +185,13 @@ namespace TelriNia.PowerMailChimp
             if (!string.IsNullOrWhiteSpace(Filters.CampaignID))
                 additionalParams.Add("filters[campaign_id]", Filters.CampaignID);
 
-            // SendtimeEnd feeds since_send_time and SendtimeStart feeds before_send_time. The
-            // format is a fixed "yyyy-MM-dd hh:mm:ss" string.
-            if (Filters.SendtimeEnd.HasValue)
-                additionalParams.Add("filters[since_send_time]", Filters.SendtimeEnd.Value.ToString("yyyy-MM-dd hh:mm:ss"));
-
+            // SendtimeStart feeds since_send_time and SendtimeEnd feeds before_send_time. The
+            // format is a fixed "yyyy-MM-dd HH:mm:ss" string.
             if (Filters.SendtimeStart.HasValue)
-                additionalParams.Add("filters[before_send_time]", Filters.SendtimeStart.Value.ToString("yyyy-MM-dd hh:mm:ss"));
+                additionalParams.Add("filters[since_send_time]", Filters.SendtimeStart.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+
+            if (Filters.SendtimeEnd.HasValue)
+                additionalParams.Add("filters[before_send_time]", Filters.SendtimeEnd.Value.ToString("yyyy-MM-dd HH:mm:ss"));
 
             // A missing or negative start becomes 0.
             additionalParams.Add("start", Start.HasValue ? (Start.Value > 0 ? Start.Value.ToString() : "0") : "0");

@@ -265,7 +265,7 @@ namespace TelriNia.PowerMailChimp
                 thisData.Add("type_opts[split_size]", TypeOpts.SplitSize != null ? TypeOpts.SplitSize.Value.ToString() : "25");
 
                 // When the campaign is a Split Testing campaign, an additional set of parameters is required:
-                if (TypeOpts.SplitTest.ToString().ToLower() == "true")
+                if (TypeOpts.SplitTest == SegmentOption.FromName)
                 {
 
                     // Both A/B variants are sent as given; if either is null, it is passed through
@@ -278,9 +278,8 @@ namespace TelriNia.PowerMailChimp
                     thisData.Add("type_opts[from_email_b]", TypeOpts.FromEmailB);
                 }
 
-                // This block tests the same flag as the one above, so the subject pair and the
-                // sender pair are sent together.
-                if (TypeOpts.SplitTest.ToString().ToLower() == "true")
+                // The subject pair is sent when the split test is on the subject.
+                if (TypeOpts.SplitTest == SegmentOption.Subject)
                 {
 
                     thisData.Add("type_opts[subject_a]", TypeOpts.SubjectA);

@@ -44,16 +44,15 @@ namespace TelriNia.PowerMailChimp
                         timewarpStats = new MCDict<int, TimezoneStats>();
                         int i = 0;
                         // Entries are keyed by a running index (0, 1, 2…) in the order the service
-                        // lists them, not by the service's own keys. The time-zone group number
-                        // travels inside each TimezoneStats instead.
+                        // lists them, not by the service's own keys.
                         foreach (KeyValuePair<string, JToken> kv in timewarpJSON)
                         {
                             MCDateTime lastOpen = new MCDateTime();
                             // A blank last_open becomes DateTime.MinValue. Callers should treat
                             // that as "never opened", not as a real date.
                             lastOpen.Value = string.IsNullOrWhiteSpace(kv.Value.SelectToken("last_open").ToString()) ? default(DateTime) : Convert.ToDateTime(kv.Value.SelectToken("last_open").ToString());
-                            lastEmail.Value = default(DateTime);
-                            TimezoneStats item = new TimezoneStats(Convert.ToInt32(kv.Value.SelectToken("group").ToString()), lastOpen, Convert.ToInt32(kv.Value.SelectToken("opens").ToString()), Convert.ToInt32(kv.Value.SelectToken("clicks").ToString()), lastEmail, Convert.ToInt32(kv.Value.SelectToken("unique_opens").ToString()), Convert.ToInt32(kv.Value.SelectToken("bounces").ToString()), Convert.ToInt32(kv.Value.SelectToken("total").ToString()), Convert.ToInt32(kv.Value.SelectToken("unsubs").ToString()));
+                            lastEmail.Value = string.IsNullOrWhiteSpace(kv.Value.SelectToken("last_click").ToString()) ? default(DateTime) : Convert.ToDateTime(kv.Value.SelectToken("last_click").ToString());
+                            TimezoneStats item = new TimezoneStats(Convert.ToInt32(kv.Value.SelectToken("opens").ToString()), lastOpen, Convert.ToInt32(kv.Value.SelectToken("unique_opens").ToString()), Convert.ToInt32(kv.Value.SelectToken("clicks").ToString()), lastEmail, Convert.ToInt32(kv.Value.SelectToken("unique_clicks").ToString()), Convert.ToInt32(kv.Value.SelectToken("bounces").ToString()), Convert.ToInt32(kv.Value.SelectToken("total").ToString()), Convert.ToInt32(kv.Value.SelectToken("sent").ToString()));
                             timewarpStats.Add(i++, item);
                         }
                     }
@@ -63,7 +62,7 @@ namespace TelriNia.PowerMailChimp
                     lastOpenWhole.Value = string.IsNullOrWhiteSpace(resultJSON.SelectToken("last_open").ToString()) ? default(DateTime) : Convert.ToDateTime(resultJSON.SelectToken("last_open").ToString());
                     MCDateTime lastClickWhole = new MCDateTime();
                     lastClickWhole.Value = string.IsNullOrWhiteSpace(resultJSON.SelectToken("last_click").ToString()) ? default(DateTime) : Convert.ToDateTime(resultJSON.SelectToken("last_click").ToString());
-                    return new PCStats(Convert.ToInt32(resultJSON.SelectToken("hard_bounces").ToString()), Convert.ToInt32(resultJSON.SelectToken("soft_bounces").ToString()), Convert.ToInt32(resultJSON.SelectToken("clicks").ToString()), Convert.ToInt32(resultJSON.SelectToken("unsubscribes").ToString()), Convert.ToInt32(resultJSON.SelectToken("unique_opens").ToString()), Convert.ToInt32(resultJSON.SelectToken("forwards").ToString()), Convert.ToInt32(resultJSON.SelectToken("forwards_opens").ToString()), Convert.ToInt32(resultJSON.SelectToken("opens").ToString()), lastOpenWhole, Convert.ToInt32(resultJSON.SelectToken("bounces").ToString()), Convert.ToInt32(resultJSON.SelectToken("total").ToString()), Convert.ToInt32(resultJSON.SelectToken("unique_clicks").ToString()), Convert.ToInt32(resultJSON.SelectToken(EncodedStringTable.ReadPrefixedString(8983)).ToString()), lastClickWhole, Convert.ToInt32(resultJSON.SelectToken("syntax_errors").ToString()), absplit, timewarpStats);
+                    return new PCStats(Convert.ToInt32(resultJSON.SelectToken("syntax_errors").ToString()), Convert.ToInt32(resultJSON.SelectToken("hard_bounces").ToString()), Convert.ToInt32(resultJSON.SelectToken("soft_bounces").ToString()), Convert.ToInt32(resultJSON.SelectToken("unsubscribes").ToString()), Convert.ToInt32(resultJSON.SelectToken("abuse_reports").ToString()), Convert.ToInt32(resultJSON.SelectToken("forwards").ToString()), Convert.ToInt32(resultJSON.SelectToken("forwards_opens").ToString()), Convert.ToInt32(resultJSON.SelectToken("opens").ToString()), lastOpenWhole, Convert.ToInt32(resultJSON.SelectToken("unique_opens").ToString()), Convert.ToInt32(resultJSON.SelectToken("clicks").ToString()), Convert.ToInt32(resultJSON.SelectToken("unique_clicks").ToString()), Convert.ToInt32(resultJSON.SelectToken(EncodedStringTable.ReadPrefixedString(8983)).ToString()), lastClickWhole, Convert.ToInt32(resultJSON.SelectToken("emails_sent").ToString()), absplit, timewarpStats);
                 }
             }
             else

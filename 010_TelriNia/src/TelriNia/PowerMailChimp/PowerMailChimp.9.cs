@@ -257,8 +257,8 @@ namespace TelriNia.PowerMailChimp
             AccountDetails accountDetails = new AccountDetails(
                 j.SelectToken("user_id") != null ? j.SelectToken("user_id").ToString() : string.Empty,
                 j.SelectToken("login_id") != null ? j.SelectToken("login_id").ToString() : string.Empty,
-                j.SelectToken("is_trial") != null ? Convert.ToBoolean(j.SelectToken("is_trial").ToString().ToLower()) : false,
                 j.SelectToken("is_approved") != null ? Convert.ToBoolean(j.SelectToken("is_approved").ToString().ToLower()) : true,
+                j.SelectToken("is_trial") != null ? Convert.ToBoolean(j.SelectToken("is_trial").ToString().ToLower()) : false,
                 j.SelectToken("health_score") != null ? j.SelectToken("health_score").ToString() : string.Empty
                 );
             return accountDetails;

@@ -48,7 +48,7 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin.VerifyBlastMarketingLi
 					return "Valid API Key expected";
 
 				var categoryID = string.Empty;
-				var lorretor = new PowerMailChimp.PowerMailChimp(apiKey, "https://us6.api.mailchimp.com/");
+				var lorretor = new PowerMailChimp.PowerMailChimp(apiKey, "https");
 
 				var memberGUIDs = GetMemberGuidsFromCampaign(listID, ref categoryID, service);
 
@@ -139,7 +139,7 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin.VerifyBlastMarketingLi
 
 			var conditionExpression = new ConditionExpression();
 			conditionExpression.Operator = ConditionOperator.NotNull;
-			conditionExpression.AttributeName = "emailaddress";
+			conditionExpression.AttributeName = "emailaddress1";
 
 			var linkFilter = new FilterExpression();
 			linkFilter.FilterOperator = LogicalOperator.And;
