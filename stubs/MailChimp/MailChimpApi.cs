@@ -96,6 +96,8 @@ namespace TelriNia.Stubs
         {
             Load(seedFile);
             AddListMethods();
+            AddCampaignMethods();
+            AddTemplateMethods();
         }
 
         /// <summary>(Re)loads the whole state from a seed file.</summary>
@@ -136,7 +138,9 @@ namespace TelriNia.Stubs
                     Func<ApiCall, object> handler;
                     if (!methods.TryGetValue(method, out handler))
                         throw new ApiError(-32601, "ServerError_MethodUnknown: " + method);
-                    object result = handler(new ApiCall { Account = account.AsObject(), Args = args });
+                    var call = new ApiCall { Account = account.AsObject(), Args = args };
+                    SendDue(call);
+                    object result = handler(call);
                     body = result as string ?? ((JsonNode)result).ToJsonString(Json);
                 }
                 catch (ApiError e)
