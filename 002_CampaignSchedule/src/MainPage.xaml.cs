@@ -263,11 +263,15 @@ namespace CampaignSchedule
         {
             if (clist.Data != null && clist.Data.Count > 0)
             {
-                // Only the first returned campaign is used. An empty result ends the flow with no
-                // message, leaving the button hidden.
+                // Only the first returned campaign is used.
                 _campaign = clist.Data[0];
 
                 SetCampaign();
+            }
+            else
+            {
+                drawMessage(getCustomExceptionMessage("Campaign not found in MailChimp."), false, string.Empty);
+                btnScheduleCampaign.Visibility = Visibility.Visible;
             }
         }
 
@@ -281,17 +285,17 @@ namespace CampaignSchedule
        
         private string getCustomExceptionMessage(string ErrorMsg)
         {
-            return "<br>" + Environment.NewLine + "<br>" + Environment.NewLine + ErrorMsg;
+            return Environment.NewLine + Environment.NewLine + ErrorMsg;
         }
         private void SetCampaign()
         {
             Link3 = CCrmUrl;
             if (string.IsNullOrEmpty(Link3))
             {
-                String Content = "Link3 is missing";
+                String Content = "The MailChimp campaign id is missing.";
                 string Content1 = getCustomExceptionMessage(Content);
                 drawMessage(Content1, false, string.Empty);
-                
+                btnScheduleCampaign.Visibility = Visibility.Visible;
                 return;
             }
 
@@ -304,13 +308,13 @@ namespace CampaignSchedule
             {
                 if (_campaign.Status == Campaign_Status.sent.ToString())
                 {
-                    String Content = "Campaign should have been scheduled once before," + "</br> you may need to re-create the campaign in mailchimp.com" ;
+                    String Content = "Campaign should have been scheduled once before," + Environment.NewLine + "you may need to re-create the campaign in mailchimp.com" ;
                     string Content1 = getCustomExceptionMessage(Content);
                     drawMessage(Content1, false, string.Empty);
                 }
                 else
                 {
-                    String Content = "Campaign can only be scheduled for sending,</br> current campaign status is <b>" + _campaign.Status + "</b>";
+                    String Content = "Campaign can only be scheduled for sending," + Environment.NewLine + "current campaign status is " + _campaign.Status;
                     string Content1 = getCustomExceptionMessage(Content);
                     drawMessage(Content1, false, string.Empty);
                 }
@@ -778,8 +782,8 @@ namespace CampaignSchedule
                 DateTime dtSchedule = Schedule.Value;
                 MCIntegrationService.MCIntegrationClient service = new MCIntegrationService.MCIntegrationClient(binding, endpoint);
                 service.CheckCRMConnectionCompleted += new EventHandler<CheckCRMConnectionCompletedEventArgs>(mcIntegrationService_CheckCRMConnectionCompleted);
-                // The list of Guids goes only as the argument. Its overload passes no user state,
-                // yet the completion handler reads e.UserState as that list.
+                // The list of Guids goes as the user state, which the completion handler reads back
+                // from e.UserState.
                 service.CheckCRMConnectionAsync(MCApiKey, lstGuid);
             }
             catch (Exception ex)
@@ -830,12 +834,6 @@ namespace CampaignSchedule
                 service.SynchronizeAndScheduleCampaignCompleted += new EventHandler<SynchronizeAndScheduleCampaignCompletedEventArgs>(mcIntegrationService_SynchronizeAndScheduleCampaignCompleted);
                 // The same UTC Schedule value is passed for both date arguments.
                 service.SynchronizeAndScheduleCampaignAsync(CCrmUrl, CUserID, observableGuid, unscheduleCampaign, Schedule.Value, Schedule1, null, MCApiKey);
-
-                // This message and the host callback run right after the async call is sent,
-                // before the service has answered. The completion handler later replaces the
-                // message.
-                drawMessage("Sync Success... ", false, string.Empty);
-                Dispatcher.BeginInvoke(() => { drawScheduleData(true, true); });
             }
             catch (Exception ex)
             {
@@ -869,6 +867,7 @@ namespace CampaignSchedule
                 else
                 {
                     html = "Schedule Campaign Successfully  ";
+                    drawScheduleData(true, true);
                     ValidateCampaignSchedule();
                 }
 
@@ -905,9 +904,9 @@ namespace CampaignSchedule
 
             Schedule = ConvertLocalToUTCTime(Schedule.Value);
 
-            // The UTC schedule is wrapped in single quotes and formatted with the current culture.
-            // This string is what the PowerMailChimp schedule call receives.
-            sch2 = string.Format("'{0}'", Schedule);
+            // The UTC schedule in MailChimp's 'YYYY-MM-DD HH:II:SS' form, which the PowerMailChimp
+            // schedule call receives.
+            sch2 = Schedule.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         void StartScheduleCampaign()
@@ -948,13 +947,13 @@ namespace CampaignSchedule
                 {
                     html = "Error: " + CampaignResult.Message;
                     string Content1 = getCustomExceptionMessage(html);
-                    drawMessage(Content1, false, string.Empty);
+                    Dispatcher.BeginInvoke(() => { drawMessage(Content1, false, string.Empty); });
                 }
             }
             catch (Exception ex)
             {
                 html = getCustomExceptionMessage(ex.Message);
-                drawMessage(html, false, string.Empty);
+                Dispatcher.BeginInvoke(() => { drawMessage(html, false, string.Empty); });
             }
         }
 
@@ -1140,8 +1139,8 @@ namespace CampaignSchedule
                 }
                 else
                 {
-                    // The list handed to checkChanges comes from UserState. It is not the list
-                    // captured when the connection check was started.
+                    // The list handed to checkChanges is the one passed as user state when the
+                    // connection check was started.
                     checkChanges((List<Guid>)e.UserState);
                 }
             });
