@@ -225,10 +225,10 @@ public partial class MainPage : UserControl
 	{
 		try
 		{
-			// If ObjectId or its guid cannot be read, the error is shown and _campaignID stays
-			// Guid.Empty.
+			// ObjectId is the MailChimp campaign id and guid the CRM campaign id. If either cannot
+			// be read, the error is shown and _campaignID stays Guid.Empty.
 			_campId = (string)HtmlPage.Window.Eval("crmForm.ObjectId");
-			string gid = (string)HtmlPage.Window.Eval("crmForm.ObjectId.guid");
+			string gid = (string)HtmlPage.Window.Eval("crmForm.guid");
 			_campaignID = new Guid(gid);
 		}
 		catch (Exception ex)
@@ -291,11 +291,15 @@ public partial class MainPage : UserControl
     private void PopulateCampaignList(CampaignList campaignList) {
         if (campaignList.Data != null && campaignList.Data.Count > 0)
         {
-            // Only the first campaign returned for _campId is used. An empty result ends the flow
-            // without any message.
+            // Only the first campaign returned for _campId is used.
             _currentCampaign = campaignList.Data[0];
 
             sendCampaign(_apiKey);
+        }
+        else
+        {
+            displayMessage(createMessageTitle("ERROR: " + "Campaign not found in MailChimp."), false, string.Empty);
+            btnSendNow.Visibility = Visibility.Visible;
         }
     }
 
@@ -306,7 +310,7 @@ public partial class MainPage : UserControl
 			for (int s = 0; s < segmentOptions.Count; s++) {
 				// The key "match" is not indexed by s, so a second segment option would throw a
 				// duplicate-key ArgumentException.
-				dictSegmentOptions.Add(String.Format("match"), ((segmentOptions[s].Match == TelriNia.PowerMailChimp.SL.Types.Campaign.Match.any)? "any" : "all"));
+				dictSegmentOptions.Add(String.Format("match"), ((segmentOptions[s].Match == TelriNia.PowerMailChimp.SL.Types.Campaign.Match.OR)? "any" : "all"));
 				var conditions = segmentOptions[s].Conditions;
 				for (int c = 0; c < conditions.Count; c++) {
 					var condition = conditions[c];
@@ -474,13 +478,13 @@ public partial class MainPage : UserControl
 			{
 				string _msg = "ERROR: " + cResult.Message;
 				string x = createMessageTitle(_msg);
-				displayMessage(x, false, string.Empty);
+				Dispatcher.BeginInvoke(() => { displayMessage(x, false, string.Empty); });
 			}
 		}
 		catch (Exception ec)
 		{
 			string x = createMessageTitle(ec.Message);
-			displayMessage(x, false, string.Empty);
+			Dispatcher.BeginInvoke(() => { displayMessage(x, false, string.Empty); });
 		}
 	}
 
@@ -707,7 +711,7 @@ public partial class MainPage : UserControl
 	{
 		try
 		{
-			displayMessage(string.Empty, true, "Checking CRM connection...");
+			displayMessage(string.Empty, true, "Processing, please wait...");
 			string scheme = Application.Current.Host.Source.Scheme;
 			BasicHttpBinding httpBinding = null;
 			EndpointAddress endPoint = null;
@@ -724,11 +728,11 @@ public partial class MainPage : UserControl
 											new BasicHttpBinding(BasicHttpSecurityMode.Transport) :
 											new BasicHttpBinding(BasicHttpSecurityMode.None);
 			endPoint = new EndpointAddress(uri);
-			// The timeouts are two hours here and six hours in CallConversionService.
-			httpBinding.OpenTimeout = new TimeSpan(2, 0, 0);
-			httpBinding.CloseTimeout = new TimeSpan(2, 0, 0);
-			httpBinding.ReceiveTimeout = new TimeSpan(2, 0, 0);
-			httpBinding.SendTimeout = new TimeSpan(2, 0, 0);
+			// The sync allows six hours; the connection check in CallConversionService two.
+			httpBinding.OpenTimeout = new TimeSpan(6, 0, 0);
+			httpBinding.CloseTimeout = new TimeSpan(6, 0, 0);
+			httpBinding.ReceiveTimeout = new TimeSpan(6, 0, 0);
+			httpBinding.SendTimeout = new TimeSpan(6, 0, 0);
 
 			// toCancel is worked out again from the status rather than read from _toCancel. Both
 			// give the same answer for the same _currentCampaign.
@@ -799,7 +803,7 @@ public partial class MainPage : UserControl
 		{
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(string.Empty, true, @"Processing, please wait...");
+				displayMessage(string.Empty, true, @"Checking CRM connection...");
 			});
 			// Cancel stays disabled until the connection check completes, whatever its result.
 			this.btnCancel.IsEnabled = false;
@@ -816,10 +820,10 @@ public partial class MainPage : UserControl
 											new BasicHttpBinding(BasicHttpSecurityMode.Transport) :
 											new BasicHttpBinding(BasicHttpSecurityMode.None);
 			endPoint = new EndpointAddress(uri);
-			httpBinding.OpenTimeout = new TimeSpan(6, 0, 0);
-			httpBinding.CloseTimeout = new TimeSpan(6, 0, 0);
-			httpBinding.ReceiveTimeout = new TimeSpan(6, 0, 0);
-			httpBinding.SendTimeout = new TimeSpan(6, 0, 0);
+			httpBinding.OpenTimeout = new TimeSpan(2, 0, 0);
+			httpBinding.CloseTimeout = new TimeSpan(2, 0, 0);
+			httpBinding.ReceiveTimeout = new TimeSpan(2, 0, 0);
+			httpBinding.SendTimeout = new TimeSpan(2, 0, 0);
 
 
 			MCIntegrationClient mciClient = new MCIntegrationClient(httpBinding, endPoint);
