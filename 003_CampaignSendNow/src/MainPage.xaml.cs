@@ -886,9 +886,8 @@ public partial class MainPage : UserControl
 			var request = new CrmSdk.OrganizationRequest { RequestName = "RetrieveMultiple" };
 			request["Query"] = qe;
 
-			// MarketingListId is set on the cached client so that gatherAllMembers can read which
-			// list the reply belongs to. Because the client instance is shared, the last
-			// assignment may overwrite earlier ones.
+			// MarketingListId is set on this query's own client so that gatherAllMembers can read
+			// which list the reply belongs to.
 			var orgService = (OrganizationServiceClient)ServiceUtility.GetSoapService();
 			orgService.MarketingListId = activeMarketingListId;
 			IOrganizationService service = orgService;
