@@ -6,7 +6,12 @@ namespace TelriNia.Xrm.PowerPack.Service {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.datacontract.org/2004/07/TelriNia.Xrm.PowerPack.Service")]
+#if XRM_SDK
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Microsoft.Xrm.Sdk.OptionSetValue))]
+#else
+    // The Silverlight configuration screen compiles this file too: its OptionSetValue is the CRM proxy's, same contract.
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(TelriNia.Xrm.OrganizationService.OptionSetValue))]
+#endif
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(OperationId))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Response))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(RegistrationStatus))]
