@@ -9,10 +9,10 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
-using CampaignSchedule.CrmSdk;
+using TelriNia.Xrm.OrganizationService;
 using System.Windows.Browser;
 using TelriNia.PowerMailChimp.SL;
-using CampaignSchedule.MCIntegrationService;
+using MarketingListSynchronize.MCIntegrationService;
 using System.Windows.Controls.Primitives;
 using System.Text;
 using System.IO;
@@ -66,7 +66,7 @@ namespace CampaignSchedule
 
             // The CRM URL scheme is passed to the PowerMailChimp client so its calls use the same
             // protocol as the CRM server.
-            NMethod = CrmServiceUtility.GetServerBaseUrl().Scheme; 
+            NMethod = ServiceUtility.GetServerBaseUrl().Scheme; 
             RetrievePassedParameters();
         }
 
@@ -164,7 +164,7 @@ namespace CampaignSchedule
                 OrganizationRequest request = new OrganizationRequest();
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
-                IOrganizationService service = CrmServiceUtility.GetOrganizationService();
+                IOrganizationService service = ServiceUtility.GetSoapService();
                 service.BeginExecute(request, ExecuteRetrieveMultipleUrlForm, service);
             }
             catch (Exception ex)
@@ -263,11 +263,15 @@ namespace CampaignSchedule
         {
             if (clist.Data != null && clist.Data.Count > 0)
             {
-                // Only the first returned campaign is used. An empty result ends the flow with no
-                // message, leaving the button hidden.
+                // Only the first returned campaign is used.
                 _campaign = clist.Data[0];
 
                 SetCampaign();
+            }
+            else
+            {
+                drawMessage(getCustomExceptionMessage("Campaign not found in MailChimp."), false, string.Empty);
+                btnScheduleCampaign.Visibility = Visibility.Visible;
             }
         }
 
@@ -281,17 +285,17 @@ namespace CampaignSchedule
        
         private string getCustomExceptionMessage(string ErrorMsg)
         {
-            return "<br>" + Environment.NewLine + "<br>" + Environment.NewLine + ErrorMsg;
+            return Environment.NewLine + Environment.NewLine + ErrorMsg;
         }
         private void SetCampaign()
         {
             Link3 = CCrmUrl;
             if (string.IsNullOrEmpty(Link3))
             {
-                String Content = "Link3 is missing";
+                String Content = "The MailChimp campaign id is missing.";
                 string Content1 = getCustomExceptionMessage(Content);
                 drawMessage(Content1, false, string.Empty);
-                
+                btnScheduleCampaign.Visibility = Visibility.Visible;
                 return;
             }
 
@@ -304,13 +308,13 @@ namespace CampaignSchedule
             {
                 if (_campaign.Status == Campaign_Status.sent.ToString())
                 {
-                    String Content = "Campaign should have been scheduled once before," + "</br> you may need to re-create the campaign in mailchimp.com" ;
+                    String Content = "Campaign should have been scheduled once before," + Environment.NewLine + "you may need to re-create the campaign in mailchimp.com" ;
                     string Content1 = getCustomExceptionMessage(Content);
                     drawMessage(Content1, false, string.Empty);
                 }
                 else
                 {
-                    String Content = "Campaign can only be scheduled for sending,</br> current campaign status is <b>" + _campaign.Status + "</b>";
+                    String Content = "Campaign can only be scheduled for sending," + Environment.NewLine + "current campaign status is " + _campaign.Status;
                     string Content1 = getCustomExceptionMessage(Content);
                     drawMessage(Content1, false, string.Empty);
                 }
@@ -416,7 +420,7 @@ namespace CampaignSchedule
                 OrganizationRequest request = new OrganizationRequest();
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
-                IOrganizationService service = CrmServiceUtility.GetOrganizationService();
+                IOrganizationService service = ServiceUtility.GetSoapService();
                 service.BeginExecute(request, ExecuteRetrieveMultipleListIds, service);
             }
             catch (Exception ex)
@@ -554,7 +558,7 @@ namespace CampaignSchedule
                 OrganizationRequest request = new OrganizationRequest();
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
-                IOrganizationService service = CrmServiceUtility.GetOrganizationService();
+                IOrganizationService service = ServiceUtility.GetSoapService();
                 service.BeginExecute(request, ExecuteRetrieveMultipleMCListIds, service);
             }
             catch (Exception ex)
@@ -644,7 +648,7 @@ namespace CampaignSchedule
                 OrganizationRequest request = new OrganizationRequest();
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
-                OrganizationServiceClient client = (OrganizationServiceClient)CrmServiceUtility.GetOrganizationService();
+                OrganizationServiceClient client = (OrganizationServiceClient)ServiceUtility.GetSoapService();
                 // The list id is stashed on the client instance, and the client is passed as
                 // AsyncState. This lets the callback know which list this response belongs to.
                 client.MarketingListId = marketingListId;
@@ -776,10 +780,10 @@ namespace CampaignSchedule
                 CurrentTimeOffSet();
 
                 DateTime dtSchedule = Schedule.Value;
-                MCIntegrationService.MCIntegrationClient service = new MCIntegrationService.MCIntegrationClient(binding, endpoint);
+                MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.CheckCRMConnectionCompleted += new EventHandler<CheckCRMConnectionCompletedEventArgs>(mcIntegrationService_CheckCRMConnectionCompleted);
-                // The list of Guids goes only as the argument. Its overload passes no user state,
-                // yet the completion handler reads e.UserState as that list.
+                // The list of Guids goes as the user state, which the completion handler reads back
+                // from e.UserState.
                 service.CheckCRMConnectionAsync(MCApiKey, lstGuid);
             }
             catch (Exception ex)
@@ -826,16 +830,10 @@ namespace CampaignSchedule
                 CurrentTimeOffSet();
                 DateTime Schedule1 = Schedule.Value;
                 ObservableCollection<Guid> observableGuid = new ObservableCollection<Guid>(lstGuid.ToList());
-                MCIntegrationService.MCIntegrationClient service = new MCIntegrationService.MCIntegrationClient(binding, endpoint);
+                MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.SynchronizeAndScheduleCampaignCompleted += new EventHandler<SynchronizeAndScheduleCampaignCompletedEventArgs>(mcIntegrationService_SynchronizeAndScheduleCampaignCompleted);
                 // The same UTC Schedule value is passed for both date arguments.
                 service.SynchronizeAndScheduleCampaignAsync(CCrmUrl, CUserID, observableGuid, unscheduleCampaign, Schedule.Value, Schedule1, null, MCApiKey);
-
-                // This message and the host callback run right after the async call is sent,
-                // before the service has answered. The completion handler later replaces the
-                // message.
-                drawMessage("Sync Success... ", false, string.Empty);
-                Dispatcher.BeginInvoke(() => { drawScheduleData(true, true); });
             }
             catch (Exception ex)
             {
@@ -869,6 +867,7 @@ namespace CampaignSchedule
                 else
                 {
                     html = "Schedule Campaign Successfully  ";
+                    drawScheduleData(true, true);
                     ValidateCampaignSchedule();
                 }
 
@@ -905,9 +904,9 @@ namespace CampaignSchedule
 
             Schedule = ConvertLocalToUTCTime(Schedule.Value);
 
-            // The UTC schedule is wrapped in single quotes and formatted with the current culture.
-            // This string is what the PowerMailChimp schedule call receives.
-            sch2 = string.Format("'{0}'", Schedule);
+            // The UTC schedule in MailChimp's 'YYYY-MM-DD HH:II:SS' form, which the PowerMailChimp
+            // schedule call receives.
+            sch2 = Schedule.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         void StartScheduleCampaign()
@@ -948,13 +947,13 @@ namespace CampaignSchedule
                 {
                     html = "Error: " + CampaignResult.Message;
                     string Content1 = getCustomExceptionMessage(html);
-                    drawMessage(Content1, false, string.Empty);
+                    Dispatcher.BeginInvoke(() => { drawMessage(Content1, false, string.Empty); });
                 }
             }
             catch (Exception ex)
             {
                 html = getCustomExceptionMessage(ex.Message);
-                drawMessage(html, false, string.Empty);
+                Dispatcher.BeginInvoke(() => { drawMessage(html, false, string.Empty); });
             }
         }
 
@@ -1140,8 +1139,8 @@ namespace CampaignSchedule
                 }
                 else
                 {
-                    // The list handed to checkChanges comes from UserState. It is not the list
-                    // captured when the connection check was started.
+                    // The list handed to checkChanges is the one passed as user state when the
+                    // connection check was started.
                     checkChanges((List<Guid>)e.UserState);
                 }
             });

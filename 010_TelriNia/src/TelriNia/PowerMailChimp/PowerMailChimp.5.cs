@@ -1,7 +1,5 @@
 using TelriNia.PowerMailChimp.Types;
-using TelriNia.PowerMailChimp.Types.Campaign;
-using TelriNia.PowerMailChimp.Types.Lists;
-using TelriNia.PowerMailChimp.Types.Templates;
+using static TelriNia.PowerMailChimp.Types.Campaign;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
@@ -14,7 +12,7 @@ namespace TelriNia.PowerMailChimp
     {
         #region Templates
 
-        public TemplateInfo GetTemplateInfo(int tid, Types.Templates.Template_Info_Types_Options types)
+        public TemplateInfo GetTemplateInfo(int tid, Template_Info_Types_Options types)
         {
             Dictionary<string, string> additionalParams = new Dictionary<string, string>();
             additionalParams.Add("tid", tid.ToString());
@@ -129,7 +127,7 @@ namespace TelriNia.PowerMailChimp
                     JObject reqsegment = JObject.Parse(campaign.SelectToken("segment_opts").ToString());
                     // Only "0" maps to all. Any other match value, including a missing-but-present
                     // empty one, maps to any.
-                    Match match =  reqsegment.SelectToken("match").ToString() == "0" ? Match.all : Match.any;
+                    Match match =  reqsegment.SelectToken("match").ToString() == "0" ? Match.AND : Match.OR;
                     if (reqsegment.SelectToken("conditions") != null)
                     {
                         JArray conditions_JArray = JArray.Parse(reqsegment.SelectToken("conditions").ToString());
@@ -187,13 +185,13 @@ namespace TelriNia.PowerMailChimp
             if (!string.IsNullOrWhiteSpace(Filters.CampaignID))
                 additionalParams.Add("filters[campaign_id]", Filters.CampaignID);
 
-            // SendtimeEnd feeds since_send_time and SendtimeStart feeds before_send_time. The
-            // format is a fixed "yyyy-MM-dd hh:mm:ss" string.
-            if (Filters.SendtimeEnd.HasValue)
-                additionalParams.Add("filters[since_send_time]", Filters.SendtimeEnd.Value.ToString("yyyy-MM-dd hh:mm:ss"));
-
+            // SendtimeStart feeds since_send_time and SendtimeEnd feeds before_send_time. The
+            // format is a fixed "yyyy-MM-dd HH:mm:ss" string.
             if (Filters.SendtimeStart.HasValue)
-                additionalParams.Add("filters[before_send_time]", Filters.SendtimeStart.Value.ToString("yyyy-MM-dd hh:mm:ss"));
+                additionalParams.Add("filters[since_send_time]", Filters.SendtimeStart.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+
+            if (Filters.SendtimeEnd.HasValue)
+                additionalParams.Add("filters[before_send_time]", Filters.SendtimeEnd.Value.ToString("yyyy-MM-dd HH:mm:ss"));
 
             // A missing or negative start becomes 0.
             additionalParams.Add("start", Start.HasValue ? (Start.Value > 0 ? Start.Value.ToString() : "0") : "0");
@@ -230,7 +228,7 @@ namespace TelriNia.PowerMailChimp
                     {
                         List<SegmentCondition> condition_List = new List<SegmentCondition>();
                         JObject reqsegment = JObject.Parse(campaign.SelectToken("segment_opts").ToString());
-                        Match match = reqsegment.SelectToken("match").ToString() == "0" ? Match.all : Match.any;
+                        Match match = reqsegment.SelectToken("match").ToString() == "0" ? Match.AND : Match.OR;
                         if (reqsegment.SelectToken("conditions") != null)
                         {
                             JArray conditions_JArray = JArray.Parse(reqsegment.SelectToken("conditions").ToString());
