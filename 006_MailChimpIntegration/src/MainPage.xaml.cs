@@ -115,6 +115,7 @@ namespace MailChimpIntegration
                 }
 
                 _mailChimp = new PowerMailChimp(_apiKey, _serverProtocol);
+                _mailChimp.evtLists += new PowerMailChimp.dlgLists(GetMailChimpListsResponse);
                 GetMailChimpListCount();
             }
             catch (Exception ex)
@@ -174,7 +175,8 @@ namespace MailChimpIntegration
             }
             catch (Exception ex)
             {
-                throw ex;
+                Dispatcher.BeginInvoke(() => MessageBox.Show(ex.Message, "MailChimp Integration", MessageBoxButton.OK));
+                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("cancelClickDelegate"));
             }
         }
 
@@ -219,21 +221,27 @@ namespace MailChimpIntegration
         void GetMCLists()
         {
             // _index and _count page through the account's lists. The reply arrives through
-            // evtLists into GetMailChimpListsResponse, which calls back here while pages remain.
+            // evtLists (subscribed once, with the client) into GetMailChimpListsResponse, which
+            // calls back here while pages remain.
             _mailChimp.Lists(dCriteria: new Dictionary<string, string>(), iStart: _index, iLimit: _count);
-            _mailChimp.evtLists += new PowerMailChimp.dlgLists(GetMailChimpListsResponse);
         }
 
         void GetMailChimpListsResponse(MCList result)
         {
+            // An error reported by the marketing API ends the paging and is shown by ShowMCLists.
+            if (result != null && !string.IsNullOrWhiteSpace(result.Error))
+            {
+                Dispatcher.BeginInvoke(() => ShowMCLists(result));
+                return;
+            }
             // The total reported on this page decides how many further pages are requested.
             _returnedMCListCount = result.Total;
             // A blank or missing name setting means every list on every page is kept.
             if (!string.IsNullOrWhiteSpace(_listName))
             {
-                // The wanted names are a comma-separated setting value. Empty entries are dropped,
-                // so a trailing comma adds nothing.
-                var _list = _listName.Split(new string[] { ",", ", " }, StringSplitOptions.RemoveEmptyEntries);
+                // The wanted names are a comma-separated setting value, each entry trimmed. Empty
+                // entries are dropped, so a trailing comma adds nothing.
+                var _list = _listName.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(n => n.Trim());
                 if (result != null && result.Data != null)
                 {
                     foreach (var item in _list)
@@ -299,17 +307,15 @@ namespace MailChimpIntegration
                     // is reduced to distinct entries before the next page adds more.
                     _combinedList.Data = _combinedList.Data.Distinct().ToList();
 
-                    // With _count at 100 this divides the total by 101. For example, a total of
-                    // 250 gives 2, so after the first page (_index becomes 1) and the second
-                    // (_index becomes 2) another request follows, and the run stops once _index
-                    // reaches 3. A total of 100 or less gives 0, so only the first page is
-                    // requested.
-                    int iCalc = _returnedMCListCount / (_count + 1);
+                    // The number of pages of _count lists that hold the total. For example, a
+                    // total of 250 gives 3, so pages 0, 1 and 2 are requested. A total of 100 or
+                    // less gives 1, so only the first page is requested.
+                    int iCalc = (_returnedMCListCount + _count - 1) / _count;
                     // _index counts pages already handled and is passed as iStart on the next
                     // request, so it must be advanced before the comparison below.
                     _index++;
 
-                    if (iCalc >= _index)
+                    if (_index < iCalc)
                         GetMailChimps();
                     else
                         Dispatcher.BeginInvoke(() => ShowMCLists(_combinedList));
@@ -333,12 +339,12 @@ namespace MailChimpIntegration
                                 _combinedList.Data.Add(item);
                     }
                 }
-                 // This is the same page arithmetic as the filtered branch: the total divided by
-                 // 101, compared with the count of pages already taken.
-                 int iCalc = _returnedMCListCount / (_count + 1);
+                 // This is the same page arithmetic as the filtered branch: the number of pages
+                 // that hold the total, compared with the count of pages already taken.
+                 int iCalc = (_returnedMCListCount + _count - 1) / _count;
                  _index++;
 
-                if (iCalc >= _index)
+                if (_index < iCalc)
                     GetMailChimps();
                 else
                     Dispatcher.BeginInvoke(() => ShowMCLists(_combinedList));
@@ -405,7 +411,7 @@ namespace MailChimpIntegration
             else
             {
                 // The chosen list's Id and Name are handed to the page's fillInTextDelegate script
-                // function. The dialog itself stays open.
+                // function, which also closes the dialog.
                 Object res = HtmlPage.Window.Invoke("fillInTextDelegate", ((Data)ListGrid.SelectedItem).Id, ((Data)ListGrid.SelectedItem).Name);
             }
         }

@@ -80,8 +80,8 @@ namespace MailChimpIntegration
             // start, so _marketingGroup and _totalChimp keep their defaults.
             if (string.IsNullOrWhiteSpace(_listId))
             {
-                MessageBox.Show("No MailChimp API key was found. Please verify that this integration has been configured correctly.", "Alert", MessageBoxButton.OK);
-                HtmlPage.Window.Invoke("window.close");
+                MessageBox.Show("No MailChimp list id was found. Please verify that this integration has been configured correctly.", "Alert", MessageBoxButton.OK);
+                HtmlPage.Window.Invoke("close");
             }
             else
             {
@@ -130,7 +130,7 @@ namespace MailChimpIntegration
             catch (Exception ex)
             {
                 var r = MessageBox.Show("Unable to get MailChimp Lists.  Please reconfigure this integration", "Alert", MessageBoxButton.OK);
-                HtmlPage.Window.Invoke("window.close");
+                HtmlPage.Window.Invoke("close");
             }
         }
 
@@ -158,7 +158,7 @@ namespace MailChimpIntegration
                 if (returnCollection.Entities.Count == 0)
                 {
                     Dispatcher.BeginInvoke(() => MessageBox.Show("Web API key not found, please reconfigure this integration", "Alert", MessageBoxButton.OK));
-                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
                 }
                 else
                 {
@@ -187,7 +187,7 @@ namespace MailChimpIntegration
                 // Any failure while reading the response ends the run. The message is shown and
                 // the window closes.
                 Dispatcher.BeginInvoke(() => MessageBox.Show("Error connecting to the web API. ", "Alert", MessageBoxButton.OK));
-                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
             }
         }
 
@@ -251,7 +251,7 @@ namespace MailChimpIntegration
             // is filtered to the activity id read from the form. Only records linked to that
             // activity come back.
             linkBase.LinkToEntityName = "activityparty";
-            linkBase.LinkToAttributeName = "activitypartyid";
+            linkBase.LinkToAttributeName = "partyid";
             var link3 = new LinkEntity();
             link3.LinkFromEntityName = "activityparty";
             link3.LinkFromAttributeName = "activityid";
@@ -302,12 +302,17 @@ namespace MailChimpIntegration
 
                 foreach (Entity entity in returnCollection.Entities)
                 {
+                    // CRM leaves out empty columns. Records without an e-mail are skipped, and a
+                    // missing name is sent empty.
+                    if (string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address")))
+                        continue;
+
                     if (_totalChimp == 1)
                     {
                         // Contacts only supply one name column, so the first name is always empty
                         // for them.
                         _crmEntities.Add(new SubscriberRecord(string.Empty,
-                            entity.GetAttributeValue<string>(EncodedStrings.ReadString(1977)).ToString(),
+                            entity.GetAttributeValue<string>(EncodedStrings.ReadString(1977)),
                             entity.GetAttributeValue<string>("new_email_address").ToString(),
                             string.Empty,
                             entity.GetAttributeValue<Guid>("contactid").ToString(),
@@ -318,8 +323,8 @@ namespace MailChimpIntegration
                     {
                         // Leads and users supply both name columns. The id column is picked from
                         // the type: 2 gives leadid, otherwise systemuserid.
-                        _crmEntities.Add(new SubscriberRecord(entity.GetAttributeValue<string>("firstname").ToString(),
-                            entity.GetAttributeValue<string>("lastname").ToString(),
+                        _crmEntities.Add(new SubscriberRecord(entity.GetAttributeValue<string>("firstname"),
+                            entity.GetAttributeValue<string>("lastname"),
                             entity.GetAttributeValue<string>("new_email_address").ToString(),
                             string.Empty,
                             entity.GetAttributeValue<Guid>(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
@@ -335,7 +340,7 @@ namespace MailChimpIntegration
             {
                 // The exception text is added to the message, and the window closes after it.
                 Dispatcher.BeginInvoke(() => MessageBox.Show("Error connecting to export data.  Please review your data. " + ex.Message, "Alert", MessageBoxButton.OK));
-                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
             }
         }
 
@@ -387,7 +392,7 @@ namespace MailChimpIntegration
                 if (returnCollection.Entities.Count == 0)
                 {
                     Dispatcher.BeginInvoke(() => MessageBox.Show(EncodedStrings.ReadString(2928), "Alert", MessageBoxButton.OK));
-                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
                 }
                 else
                 {
@@ -446,16 +451,11 @@ namespace MailChimpIntegration
                 if (returnCollection.Entities.Count == 0)
                 {
                     Dispatcher.BeginInvoke(() => MessageBox.Show("No records found. Check your list settings, please.", "Alert", MessageBoxButton.OK));
-                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
                 }
                 else
                 {
                     entityIds = new List<object>();
-
-                    // The flag reflects only the most recent record that had all its columns. A
-                    // record with an empty e-mail sets it back to false, and records without the
-                    // columns leave it unchanged.
-                    bool foundLookup = false;
 
                     // Records that carry the name and e-mail columns are taken directly. Records
                     // missing them only have their id collected for a second lookup.
@@ -472,12 +472,6 @@ namespace MailChimpIntegration
                                     _crmEntities.Add(new SubscriberRecord(string.Empty, entity.Attributes.GetItem(EncodedStrings.ReadString(1977)).ToString(),
                                        entity.Attributes.GetItem("new_email_address").ToString(), string.Empty, entity.Attributes.GetItem("contactid").ToString(),
                                        _totalChimp, _marketingGroup));
-
-                                    foundLookup = true;
-                                }
-                                else
-                                {
-                                    foundLookup = false;
                                 }
                             }
                             else
@@ -497,12 +491,6 @@ namespace MailChimpIntegration
                                         entity.Attributes.GetItem("new_email_address").ToString(), string.Empty,
                                         entity.Attributes.GetItem(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
                                         _totalChimp, _marketingGroup));
-
-                                    foundLookup = true;
-                                }
-                                else
-                                {
-                                    foundLookup = false;
                                 }
                             }
                             else
@@ -512,18 +500,18 @@ namespace MailChimpIntegration
                         }
                     }
 
-                    // When the flag is true, the run moves on to the groupings, and ids collected
-                    // for a second lookup are not queried.
-                    if (foundLookup)
-                        Dispatcher.BeginInvoke(ChimpInterestGroupings);
-                    else
+                    // Ids collected for a second lookup are queried first; with none, the run moves
+                    // on to the groupings.
+                    if (entityIds.Count > 0)
                         Dispatcher.BeginInvoke(() => FetchOutlookData(entityIds));
+                    else
+                        Dispatcher.BeginInvoke(ChimpInterestGroupings);
                 }
             }
             catch (Exception ex)
             {
                 Dispatcher.BeginInvoke(() => MessageBox.Show(EncodedStrings.ReadString(4617) + ex.Message, "Alert", MessageBoxButton.OK));
-                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
             }
         }
 
@@ -593,7 +581,7 @@ namespace MailChimpIntegration
                 if (returnCollection.Entities.Count == 0)
                 {
                     Dispatcher.BeginInvoke(() => MessageBox.Show("No Outlook data records found, verify your filter criteria.", "Alert", MessageBoxButton.OK));
-                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
                 }
                 else
                 {
@@ -603,7 +591,7 @@ namespace MailChimpIntegration
                         if (!string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address"))
                             && _totalChimp == 1)
                             _crmEntities.Add(new SubscriberRecord(string.Empty,
-                                entity.GetAttributeValue<string>(EncodedStrings.ReadString(1977)).ToString(),
+                                entity.GetAttributeValue<string>(EncodedStrings.ReadString(1977)),
                                 entity.GetAttributeValue<string>("new_email_address").ToString(),
                                 string.Empty,
                                 entity.GetAttributeValue<Guid>("contactid").ToString(),
@@ -611,8 +599,8 @@ namespace MailChimpIntegration
                                 _marketingGroup));
                         else if (!string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address"))
                             && (_totalChimp == 2 || _totalChimp == 4))
-                            _crmEntities.Add(new SubscriberRecord(entity.GetAttributeValue<string>("firstname").ToString(),
-                                entity.GetAttributeValue<string>("lastname").ToString(),
+                            _crmEntities.Add(new SubscriberRecord(entity.GetAttributeValue<string>("firstname"),
+                                entity.GetAttributeValue<string>("lastname"),
                                 entity.GetAttributeValue<string>("new_email_address").ToString(),
                                 string.Empty,
                                 entity.GetAttributeValue<Guid>(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
@@ -626,7 +614,7 @@ namespace MailChimpIntegration
             catch (Exception ex)
             {
                 Dispatcher.BeginInvoke(() => MessageBox.Show("Error regarding your query, please verify your filter critieria. " + ex.Message, "Alert", MessageBoxButton.OK));
-                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
             }
         }
 
@@ -694,7 +682,7 @@ namespace MailChimpIntegration
                 if (_foundInterestGrouping)
                 {
                     Dispatcher.BeginInvoke(() => UpdateBusyIndicator(false, "Your integration is setup properly. Your list hasn't been loaded.  Did you run your List_Outlook_Maps?", EncodedStrings.ReadString(3291)));
-                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("window.close"));
+                    Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
 
                 }
                 else
@@ -736,9 +724,11 @@ namespace MailChimpIntegration
         /// <param name="success"></param>
         private void OnListInterestGroupAddCallBack(bool success)
         {
-            // On failure nothing more happens, and the busy indicator stays on.
+            // On failure the busy indicator stops and the user is told.
             if (success)
                 ChimpListSubscribe(false);
+            else
+                Dispatcher.BeginInvoke(() => UpdateBusyIndicator(false, "Unable to add the interest group to the MailChimp list.", "Unable to add the interest group to the MailChimp list."));
         }
 
         /// <summary>
@@ -748,10 +738,15 @@ namespace MailChimpIntegration
         /// <param name="id"></param>
         private void OnListInterestGroupingAddCallBack(int id)
         {
-            // Only a positive id counts as created. Anything else stops the run with the busy
-            // indicator still on.
+            // Only a positive id counts as created. It is the grouping the batch names; anything
+            // else stops the busy indicator and tells the user.
             if (id > 0)
+            {
+                _interestGroupingId = id;
                 ChimpListSubscribe(false);
+            }
+            else
+                Dispatcher.BeginInvoke(() => UpdateBusyIndicator(false, "Unable to add the interest grouping to the MailChimp list.", "Unable to add the interest grouping to the MailChimp list."));
         }
 
         #endregion
@@ -874,9 +869,9 @@ namespace MailChimpIntegration
             {
                 foreach (var member in chimpMembers)
                 {
-                    // E-mails are compared exactly, including case. A member matched here is
-                    // dropped from both sides and needs no call.
-                    if (member.EmailAddress.Equals(record.EmailAddress))
+                    // E-mails are compared ignoring case. A member matched here is dropped from
+                    // both sides and needs no call.
+                    if (member.EmailAddress.Equals(record.EmailAddress, StringComparison.OrdinalIgnoreCase))
                     {
                         chimpMembers.Remove(member);
                         _crmEntities.Remove(record);
@@ -944,8 +939,7 @@ namespace MailChimpIntegration
                 mergeFields.Add(EncodedStrings.ReadString(2165) + index + EncodedStrings.ReadString(2178), record.FirstName);
                 mergeFields.Add(EncodedStrings.ReadString(2165) + index + EncodedStrings.ReadString(2195), record.LastName);
                 mergeFields.Add(EncodedStrings.ReadString(2165) + index + EncodedStrings.ReadString(2212), record.EmailAddress);
-                // Every record carries the same grouping id. On the first subscribe after creating
-                // a new grouping, this is still int.MinValue.
+                // Every record carries the same grouping id.
                 mergeFields.Add(EncodedStrings.ReadString(2165) + index + EncodedStrings.ReadString(2229), _interestGroupingId.ToString());
                 mergeFields.Add(EncodedStrings.ReadString(2165) + index + EncodedStrings.ReadString(2268), record.MarketingGroups);
                 mergeFields.Add(EncodedStrings.ReadString(2165) + index + EncodedStrings.ReadString(2315), record.OType.ToString());
@@ -983,7 +977,7 @@ namespace MailChimpIntegration
         /// <param name="e"></param>
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            HtmlPage.Window.Invoke("window.close");
+            HtmlPage.Window.Invoke("close");
         }
 
         /// <summary>
