@@ -234,6 +234,7 @@ namespace MailChimpIntegration
                 Dispatcher.BeginInvoke(() => ShowMCLists(result));
                 return;
             }
+
             // The total reported on this page decides how many further pages are requested.
             _returnedMCListCount = result.Total;
             // A blank or missing name setting means every list on every page is kept.
