@@ -46,7 +46,8 @@ namespace TelriNia.PowerMailChimp.SL
             // instance would overwrite each other's value.
             this.MethodName = "listMergeVarUpdate";
 
-            // The response is not read here; success or failure is not reported to the caller.
+            // The response is not read here; it reaches evtListMergeVarUpdate through
+            // chkAPICallCompleted.
             var jsonresponse = PostURL(MethodName, parameters);
         }
         private Dictionary<Boolean, String> ResultsSuccessTrueOrError(String Results)
