@@ -26,7 +26,7 @@ namespace TelriNia.Tests
         }
 
         [Fact]
-        public void ListsGivesEachListWithItsStats()
+        public void ListsGivesEachListWithItsStats_FilteredAndPaged()
         {
             MCList lists = mc.Lists();
 
@@ -35,11 +35,6 @@ namespace TelriNia.Tests
             Stats stats = lists.Data[0].Stats.Single();
             Assert.Equal(new[] { 2, 1, 1, 1, 2, 5 }, new[] { stats.Member_count, stats.Unsubscribe_count, stats.Member_count_since_send, stats.Grouping_count, stats.Group_count, stats.Merge_var_count });
             Assert.Equal(new[] { 12, 2, 4, 31, 8 }, new[] { stats.Avg_sub_rate, stats.Avg_unsub_rate, stats.Target_sub_rate, stats.Open_rate, stats.Click_rate });
-        }
-
-        [Fact]
-        public void ListsFiltersAndPages()
-        {
             Assert.Equal(Events, mc.Lists(new Dictionary<string, string> { { "list_name", "Events" } }).Data.Single().Id);
 
             Assert.Equal("Newsletter", mc.Lists(new Dictionary<string, string>(), null, 1).Data.Single().Name);
