@@ -152,19 +152,9 @@ namespace CrmHost
             return Program.Dump(m_entityNames.SelectMany(n => Context.CreateQuery(n).ToList().OrderBy(e => e.Id)));
         }
 
-        /// <summary>
-        /// An assembly-qualified name loads its assembly; a plain full name is looked up in the
-        /// plug-in assemblies beside this program.
-        /// </summary>
         static Type FindType(string name)
         {
-            Type type = Type.GetType(name);
-            if (type != null)
-                return type;
-            string[] paths = ((string)AppContext.GetData("TRUSTED_PLATFORM_ASSEMBLIES")).Split(Path.PathSeparator);
-            type = paths.Where(p => Path.GetDirectoryName(p) == AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar))
-                .Select(p => Assembly.LoadFrom(p).GetType(name)).FirstOrDefault(t => t != null);
-            return type ?? throw new TypeLoadException("Plug-in class not found: " + name);
+            return Type.GetType(name) ?? throw new TypeLoadException("Plug-in class not found: " + name);
         }
 
         static ColumnSet Columns(JToken columns)
@@ -179,9 +169,7 @@ namespace CrmHost
         }
 
         /// <summary>
-        /// A JSON string, number or boolean stands for itself; {"entity", "id"} is a lookup,
-        /// {"guid"} a unique identifier, {"option"} an option set value, {"money"} a currency
-        /// amount, {"date"} a date and time.
+        /// A JSON string, number or boolean stands for itself; {"entity", "id"} is a lookup.
         /// </summary>
         static object Value(JToken v)
         {
@@ -194,10 +182,6 @@ namespace CrmHost
                 case JTokenType.Null: return null;
             }
             if (v["entity"] != null) return new EntityReference((string)v["entity"], (Guid)v["id"]);
-            if (v["guid"] != null) return (Guid)v["guid"];
-            if (v["option"] != null) return new OptionSetValue((int)v["option"]);
-            if (v["money"] != null) return new Money((decimal)v["money"]);
-            if (v["date"] != null) return (DateTime)v["date"];
             throw new ArgumentException("Unknown value: " + v);
         }
     }

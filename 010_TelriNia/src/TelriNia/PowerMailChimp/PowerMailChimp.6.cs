@@ -153,7 +153,7 @@ namespace TelriNia.PowerMailChimp
             // Content
             string contentType = string.Empty;
 
-            // The exact runtime type is matched, so a subclass of Text, Archive, Html or Template
+            // The exact runtime type is matched, so a subclass of Base, Archive, Html or Template
             // adds no content fields.
             if (Content.GetType() == typeof(Base))
             {

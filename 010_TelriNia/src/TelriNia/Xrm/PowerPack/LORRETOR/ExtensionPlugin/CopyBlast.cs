@@ -134,7 +134,7 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin
                 return false;
 
             // The gathered references are linked to the new account through
-            // contact_customer_accounts. The original account keeps its own links.
+            // contact_customer_accounts, which moves each contact from the original to the copy.
             service.Associate("account", targetId, new Relationship("contact_customer_accounts"), conlist);
             return true;
         }
