@@ -82,11 +82,15 @@ namespace EmbeddedResources {
             {
                 byte[] nameBytes = System.Convert.FromBase64String("TWFya2V0aW5nTGlzdFN5bmNocm9uaXplTWFya2V0aW5nTGlzdFN5bmNocm9uaXpl");
                 string resName = System.Text.Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
-                StringData = ResourceDecompressor.ReadResourceBytes (System.Reflection.Assembly.GetExecutingAssembly ().GetManifestResourceStream (resName));
+                System.IO.Stream resStream = System.Reflection.Assembly.GetExecutingAssembly ().GetManifestResourceStream (resName);
+                // The resource is not in the repository: with no stream, StringData stays null.
+                if (resStream != null)
+                    StringData = ResourceDecompressor.ReadResourceBytes (resStream);
             }
         }
 
         internal static string ReadString(int offset) {
+            if (StringData == null) return null;
             int len = 0;
             if ((StringData [offset] & 0x80) == 0) {
                 len = StringData [offset];

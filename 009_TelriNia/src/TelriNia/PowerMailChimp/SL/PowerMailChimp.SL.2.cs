@@ -190,7 +190,7 @@ namespace TelriNia.PowerMailChimp.SL
         {
             var requestParams = new Dictionary<string, string>();
 
-            requestParams.Add("template_id", tid.ToString());
+            requestParams.Add("tid", tid.ToString());
             
             // The type parameter is sent only when an options object is given. A blank Type within
             // it is sent as "default".
