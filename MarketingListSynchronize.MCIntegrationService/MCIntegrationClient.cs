@@ -33,12 +33,6 @@ namespace MarketingListSynchronize.MCIntegrationService {
         
         private System.Threading.SendOrPostCallback onSaveMergeVarsInListCompletedDelegate;
         
-        private System.ServiceModel.ClientBase<IMCIntegration>.BeginOperationDelegate onBeginSynchronizeBlastStatisticsDelegate;
-        
-        private System.ServiceModel.ClientBase<IMCIntegration>.EndOperationDelegate onEndSynchronizeBlastStatisticsDelegate;
-        
-        private System.Threading.SendOrPostCallback onSynchronizeBlastStatisticsCompletedDelegate;
-        
         private System.ServiceModel.ClientBase<IMCIntegration>.BeginOperationDelegate onBeginCheckCRMConnectionDelegate;
         
         private System.ServiceModel.ClientBase<IMCIntegration>.EndOperationDelegate onEndCheckCRMConnectionDelegate;
@@ -64,8 +58,6 @@ namespace MarketingListSynchronize.MCIntegrationService {
         private System.EventHandler<SynchronizeAndScheduleCampaignCompletedEventArgs> synchronizeAndScheduleCampaignCompleted;
         
         private System.EventHandler<SaveMergeVarsInListCompletedEventArgs> saveMergeVarsInListCompleted;
-        
-        private System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> synchronizeBlastStatisticsCompleted;
         
         private System.EventHandler<CheckCRMConnectionCompletedEventArgs> checkCRMConnectionCompleted;
         
@@ -201,29 +193,6 @@ namespace MarketingListSynchronize.MCIntegrationService {
                     wouldBeValue = inValue;
                     System.EventHandler<SaveMergeVarsInListCompletedEventArgs> newValue = ((System.EventHandler<SaveMergeVarsInListCompletedEventArgs>)(System.Delegate.Remove(wouldBeValue, value)));
                     inValue = System.Threading.Interlocked.CompareExchange(ref this.saveMergeVarsInListCompleted, newValue, wouldBeValue);
-                }
-                while ((inValue != wouldBeValue));
-            }
-        }
-        
-        public event System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> SynchronizeBlastStatisticsCompleted {
-            add {
-                System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> inValue = this.synchronizeBlastStatisticsCompleted;
-                System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> wouldBeValue;
-                do {
-                    wouldBeValue = inValue;
-                    System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> newValue = ((System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs>)(System.Delegate.Combine(wouldBeValue, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.synchronizeBlastStatisticsCompleted, newValue, wouldBeValue);
-                }
-                while ((inValue != wouldBeValue));
-            }
-            remove {
-                System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> inValue = this.synchronizeBlastStatisticsCompleted;
-                System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> wouldBeValue;
-                do {
-                    wouldBeValue = inValue;
-                    System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs> newValue = ((System.EventHandler<SynchronizeBlastStatisticsCompletedEventArgs>)(System.Delegate.Remove(wouldBeValue, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.synchronizeBlastStatisticsCompleted, newValue, wouldBeValue);
                 }
                 while ((inValue != wouldBeValue));
             }
@@ -530,46 +499,6 @@ namespace MarketingListSynchronize.MCIntegrationService {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         bool IMCIntegration.EndSynchronizeBlastStatistics(out string Result1, System.IAsyncResult result) {
             return base.Channel.EndSynchronizeBlastStatistics(out Result1, result);
-        }
-        
-        private System.IAsyncResult OnBeginSynchronizeBlastStatistics(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            System.Guid CrmBlastID = ((System.Guid)(inValues[0]));
-            string License = ((string)(inValues[1]));
-            return ((IMCIntegration)(this)).BeginSynchronizeBlastStatistics(CrmBlastID, License, callback, asyncState);
-        }
-        
-        private object[] OnEndSynchronizeBlastStatistics(System.IAsyncResult result) {
-            string Result1 = base.GetDefaultValueForInitialization<string>();
-            bool retVal = ((IMCIntegration)(this)).EndSynchronizeBlastStatistics(out Result1, result);
-            return new object[] {
-                    Result1,
-                    retVal};
-        }
-        
-        private void OnSynchronizeBlastStatisticsCompleted(object state) {
-            if ((this.synchronizeBlastStatisticsCompleted != null)) {
-                System.ServiceModel.ClientBase<IMCIntegration>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IMCIntegration>.InvokeAsyncCompletedEventArgs)(state));
-                this.synchronizeBlastStatisticsCompleted(this, new SynchronizeBlastStatisticsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
-            }
-        }
-        
-        public void SynchronizeBlastStatisticsAsync(System.Guid CrmBlastID, string License) {
-            this.SynchronizeBlastStatisticsAsync(CrmBlastID, License, null);
-        }
-        
-        public void SynchronizeBlastStatisticsAsync(System.Guid CrmBlastID, string License, object userState) {
-            if ((this.onBeginSynchronizeBlastStatisticsDelegate == null)) {
-                this.onBeginSynchronizeBlastStatisticsDelegate = new System.ServiceModel.ClientBase<IMCIntegration>.BeginOperationDelegate(this.OnBeginSynchronizeBlastStatistics);
-            }
-            if ((this.onEndSynchronizeBlastStatisticsDelegate == null)) {
-                this.onEndSynchronizeBlastStatisticsDelegate = new System.ServiceModel.ClientBase<IMCIntegration>.EndOperationDelegate(this.OnEndSynchronizeBlastStatistics);
-            }
-            if ((this.onSynchronizeBlastStatisticsCompletedDelegate == null)) {
-                this.onSynchronizeBlastStatisticsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnSynchronizeBlastStatisticsCompleted);
-            }
-            base.InvokeAsync(this.onBeginSynchronizeBlastStatisticsDelegate, new object[] {
-                        CrmBlastID,
-                        License}, this.onEndSynchronizeBlastStatisticsDelegate, this.onSynchronizeBlastStatisticsCompletedDelegate, userState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]

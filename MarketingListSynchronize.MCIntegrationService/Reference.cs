@@ -531,33 +531,6 @@ namespace MarketingListSynchronize.MCIntegrationService {
 namespace MarketingListSynchronize.MCIntegrationService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public partial class SynchronizeBlastStatisticsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        
-        public SynchronizeBlastStatisticsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result1 {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[1]));
-            }
-        }
-    }
-}
-
-namespace MarketingListSynchronize.MCIntegrationService {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class CheckCRMConnectionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         
