@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Microsoft.Xrm.Sdk;
 
 namespace TelriNia.Xrm.Common
@@ -10,22 +9,6 @@ namespace TelriNia.Xrm.Common
     /// </summary>
     public abstract class POExtension
     {
-        /// <summary>
-        /// The configured params plus the plugin's settings (entity, entityIdField, nameField,
-        /// valueField, extensionName); empty when built with the parameterless constructor.
-        /// </summary>
-        protected Dictionary<string, string> m_dctParams;
-
-        protected POExtension()
-        {
-            m_dctParams = new Dictionary<string, string>();
-        }
-
-        protected POExtension(Dictionary<string, string> dctParams)
-        {
-            m_dctParams = dctParams ?? new Dictionary<string, string>();
-        }
-
         /// <summary>
         /// Runs the extension on the value condition's string, as the calling user.
         /// </summary>
