@@ -48,7 +48,7 @@ namespace TelriNia.Stubs
             methods["listInterestGroupAdd"] = c =>
             {
                 var list = c.List("list_id");
-                var grouping = Grouping(c, list, c.Arg("grouping_id", null));
+                var grouping = Grouping(list, c.Arg("grouping_id", null));
                 string name = c.Arg("group_name");
                 if (Group(grouping, name) != null)
                     throw new ApiError(270, "\"" + name + "\" already exists in " + grouping["name"]);
@@ -58,7 +58,7 @@ namespace TelriNia.Stubs
             methods["listInterestGroupDel"] = c =>
             {
                 var list = c.List("list_id");
-                var grouping = Grouping(c, list, c.Arg("grouping_id", null));
+                var grouping = Grouping(list, c.Arg("grouping_id", null));
                 string name = c.Arg("group_name");
                 var group = Group(grouping, name) ?? throw new ApiError(270, "\"" + name + "\" is not an interest group of " + grouping["name"]);
                 grouping["groups"].AsArray().Remove(group);
@@ -69,7 +69,7 @@ namespace TelriNia.Stubs
             methods["list-interest-group-update"] = c =>
             {
                 var list = c.List("ListID");
-                var grouping = Grouping(c, list, c.Arg("GroupingID", null));
+                var grouping = Grouping(list, c.Arg("GroupingID", null));
                 string oldName = c.Arg("OldName"), newName = c.Arg("NewName");
                 var group = Group(grouping, oldName) ?? throw new ApiError(270, "\"" + oldName + "\" is not an interest group of " + grouping["name"]);
                 if (Group(grouping, newName) != null)
@@ -421,22 +421,27 @@ namespace TelriNia.Stubs
             groups.Add(new JsonObject { ["bit"] = (bit == 0 ? 1 : bit * 2).ToString(), ["name"] = name, ["display_order"] = (groups.Count + 1).ToString() });
         }
 
-        /// <summary>The grouping of the given id, or the list's first when no id is given.</summary>
-        static JsonObject Grouping(ApiCall c, JsonObject list, string id)
+        /// <summary>The list's groupings; a list without any has interest groups disabled.</summary>
+        static JsonArray EnabledGroupings(JsonObject list)
         {
             if (Groupings(list).Count == 0)
                 throw new ApiError(211, "This list does not have interest groups enabled");
-            var grouping = id == null ? Groupings(list)[0] : Groupings(list).FirstOrDefault(g => g["id"].ToString() == id);
+            return Groupings(list);
+        }
+
+        /// <summary>The grouping of the given id, or the list's first when no id is given.</summary>
+        static JsonObject Grouping(JsonObject list, string id)
+        {
+            var groupings = EnabledGroupings(list);
+            var grouping = id == null ? groupings[0] : groupings.FirstOrDefault(g => g["id"].ToString() == id);
             return grouping?.AsObject() ?? throw new ApiError(-100, "Invalid Interest Grouping id: " + id);
         }
 
         object InterestGroupings(ApiCall c)
         {
             var list = c.List("list_id");
-            if (Groupings(list).Count == 0)
-                throw new ApiError(211, "This list does not have interest groups enabled");
             var result = new JsonArray();
-            foreach (var grouping in Groupings(list).Select(g => g.AsObject()))
+            foreach (var grouping in EnabledGroupings(list).Select(g => g.AsObject()))
             {
                 var copy = grouping.DeepClone().AsObject();
                 foreach (var group in copy["groups"].AsArray())

@@ -31,9 +31,9 @@ namespace TelriNia.Stubs
 
     public sealed class StubReply
     {
-        public int Status = 200;
-        public string ContentType = "application/json";
-        public string Body = "";
+        public int Status;
+        public string ContentType;
+        public string Body;
         public StubReply(int status, string contentType, string body) { Status = status; ContentType = contentType; Body = body; }
     }
 
