@@ -6,6 +6,7 @@ using TelriNia.PowerMailChimp.SL;
 using TelriNia.Xrm.OrganizationService;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
+using System.Linq;
 using EmbeddedResources;
 
 namespace MailChimpIntegration
@@ -825,6 +826,10 @@ namespace MailChimpIntegration
                 message = "The USER_ID field has been added to the MailChimp list, please re-import for optimal results.";
             else
                 message = "The USER_ID field has been added to the MailChimp list, but could not add the field.  Please add field manually in your MailChimp List.";
+
+            // A failed add is shown to the user.
+            if (!varAdded)
+                Dispatcher.BeginInvoke(() => MessageBox.Show(message, "Alert", MessageBoxButton.OK));
         }
 
         #endregion
@@ -893,10 +898,10 @@ namespace MailChimpIntegration
 
                 foreach (var member in chimpMembers)
                 {
-                    // Our group name is removed together with the separator that follows it first,
-                    // then on its own, which catches it when it is the last entry.
-                    member.MarketingGroups = member.MarketingGroups.Replace(_marketingGroup + EncodedStrings.ReadString(2759), "");
-                    member.MarketingGroups = member.MarketingGroups.Replace(_marketingGroup, "");
+                    // The groups are split on their separator and only the entry equal to our group
+                    // name is dropped, so other groups whose names contain it stay as they are.
+                    member.MarketingGroups = string.Join(EncodedStrings.ReadString(2759), member.MarketingGroups.Split(new string[] { EncodedStrings.ReadString(2759) }, StringSplitOptions.None)
+                        .Where(g => g.Trim() != _marketingGroup).ToArray());
 
                     if (string.IsNullOrWhiteSpace(member.MarketingGroups))
                         member.MarketingGroups = " ";
