@@ -59,11 +59,15 @@ namespace OrganizeMergeTage
         }
 
         /// <summary>
-        /// A grid item. Each row shares the current entity's field list.
+        /// A grid item. Each row shares the current entity's field list and carries the saved
+        /// mapping it was loaded with, if any.
         /// </summary>
         private class FieldComboBox
         {
             public ObservableCollection<EntityMataDataValue> _fieldList = new ObservableCollection<EntityMataDataValue>();
+            public string _schemaName = string.Empty;
+            public string _mergeTag = string.Empty;
+            public Guid? _entityGuid;
         }
 
         /// <summary>
@@ -579,12 +583,12 @@ namespace OrganizeMergeTage
         {
             try
             {
+                // EndExecute runs here, inside the try, so that a failed query is reported. The grid
+                // collections are changed on the UI thread.
+                var mergeTagResp = ((IOrganizationService)result.AsyncState).EndExecute(result);
+                var mergeTagResults = (EntityCollection)mergeTagResp["EntityCollection"];
                 Dispatcher.BeginInvoke(delegate
                 {
-                    // EndExecute runs on the UI thread because the grid collections are changed in
-                    // the same pass.
-                    var mergeTagResp = ((IOrganizationService)result.AsyncState).EndExecute(result);
-                    var mergeTagResults = (EntityCollection)mergeTagResp["EntityCollection"];
                     addedRows = 0;
 
                     _otherCrmGuids.Clear();
@@ -621,7 +625,7 @@ namespace OrganizeMergeTage
                                 // Otherwise the shared row values are cleared.
                                 if (_fieldComboBox._fieldList.Any(p => p.SchemaName.ToLower().Equals(schemaName.ToLower())))
                                 {
-                                    _existingMergeTags.Add(new FieldComboBox() { _fieldList = _fieldComboBox._fieldList });
+                                    _existingMergeTags.Add(new FieldComboBox() { _fieldList = _fieldComboBox._fieldList, _schemaName = schemaName, _mergeTag = mergeTag, _entityGuid = EntityGuid });
                                 }
                                 else
                                 {
@@ -653,6 +657,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
+                    grd_Loading.Visibility = Visibility.Collapsed;
                     MessageBoxResult MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
@@ -727,11 +732,11 @@ namespace OrganizeMergeTage
                 }
 
                 // when all EntityMetadata(s) are loaded, load the settings
-                totalBindingTasks = totalBindingTasks - 1;
+                int remainingTasks = System.Threading.Interlocked.Decrement(ref totalBindingTasks);
                 // The counter starts at 4 and one entity is requested for each of three entities.
                 // It therefore reaches 1 only after all three metadata responses have arrived, and
                 // only then are the settings loaded.
-                if (totalBindingTasks == 1)
+                if (remainingTasks == 1)
                 {
                     Dispatcher.BeginInvoke(delegate
                     {
@@ -774,9 +779,12 @@ namespace OrganizeMergeTage
                 xamlCombo.ItemsSource = _fieldComboBox._fieldList;
                 xamlCombo.DisplayMemberPath = "DisplayName";
 
-                // schemaName, mergeTag and EntityGuid are page fields that were last set while
-                // LoadMergeTagSettings_Completed walked the saved settings, or cleared by
-                // AddButton_Click. A new row picks up whatever values are current.
+                // schemaName, mergeTag and EntityGuid take this row's saved mapping from its item,
+                // as LoadMergeTagSettings_Completed stored it. A row added by AddButton_Click has none.
+                FieldComboBox rowItem = (FieldComboBox)e.Row.DataContext;
+                schemaName = rowItem._schemaName;
+                mergeTag = rowItem._mergeTag;
+                EntityGuid = rowItem._entityGuid;
                 if (!string.IsNullOrWhiteSpace(schemaName))
                 {
                     xamlCombo.SelectedItem = _fieldComboBox._fieldList.Where(p => p.SchemaName.Equals(schemaName)).SingleOrDefault();
@@ -842,16 +850,12 @@ namespace OrganizeMergeTage
                 // example one added by the user, does not inherit this row's saved mapping.
                 oldMergeTag = string.Empty;
                 EntityGuid = null;
-                // The loading bar is hidden only from the second loaded row onwards.
-                // loadedRowCount is never reset.
-                if (loadedRowCount > 0)
+                // The loading bar shown above is hidden once the row has loaded, the first row
+                // included. loadedRowCount is never reset.
+                Dispatcher.BeginInvoke(delegate
                 {
-                    Dispatcher.BeginInvoke(delegate
-                    {
-                        grd_Loading.Visibility = System.Windows.Visibility.Collapsed;
-                    });
-
-                }
+                    grd_Loading.Visibility = System.Windows.Visibility.Collapsed;
+                });
                 loadedRowCount++;
                 MergeTagRow = string.Empty;
                 mergeTag = string.Empty;
@@ -1351,6 +1355,18 @@ namespace OrganizeMergeTage
         /// </summary>
         private void AsyncAccountDelete_Completed(IAsyncResult result)
         {
+            try
+            {
+                ((IOrganizationService)((object[])result.AsyncState)[0]).EndDelete(result);
+            }
+            catch (Exception ex)
+            {
+                Dispatcher.BeginInvoke(delegate
+                {
+                    MessageBox.Show("There was an error deleting the merge tag setting in CRM. Error Message: " + ex.Message, "Error", MessageBoxButton.OK);
+                });
+            }
+
             Dispatcher.BeginInvoke(delegate
             {
                 try
