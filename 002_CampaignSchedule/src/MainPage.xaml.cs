@@ -468,14 +468,11 @@ namespace CampaignSchedule
 
                 if (lstActiveListIds != null)
                 {
-                    // GetMarketingListIds adds to lstGuid from its own callback, and the wait loop
-                    // below does not count it. Its results are only picked up if it finishes
-                    // before the wait ends.
+                    // The counter is set before the queries are queued and counts
+                    // GetMarketingListIds as well as each GetLatestMarketingList, so the wait below
+                    // ends only when all of their callbacks have added to lstGuid.
+                    iCallbackExecutionCount = lstActiveListIds.Count + 1;
                     Dispatcher.BeginInvoke(() => { GetMarketingListIds(); });
-                    // The counter is set after GetLatestMarketingList calls are queued on the
-                    // dispatcher. This relies on none of those queued queries completing before
-                    // this assignment runs.
-                    iCallbackExecutionCount = lstActiveListIds.Count;
 
                     for (int i = 0; i < lstActiveListIds.Count; i++)
                     {
@@ -486,7 +483,7 @@ namespace CampaignSchedule
                     }
 
                     // Wait until every marketing list query has called back
-                    while (iCallbackExecutionCount > 0)
+                    while (Interlocked.CompareExchange(ref iCallbackExecutionCount, 0, 0) > 0)
                     {
                     }
 
@@ -596,7 +593,7 @@ namespace CampaignSchedule
                                 }
 
                                 if (mcListId != Guid.Empty)
-                                    lstGuid.Add(mcListId);
+                                    lock (lstGuid) { lstGuid.Add(mcListId); }
                             }
                         }
                     }
@@ -607,6 +604,10 @@ namespace CampaignSchedule
                 string Content = "Error: " + ex.Message;
                 string Content1 = getCustomExceptionMessage(Content);
                 Dispatcher.BeginInvoke(() => { drawMessage(Content1, false, string.Empty); });
+            }
+            finally
+            {
+                Interlocked.Decrement(ref iCallbackExecutionCount);
             }
         }
 
@@ -707,27 +708,29 @@ namespace CampaignSchedule
                                 // than its stored date and it has a linked list id.
                                 if (now.CompareTo(lastDate) > 0 && mcListId != Guid.Empty)
                                 {
-                                    lstGuid.Add(mcListId);
+                                    lock (lstGuid) { lstGuid.Add(mcListId); }
                                 }
                             }
                         }
                         else
                         {
                             if (marketingListId != Guid.Empty)
-                                lstGuid.Add(marketingListId);
+                                lock (lstGuid) { lstGuid.Add(marketingListId); }
                         }
                     }
                 }
-
-                // This decrement is only reached on the success path. An exception in this method
-                // skips it, and the wait loop in ExecuteRetrieveMultipleListIds keeps spinning.
-                iCallbackExecutionCount--;
             }
             catch (Exception ex)
             {
                 string Content = "Error: " + ex.Message;
                 string Content1 = getCustomExceptionMessage(Content);
                 Dispatcher.BeginInvoke(() => { drawMessage(Content1, false, string.Empty); });
+            }
+            finally
+            {
+                // Every callback, a failed one too, counts down, so the wait loop in
+                // ExecuteRetrieveMultipleListIds ends.
+                Interlocked.Decrement(ref iCallbackExecutionCount);
             }
         }
 
