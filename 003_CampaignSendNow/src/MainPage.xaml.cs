@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.ServiceModel;
+using System.Threading;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
@@ -32,8 +33,8 @@ public partial class MainPage : UserControl
 	private int _tzOffset = 0;
 	private int _memberCount = 0;
 	/// <summary>
-	/// Counts the member queries still outstanding. Each completed gatherAllMembers call decrements
-	/// it.
+	/// Counts the member queries still outstanding. Each completed gatherAllMembers and
+	/// checkWorkFlowJob call decrements it.
 	/// </summary>
 	private int _queryCount = 0;
 	private bool _toCancel = false;
@@ -637,20 +638,19 @@ public partial class MainPage : UserControl
 
 					// The list-member queries are queued onto the dispatcher, so they run on the
 					// UI thread. This method runs in the organization service callback and blocks
-					// below until they finish.
+					// below until they finish. The count, set before they are queued, holds
+					// GetAssociatedMLICMs and each GetAssociatedMLMembers.
+					_queryCount = allMids.Count + 1;
 					Dispatcher.BeginInvoke(() => { GetAssociatedMLICMs(); });
-					_queryCount = allMids.Count;
 					for (int i = 0; i < allMids.Count; i++)
 					{
 						Guid activeMarketingListId = new Guid(allMids[i].ToString());
 						Dispatcher.BeginInvoke(() => { GetAssociatedMLMembers(activeMarketingListId); });
 					}
 
-					// Waits until every gatherAllMembers callback has decremented _queryCount. The
-					// count is set after the member queries are queued, and a callback that throws
-					// never reaches its decrement, so the wait only ends when each query completes
-					// without an exception.
-					while (_queryCount > 0)
+					// Waits until every gatherAllMembers and checkWorkFlowJob callback has
+					// decremented _queryCount, a failed one too.
+					while (Interlocked.CompareExchange(ref _queryCount, 0, 0) > 0)
 					{
 					}
 
@@ -945,7 +945,7 @@ public partial class MainPage : UserControl
 							{
 								if (listMemberId != Guid.Empty)
 								{
-									mloList.Add(listMemberId);
+									lock (mloList) { mloList.Add(listMemberId); }
 								}
 							}
 						}
@@ -953,13 +953,10 @@ public partial class MainPage : UserControl
 
 					else if (activeMarketingListId != Guid.Empty)
 					{
-						mloList.Add(activeMarketingListId);
+						lock (mloList) { mloList.Add(activeMarketingListId); }
 					}
 				}
 			}
-			// Every completed member query must reach this decrement, or the wait loop in
-			// runCSNMembers never exits. The catch block below skips it.
-			_queryCount--;
 
 		}
 		catch (Exception e)
@@ -970,6 +967,12 @@ public partial class MainPage : UserControl
 			{
 				displayMessage(x, false, string.Empty);
 			});
+		}
+		finally
+		{
+			// Every member query, a failed one too, must reach this decrement, or the wait
+			// loop in runCSNMembers never exits.
+			Interlocked.Decrement(ref _queryCount);
 		}
 	}
 
@@ -1051,10 +1054,9 @@ public partial class MainPage : UserControl
 								listMemberId = er.Id;
 							}
 							// Ids are added to mloList from the callback thread while other
-							// callbacks may also be adding. Nothing in this code orders these
-							// writes.
+							// callbacks may also be adding, so each add takes its lock.
 							if (listMemberId != Guid.Empty)
-								mloList.Add(listMemberId);
+								lock (mloList) { mloList.Add(listMemberId); }
 						}
 					}
 				}
@@ -1069,6 +1071,10 @@ public partial class MainPage : UserControl
 			{
 				displayMessage(x, false, string.Empty);
 			});
+		}
+		finally
+		{
+			Interlocked.Decrement(ref _queryCount);
 		}
 	}
 
