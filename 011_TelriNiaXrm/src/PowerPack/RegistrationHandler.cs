@@ -45,7 +45,7 @@ namespace TelriNia.Xrm.PowerPack
                                 object[] requestObject = null;
 
                                 Data responseData = null;
-                                RegistrationClient registrationClient = CreateRegistrationServiceProxy();
+                                using (RegistrationClient registrationClient = CreateRegistrationServiceProxy())
                                 using (var stream = new MemoryStream(Convert.FromBase64String(messageBody)))
                                 {
                                     // "0:" means look up: the payload is an object array whose
