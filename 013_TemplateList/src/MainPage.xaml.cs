@@ -26,6 +26,7 @@ namespace TemplateList
         private string MC_Key = string.Empty;
         private string PreviewWithCodeHtml = "";
         private bool IsPreview = false;
+        private TemplateListInfo SelectedInfo = null;
         private string OrgBaseUrl = string.Empty;
         private TemplateListResult AllTemplateInfo = new TemplateListResult();
         public MainPage()
@@ -48,8 +49,10 @@ namespace TemplateList
                 CE_CurUser.Operator = ConditionOperator.Equal;
                 CE_CurUser.AttributeName = "statecode";
                 CE_CurUser.Values.Add("0");
+                // The key is held by the current user.
+                ConditionExpression CE_Me = new ConditionExpression() { AttributeName = "systemuserid", Operator = ConditionOperator.EqualUserId };
 
-                QueryExpression QE_SysUser = new QueryExpression() { EntityName = "systemuser", ColumnSet = new ColumnSet() { Columns = new ObservableCollection<string>() { "statecode" , "lastname"} }, Criteria = new FilterExpression() { Conditions = new ObservableCollection<ConditionExpression>() { CE_CurUser } } };
+                QueryExpression QE_SysUser = new QueryExpression() { EntityName = "systemuser", ColumnSet = new ColumnSet() { Columns = new ObservableCollection<string>() { "statecode" , "lastname"} }, Criteria = new FilterExpression() { Conditions = new ObservableCollection<ConditionExpression>() { CE_CurUser, CE_Me } } };
                 OrganizationRequest request = new OrganizationRequest() { RequestName = "RetrieveMultiple" };
                 request["Query"] = QE_SysUser;
                 IOrganizationService Server = ServiceUtility.GetSoapService();
@@ -104,8 +107,8 @@ namespace TemplateList
                     Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("closeWindow"));
                     return;
                 }
-                // The key passed to the mailing service is the lowercased last name of the first
-                // active user the query returns.
+                // The key passed to the mailing service is the lowercased last name of the current
+                // user.
                 this.MC_Key = sKeyValue;
                 SetKeyFromClaim(MC_Key);
             }
@@ -129,12 +132,10 @@ namespace TemplateList
 
         private void RetrieveCurrentUser(IAsyncResult result)
         {
-            // EndExecute runs before the try block, so a failed WhoAmI call surfaces as an
-            // unhandled exception on the callback thread rather than through the message below.
-            OrganizationResponse response = ((IOrganizationService)result.AsyncState).EndExecute(result);
-            Guid userId = new Guid(response["UserId"].ToString());
             try
             {
+                OrganizationResponse response = ((IOrganizationService)result.AsyncState).EndExecute(result);
+                Guid userId = new Guid(response["UserId"].ToString());
                 Dispatcher.BeginInvoke(() =>
                 {
                     ConditionExpression CE_User = new ConditionExpression();
@@ -154,7 +155,7 @@ namespace TemplateList
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Fetching Error..." + ex.Message);
+                Dispatcher.BeginInvoke(() => MessageBox.Show("Fetching Error..." + ex.Message));
             }
         }
 
@@ -363,7 +364,8 @@ namespace TemplateList
             // The caller has already checked that a row is selected. The cast assumes the grid
             // rows are TemplateListInfo, which holds because the grid source is built from
             // UserTemplates.
-            int TemplateId = ((TemplateListInfo)TemplateGrid.SelectedItem).TemplateID;
+            SelectedInfo = (TemplateListInfo)TemplateGrid.SelectedItem;
+            int TemplateId = SelectedInfo.TemplateID;
             Dispatcher.BeginInvoke(() => pymc.GetTemplateInfo(TemplateId, TTO));
             // A new service object is created on every click, so each click's handler receives
             // only that click's template info.
@@ -404,7 +406,7 @@ namespace TemplateList
         private void returnFunction(string previewWithCodeHtml,string mcSource)
         {
             //Launching page to show HTML Preview with Code
-            HtmlPage.Window.Invoke("GoToPreview", ((TemplateListInfo)TemplateGrid.SelectedItem).TemplateID, ((TemplateListInfo)TemplateGrid.SelectedItem).Name, PreviewWithCodeHtml, mcSource);
+            HtmlPage.Window.Invoke("GoToPreview", SelectedInfo.TemplateID, SelectedInfo.Name, PreviewWithCodeHtml, mcSource);
         }
 
     }

@@ -35,6 +35,8 @@ namespace TemplateList
             {
                 var activeUser = new ConditionExpression { AttributeName = "statecode", Operator = ConditionOperator.Equal };
                 activeUser.Values.Add("0");
+                // The key is held by the current user.
+                var currentUser = new ConditionExpression { AttributeName = "systemuserid", Operator = ConditionOperator.EqualUserId };
                 var query = new QueryExpression
                 {
                     EntityName = "systemuser",
@@ -43,7 +45,7 @@ namespace TemplateList
                         //to retrieve the key, held as the user's last name
                         Columns = new ObservableCollection<string> { "statecode", "lastname" }
                     },
-                    Criteria = new FilterExpression { Conditions = new ObservableCollection<ConditionExpression> { activeUser } }
+                    Criteria = new FilterExpression { Conditions = new ObservableCollection<ConditionExpression> { activeUser, currentUser } }
                 };
                 var request = new OrganizationRequest
                 {
@@ -65,8 +67,8 @@ namespace TemplateList
         }
 
         /// <summary>
-        /// this is the callback method for retriving the key: the lowercased last name of the first
-        /// active user, as in MainPage
+        /// this is the callback method for retriving the key: the lowercased last name of the current
+        /// user, as in MainPage
         /// </summary>
         /// <param name="result"></param>
         void ExecuteResponse(IAsyncResult result)
