@@ -42,8 +42,8 @@ namespace TelriNia.PowerMailChimp.SL
                 if (!String.IsNullOrWhiteSpace(Options.NewName))
                     parameters.Add("options[new_name]", Options.NewName);
             }
-            // MethodName is set on the instance before posting, so concurrent calls on one
-            // instance would overwrite each other's value.
+            // MethodName is set on the instance before posting; the send step takes it with the
+            // request, so a later call on one instance does not redirect this reply.
             this.MethodName = "listMergeVarUpdate";
 
             // The response is not read here; it reaches evtListMergeVarUpdate through

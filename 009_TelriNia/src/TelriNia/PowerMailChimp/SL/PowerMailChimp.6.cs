@@ -26,7 +26,7 @@ namespace TelriNia.PowerMailChimp.SL
             // sends max15000, and Limit = 500 sends "500".
             dtHashtable.Add(MCConst.limit, Limit.HasValue ? ((Limit.Value > 0) && (Limit.Value < 15000) ? Limit.Value.ToString() : MCConst.max15000) : MCConst.max1000);
 
-            // MethodName is set before the post, so it names the call whose reply comes next.
+            // MethodName is set before the post, which takes it along to name this call's reply.
             MethodName = MCConst.MCCampaignUnsubscribes;
             // The returned string is kept only in a local. Any parsing of the reply has to happen
             // elsewhere.

@@ -49,7 +49,10 @@ namespace TelriNia.PowerMailChimp.SL
         /// </summary>
         private string ExecuteWebRequest(HttpWebRequest oRequest)
         {
-            oRequest.BeginGetResponse(new AsyncCallback(chkGetPostStreamResult), oRequest);
+            // The method name is taken now, so the reply goes to this call's parser and event
+            // even if another call on this instance starts before it arrives.
+            string method = MethodName;
+            oRequest.BeginGetResponse(r => chkGetPostStreamResult(r, method), oRequest);
             return "";
         }
 
@@ -58,14 +61,14 @@ namespace TelriNia.PowerMailChimp.SL
         #region completion
 
         /// <summary>
-        /// Completion of every call, on the request's thread: by MethodName the reply goes to its
-        /// parser and the parsed result to the call's event. A transport failure, or a reply the
-        /// parser cannot read, reaches the event as the result's error (or as the parser's empty
-        /// result where the result has no place for one).
+        /// Completion of every call, on the request's thread: by the call's method name (taken when
+        /// it was sent) the reply goes to its parser and the parsed result to the call's event. A
+        /// transport failure, or a reply the parser cannot read, reaches the event as the result's
+        /// error (or as the parser's empty result where the result has no place for one).
         /// </summary>
-        private void chkAPICallCompleted(string strResult)
+        private void chkAPICallCompleted(string strResult, string method)
         {
-            switch (MethodName)
+            switch (method)
             {
                 case "lists":
                     Raise(strResult, ParseListsJSON, e => new MCList { Error = e }, r => evtLists?.Invoke(r)); break;

@@ -114,8 +114,8 @@ namespace TelriNia.PowerMailChimp.SL
                 endpoint = "us1";
 
             // The "submit" call names its key parameter "apikey" and every other call names it
-            // "key". This string is kept in a field because the asynchronous stream callback reads
-            // it later as the POST body.
+            // "key". The asynchronous path hands this string to its stream callback as the POST
+            // body when the request starts.
             URLArguments = (urlArguments.Equals("submit") ? "?apikey=" + ApiKey.Trim() : "?key=" + ApiKey.Trim());
 
             foreach (KeyValuePair<string, string> oParam in dictParameters)
@@ -155,10 +155,13 @@ namespace TelriNia.PowerMailChimp.SL
 
                 // "submit" sends no body. Every other call writes its body first. Either way the
                 // call returns at once, and its reply arrives later through chkAPICallCompleted.
+                // The body and the method name are taken now, so a later call on this instance
+                // cannot change what this request posts or where its reply goes.
+                string body = URLArguments, method = MethodName;
                 if (urlArguments.Equals("submit") == true)
                     return ExecuteWebRequest(oRequest);
                 else
-                    oRequest.BeginGetRequestStream(new AsyncCallback(chkGetRequestStreamPostResults), oRequest);
+                    oRequest.BeginGetRequestStream(r => chkGetRequestStreamPostResults(r, body, method), oRequest);
 
                 // For the asynchronous path an empty string means the call started, not that it
                 // produced an empty reply.
@@ -166,9 +169,9 @@ namespace TelriNia.PowerMailChimp.SL
             }
             catch (Exception RscException)
             {
-                // Failures are shown to the user and reported as an empty string, the same value a
-                // started asynchronous call returns.
+                // Failures are shown to the user and, as a failed request, reach the call's event.
                 MessageBoxResult strIgnore = MessageBox.Show("doPostJSON:Exception\r\n" + RscException.Message);
+                chkAPICallCompleted("chkGetPostStreamResult:Exception\r\n" + RscException.Message + "..." + "\r\n", MethodName);
                 return "";
             }
         }
@@ -215,6 +218,7 @@ namespace TelriNia.PowerMailChimp.SL
             catch (Exception RscException)
             {
                 MessageBoxResult strIgnore = MessageBox.Show("doPostJSON:Exception\r\n" + RscException.Message);
+                chkAPICallCompleted("chkGetPostStreamResult:Exception\r\n" + RscException.Message + "..." + "\r\n", MethodName);
                 return "";
             }
         }
@@ -223,33 +227,45 @@ namespace TelriNia.PowerMailChimp.SL
         /// Stream async callback...write stream
         /// </summary>
         /// <param name="oGetRequestResult"></param>
-        private void chkGetRequestStreamPostResults(IAsyncResult oGetRequestResult)
+        /// <param name="body">the POST body, taken when the request started</param>
+        /// <param name="method">the method name of the call, taken when the request started</param>
+        private void chkGetRequestStreamPostResults(IAsyncResult oGetRequestResult, string body, string method)
         {
-            // get the request that was provided as the AsyncState
-            HttpWebRequest httpRequest = (HttpWebRequest)oGetRequestResult.AsyncState;
-            // create the POST result
-            Stream streamPost = httpRequest.EndGetRequestStream(oGetRequestResult);
+            try
+            {
+                // get the request that was provided as the AsyncState
+                HttpWebRequest httpRequest = (HttpWebRequest)oGetRequestResult.AsyncState;
+                // create the POST result
+                Stream streamPost = httpRequest.EndGetRequestStream(oGetRequestResult);
 
-            // The body is whatever URLArguments holds when this callback runs, not when the
-            // request was created. The field must still hold this call's arguments at that point.
-            byte[] arrParameters = Encoding.UTF8.GetBytes(URLArguments);
+                byte[] arrParameters = Encoding.UTF8.GetBytes(body);
 
-            // write the parameters to the BODY of the POST Request
-            streamPost.Write(arrParameters, 0, URLArguments.Length);
-            // The request stream must be closed before asking for the response, or the body is not
-            // completed and sent.
-            streamPost.Close();
-            httpRequest.BeginGetResponse(new AsyncCallback(chkGetPostStreamResult), httpRequest);
+                // write the parameters to the BODY of the POST Request
+                streamPost.Write(arrParameters, 0, arrParameters.Length);
+                // The request stream must be closed before asking for the response, or the body is not
+                // completed and sent.
+                streamPost.Close();
+                httpRequest.BeginGetResponse(r => chkGetPostStreamResult(r, method), httpRequest);
+            }
+            catch (Exception RscException)
+            {
+                // A request that cannot be sent (no network, host unreachable) reaches the call's
+                // event as a failed request, as a failed reply does in chkGetPostStreamResult.
+                chkAPICallCompleted("chkGetPostStreamResult:Exception\r\n" + RscException.Message + "..." + "\r\n", method);
+            }
         }
 
         /// <summary>
         /// Stream async callback...read response stream
         /// </summary>
         /// <param name="oGetResponseResult"></param>
-        private void chkGetPostStreamResult(IAsyncResult oGetResponseResult)
+        /// <param name="method">the method name of the call, taken when the request started</param>
+        private void chkGetPostStreamResult(IAsyncResult oGetResponseResult, string method)
         {
             // Result Variable
             string strResult = string.Empty;
+            HttpWebResponse httpResponse = null;
+            StreamReader readResponseStream = null;
 
             // Every exception is turned into a result string, so chkAPICallCompleted is reached
             // exactly once per asynchronous request, whether it succeeds or fails.
@@ -258,19 +274,13 @@ namespace TelriNia.PowerMailChimp.SL
                 // Retrieve the request that was used
                 HttpWebRequest httpRequest = (HttpWebRequest)oGetResponseResult.AsyncState;
                 // Retrieve the response 
-                HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.EndGetResponse(oGetResponseResult);
+                httpResponse = (HttpWebResponse)httpRequest.EndGetResponse(oGetResponseResult);
                 // Get the stream associated with the response.
                 Stream receiveStream = httpResponse.GetResponseStream();
                 // Pipes the stream to a higher level stream reader with the required encoding format. 
-                StreamReader readResponseStream = new StreamReader(receiveStream);
+                readResponseStream = new StreamReader(receiveStream);
                 // Read Results into a string...
                 strResult = readResponseStream.ReadToEnd();
-                // Release workers...
-                receiveStream.Close();
-                // These closes are skipped if ReadToEnd throws, because they sit inside the try
-                // and not in a finally block.
-                readResponseStream.Close();
-                httpResponse.Close();
             }
             catch (Exception RscException)
             {
@@ -288,8 +298,17 @@ namespace TelriNia.PowerMailChimp.SL
                 // server reply.
                 strResult = "chkGetPostStreamResult:Exception\r\n" + strExceptionMessage + "..." + "\r\n";
             }
+            finally
+            {
+                // Release workers, also when the read fails partway; closing the reader closes
+                // the response stream.
+                if (readResponseStream != null)
+                    readResponseStream.Close();
+                if (httpResponse != null)
+                    httpResponse.Close();
+            }
             // Send to Parent
-            chkAPICallCompleted(strResult);
+            chkAPICallCompleted(strResult, method);
         }
 
     }
