@@ -70,18 +70,21 @@ namespace TelriNia.PowerMailChimp.SL
                 }
             }
 
-            try
+            // A do-while reads at least one row after the header. If there is no second line,
+            // ReadLine gives null, Parse throws, and the catch below leaves the list empty.
+            do
             {
-                // A do-while reads at least one row after the header. If there is no second line,
-                // ReadLine gives null, Parse throws, and the catch below returns an empty list.
-                do
+                temp = sr.ReadLine();
+
+                // A row that cannot be read (blank, not a JSON array, or short of a column) is
+                // skipped; the subscribers on the other rows are kept.
+                try
                 {
-                    temp = sr.ReadLine();
                     data = JArray.Parse(temp);
 
                     // Email, First Name and Last Name are indexed without a -1 check. If one of
-                    // them is missing from the header, the indexer throws and the whole result
-                    // becomes an empty list. The other three columns fall back to an empty string.
+                    // them is missing from the header, the indexer throws for every row and the
+                    // result is an empty list. The other three columns fall back to an empty string.
                     listOfSubscribes.Add(new MCUserInformation(
                         data[fieldIndexs["First Name"]].ToString(),
                         data[fieldIndexs["Last Name"]].ToString(),
@@ -91,16 +94,13 @@ namespace TelriNia.PowerMailChimp.SL
                         fieldIndexs["Custom Fields"] != -1 ? data[fieldIndexs["Custom Fields"]].ToString() : string.Empty
                         ));
                 }
-                while (sr.Peek() != -1);
+                catch
+                {
+                }
+            }
+            while (sr.Peek() != -1);
 
-                return listOfSubscribes;
-            }
-            catch
-            {
-                // Any failing row throws away every subscriber parsed so far; callers get either
-                // all rows or none.
-                return new List<MCUserInformation>();
-            }
+            return listOfSubscribes;
         }
 
         /// <summary>

@@ -81,6 +81,12 @@ namespace TelriNia.PowerMailChimp.SL
                     merges.Add("INTERESTS", ((JToken)jskeys).SelectToken("INTERESTS") != null ? ((object)((JToken)jskeys).SelectToken("INTERESTS")).ToString() : string.Empty);
                     merges.Add("GROUPINGS", ((JToken)jskeys).SelectToken("GROUPINGS") != null ? ((object)((JToken)jskeys).SelectToken("GROUPINGS")).ToString() : string.Empty);
 
+                    // Each record starts with no location, clients or segments of its own, so a
+                    // record without them does not carry the previous record's.
+                    geo = null;
+                    clients = new MCList<Client>();
+                    segments = new MCList<MemberStaticSegment>();
+
                     /* Checking if Geo location exists */
                     if (result.SelectToken("geo").HasValues && !((object)result.SelectToken("geo")).ToString().Contains("error"))
                     {

@@ -86,9 +86,9 @@ namespace TelriNia.PowerMailChimp.SL
             parameters.Add("type", Type.ToString().ToLower());
 
             var groupCount = 0;
-            // Groups are sent as indexed keys groups[0], groups[1], ...; a null Groups throws here
-            // even when updating, where it is otherwise unused.
-            foreach(String group in Groups)
+            // Groups are sent as indexed keys groups[0], groups[1], ...; a null Groups, as when
+            // updating, sends none.
+            foreach(String group in Groups ?? new List<String>())
             {
                 parameters.Add("groups[" + groupCount + "]", group);
                 groupCount++;

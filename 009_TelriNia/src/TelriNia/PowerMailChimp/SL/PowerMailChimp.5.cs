@@ -415,9 +415,9 @@ namespace TelriNia.PowerMailChimp.SL
             // A null or negative page falls back to page 0. For example, Start = -2 sends "0" and
             // Start = 4 sends "4".
             Params.Add("start", (Start == null || Start <= 0) ? "0" : Start.Value.ToString());
-            // A null Limit sends 3000. A Limit of 0 or less, or of 15000 or more, sends 1000. So
-            // Limit = 20000 gives "1000", and Limit = 500 gives "500".
-            Params.Add("limit", Limit == null ? "3000" : (((Limit <= 0) || (Limit >= 15000)) ? "1000" : Limit.Value.ToString()));
+            // A null Limit sends 3000. A Limit of 0 or less sends 1000, and one of 15000 or more
+            // sends the upper limit 15000. So Limit = 20000 gives "15000", and 500 gives "500".
+            Params.Add("limit", Limit == null ? "3000" : ((Limit <= 0) ? "1000" : (Limit >= 15000) ? "15000" : Limit.Value.ToString()));
             // A blank status is left out so the service applies its own default.
             if(!String.IsNullOrWhiteSpace(Status))
             Params.Add("status", Status);

@@ -122,10 +122,11 @@ namespace TelriNia.PowerMailChimp.SL
 
                 // The absplit and timewarp tokens must be present. If either is missing, the
                 // ToString call on the lookup result fails before parsing.
-                JArray absplit = JArray.Parse(jo.SelectToken(MCConst.stats_absplit).ToString());
-                // An empty absplit array leaves Absplit null rather than an object with all counts
-                // at zero.
-                if (absplit.Count > 0)
+                // absplit is an empty array for a campaign without an A/B split, and an object
+                // holding the split's counts for one. The empty array leaves Absplit null rather
+                // than an object with all counts at zero.
+                JToken absplit = JToken.Parse(jo.SelectToken(MCConst.stats_absplit).ToString());
+                if (absplit.HasValues)
                 {
                     Absplit = new Types.Campaign.Stats.Absplit(
                         Convert.ToInt32(absplit.SelectToken(MCConst.stats_absplit_bounces_a)),

@@ -247,17 +247,17 @@ namespace TelriNia.PowerMailChimp.SL
                             try
                             {
                                 // The section name is whatever text comes before the first colon
-                                // in the entry's text form. If that text has no colon, the whole
-                                // entry text is used.
+                                // in the entry's text form, without the quote marks around it. If
+                                // that text has no colon, the whole entry text is used.
                                 string[] split = reversString.Split(':');
                                 if (split != null && split.Length > 0) 
-                                    section = split[0];
+                                    section = split[0].Trim('"');
                             }
                             catch
                             { 
                             }
                             // If two entries produce the same section name, Add throws. The outer
-                            // catch then returns the result filled so far.
+                            // catch then returns the result filled so far, with the error.
                             result.DefaultContent.Add(section, data);
                         }
 
@@ -286,8 +286,9 @@ namespace TelriNia.PowerMailChimp.SL
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                result.Error = GetErrorMessage(ex.Message);
                 return result;
             }
 
@@ -394,8 +395,9 @@ namespace TelriNia.PowerMailChimp.SL
             // A non-empty campaignID is added as the full_search filter.
             if (!string.IsNullOrEmpty(campaignID))
             {
-                // This adds to the caller's own dictionary, so the caller's filters keep the entry
-                // after the call. If Filters already has full_search, Add throws.
+                // This adds to a copy of the caller's dictionary, so the caller's filters stay as
+                // they were. If Filters already has full_search, Add throws.
+                Filters = new Dictionary<string, string>(Filters);
                 Filters.Add("full_search", campaignID);
             }
 
