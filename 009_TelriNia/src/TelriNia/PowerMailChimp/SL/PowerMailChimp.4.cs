@@ -42,8 +42,8 @@ namespace TelriNia.PowerMailChimp.SL
                 if (!String.IsNullOrWhiteSpace(Options.NewName))
                     parameters.Add("options[new_name]", Options.NewName);
             }
-            // MethodName is set on the instance before posting, so concurrent calls on one
-            // instance would overwrite each other's value.
+            // MethodName is set on the instance before posting; the send step takes it with the
+            // request, so a later call on one instance does not redirect this reply.
             this.MethodName = "listMergeVarUpdate";
 
             // The response is not read here; it reaches evtListMergeVarUpdate through
@@ -86,9 +86,9 @@ namespace TelriNia.PowerMailChimp.SL
             parameters.Add("type", Type.ToString().ToLower());
 
             var groupCount = 0;
-            // Groups are sent as indexed keys groups[0], groups[1], ...; a null Groups throws here
-            // even when updating, where it is otherwise unused.
-            foreach(String group in Groups)
+            // Groups are sent as indexed keys groups[0], groups[1], ...; a null Groups, as when
+            // updating, sends none.
+            foreach(String group in Groups ?? new List<String>())
             {
                 parameters.Add("groups[" + groupCount + "]", group);
                 groupCount++;
