@@ -134,6 +134,17 @@ namespace TelriNia.Tests
         }
 
         [Fact]
+        public void CopyBlastWhoseContactsCannotBeLinkedFailsAndLeavesNoCopy()
+        {
+            JObject input = Example();
+            input.Remove("relationships");
+            var run = new StepRun(input);
+
+            Assert.StartsWith("Failed: ", ValueOf(run.Execute()));
+            Assert.Single(Accounts(run));
+        }
+
+        [Fact]
         public void CopyBlastWithoutContactsLeavesTheOutsideIdUncleared_AndAnUnknownAccountFails()
         {
             JObject input = Example();

@@ -63,6 +63,12 @@ namespace TelriNia.Tests
             Assert.Equal(Status.Save, created.Status);
             SegmentCondition condition = created.SegmentOpts.Conditions.Single();
             Assert.Equal(new[] { "mergeFNAME", "eq", "Ben" }, new[] { condition.Field, condition.Op, condition.ValueList.Single() });
+            Assert.Equal(Match.AND, created.SegmentOpts.Match);
+            // Members in both interest groups (Ben only): the match mode is sent, and read back with each one-value condition.
+            var both = new List<SegmentCondition> { new SegmentCondition("1", "interests", "Beta"), new SegmentCondition("1", "interests", "Pilot") };
+            Assert.Equal("true", mc.CampaignUpdate(id, "segment_opts", new Dictionary<Match, List<SegmentCondition>> { { Match.AND, both } }));
+            SegmentOptions read = mc.Campaigns(new Filter { CampaignID = id }).Data.Single().SegmentOpts;
+            Assert.Equal(new object[] { Match.AND, "Beta", "Pilot" }, new object[] { read.Match, read.Conditions[0].ValueList.Single(), read.Conditions[1].ValueList.Single() });
 
             Assert.Equal("true", mc.CampaignUpdate(id, "title", "Autumn news"));
             Assert.Equal("true", mc.CampaignUpdate(id, "tracking", new Dictionary<string, bool> { { "opens", true } }));

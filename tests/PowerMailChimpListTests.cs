@@ -76,6 +76,9 @@ namespace TelriNia.Tests
             Assert.Equal(52.37, anna.Geo.Latitudel);
             Assert.Equal(4.89, anna.Geo.Longitude);
             Assert.Equal("Customers", anna.StaticSegments.Single().Name);
+            // A member without geo, client or segment data gets none of the member read before it.
+            MemberInfoDataItem ben = mc.ListMemberInfo(Newsletter, new[] { Anna, Ben }).Data[1];
+            Assert.Equal(new object[] { Ben, null, 0, 0 }, new object[] { ben.Email, ben.Geo, ben.Clients.Count, ben.StaticSegments.Count });
 
             Assert.Contains("Invalid MailChimp List ID", Assert.Throws<Exception>(() => mc.ListMemberInfo("nosuchlist", new[] { Anna })).Message);
         }

@@ -110,14 +110,14 @@ namespace TelriNia.Stubs
             };
             methods["campaignEmailStatsAIMAll"] = c =>
             {
-                // Every recipient of the page with its opens and clicks, under "errors", where the client reads them.
+                // Every recipient of the page with its opens and clicks under "data"; "errors" lists addresses that could not be read (none here).
                 var campaign = Sent(c);
                 var page = (JsonObject)Page(c, 500, Recipients(campaign).Select(e => JsonValue.Create(e)));
                 var actions = new JsonObject();
                 foreach (string email in page["data"].AsArray().Select(e => (string)e))
                     actions[email] = new JsonArray(Events(campaign, "activity").Where(a => (string)a["email"] == email)
                         .Select(a => new JsonObject { ["action"] = a["action"].DeepClone(), ["timestamp"] = a["timestamp"].DeepClone(), ["url"] = a["url"].DeepClone(), ["ip"] = a["ip"].DeepClone() }).ToArray());
-                return new JsonObject { ["total"] = page["total"].DeepClone(), ["errors"] = Map(actions) };
+                return new JsonObject { ["total"] = page["total"].DeepClone(), ["data"] = Map(actions), ["errors"] = new JsonArray() };
             };
         }
 
@@ -296,7 +296,10 @@ namespace TelriNia.Stubs
                 };
                 tests.Add(m => test(of(m)));
             }
-            bool all = (string)segment["match"] == "all";
+            string match = (string)segment["match"];
+            if (match != "all" && match != "any")
+                throw new ApiError(-100, "ValidationError: segment_opts[match] must be any or all");
+            bool all = match == "all";
             return m => all ? tests.All(t => t(m)) : tests.Any(t => t(m));
         }
 
@@ -377,10 +380,6 @@ namespace TelriNia.Stubs
             if (name == "segment_opts")
             {
                 var segment = value as JsonObject;
-                // The client names the match in segment_opts[condition_type] (conditionsubject
-                // for all) when its value has no match.
-                if (segment != null && segment["match"] == null)
-                    segment["match"] = c.Arg("segment_opts[condition_type]", "") == "conditionsubject" ? "all" : "any";
                 Segment(ListOf(c, campaign), segment);
                 campaign["segment_opts"] = segment?["conditions"] is JsonArray ? segment : new JsonArray();
             }

@@ -491,7 +491,7 @@ namespace TelriNia.Stubs
                     members.Add(new JsonObject { ["email"] = (string)m["email"], ["added"] = Now() });
             }
             segment["last_update"] = Now();
-            return new JsonArray(new JsonObject { ["total_added"] = emails.Count - errors.Count, ["total_skipped"] = errors.Count, ["errors"] = errors });
+            return new JsonObject { ["total_added"] = emails.Count - errors.Count, ["total_skipped"] = errors.Count, ["errors"] = errors };
         }
     }
 }

@@ -42,10 +42,11 @@ namespace TelriNia.Stubs
             return Args.TryGetValue(name, out value) && value.Length > 0 ? value : otherwise;
         }
 
+        /// <summary>A flag as the service reads it: only "false" and "0" are false, any other text ("False" too) is true.</summary>
         public bool Flag(string name, bool otherwise)
         {
-            bool value;
-            return bool.TryParse(Arg(name, ""), out value) ? value : otherwise;
+            string value = Arg(name, "");
+            return value.Length == 0 ? otherwise : value != "false" && value != "0";
         }
 
         /// <summary>Values of the keys prefix[0], prefix[1], … (and their sub-keys), by index.</summary>

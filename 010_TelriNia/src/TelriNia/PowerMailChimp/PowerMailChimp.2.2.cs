@@ -41,13 +41,13 @@ namespace TelriNia.PowerMailChimp
 
                     // An empty array here also yields an empty map while still reporting the
                     // service's total.
-                    if (resultJSON.SelectToken("errors").ToString().Equals("[]"))
+                    if (resultJSON.SelectToken("data").ToString().Equals("[]"))
                     {
                         return new EmailStatsAIMAll(Convert.ToInt32(resultJSON.SelectToken("total").ToString()), actions);
                     }
                     else
                     {
-                        JObject objActions = JObject.Parse(resultJSON.SelectToken("errors").ToString());
+                        JObject objActions = JObject.Parse(resultJSON.SelectToken("data").ToString());
                         int objActionsCount = objActions.Count;
                         // Each property name is the key of the resulting map, and its value is an
                         // array of action objects.

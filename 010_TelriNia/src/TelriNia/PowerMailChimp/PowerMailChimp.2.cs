@@ -172,12 +172,14 @@ namespace TelriNia.PowerMailChimp
                     // Geo data is used only when the token has content and its text has no "error"
                     // in it. The token itself must exist, or HasValues throws.
                     hasGeo = item.SelectToken("geo").HasValues && !item.SelectToken("geo").ToString().Contains("error");
+                    geoInfo = null;
                     if (hasGeo)
                     {
                         geoObject = JObject.Parse(item.SelectToken("geo").ToString());
                         geoInfo = new Types.List.Geo(Convert.ToDouble(geoObject.SelectToken("latitude").ToString()), Convert.ToDouble(geoObject.SelectToken("longitude").ToString()), Convert.ToInt32(geoObject.SelectToken("gmtoff").ToString()), Convert.ToInt32(geoObject.SelectToken("dstoff").ToString()), geoObject.SelectToken("timezone").ToString(), geoObject.SelectToken("cc").ToString(), geoObject.SelectToken("region").ToString());
                     }
                     hasClients = item.SelectToken("clients").HasValues && !item.SelectToken("clients").ToString().Contains("error");
+                    clients = new MCList<Client>();
                     if (hasClients)
                     {
                         clients = new MCList<Client>();
@@ -187,6 +189,7 @@ namespace TelriNia.PowerMailChimp
                         clients.Add(new Client(mergintoken.SelectToken("name").ToString(), mergintoken.SelectToken("badge").ToString()));
                     }
                     hasSegs = item.SelectToken("static_segments").HasValues && !item.SelectToken("static_segments").ToString().Contains("error");
+                    segments = new MCList<MemberStaticSegment>();
                     if (hasSegs)
                     {
                         segments = new MCList<MemberStaticSegment>();

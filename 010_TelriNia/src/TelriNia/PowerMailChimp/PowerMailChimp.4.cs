@@ -56,15 +56,15 @@ namespace TelriNia.PowerMailChimp
             }
             catch
             {
-                // An object reply is treated as either an error or no result. If it has an "error"
-                // key, that text is rethrown. Otherwise the method returns an empty list, not
-                // null.
+                // An object reply is either an error or the service's one result. If it has an
+                // "error" key, that text is rethrown. Otherwise it is read below as the only
+                // element.
                 Data_Message = JObject.Parse(Result);
                 if (Data_Message.SelectToken("error") != null)
                 {
                     throw new Exception(Data_Message.SelectToken("error").ToString());
                 }
-                return results;
+                Data_Array = new JArray(Data_Message);
             }
 
             // Each array element becomes one result, so the output has as many entries as the
@@ -159,11 +159,11 @@ namespace TelriNia.PowerMailChimp
             if (Options != null)
             {
                 if (Options.DeleteMember.HasValue)
-                    ApiArguments.Add("DeleteMember", Options.DeleteMember.Value.ToString());
+                    ApiArguments.Add("DeleteMember", Options.DeleteMember.Value.ToString().ToLower());
                 if (Options.SendGoodby.HasValue)
-                    ApiArguments.Add("SendGoodbye", Options.SendGoodby.Value.ToString());
+                    ApiArguments.Add("SendGoodbye", Options.SendGoodby.Value.ToString().ToLower());
                 if (Options.SendNotify.HasValue)
-                    ApiArguments.Add("SendNotify", Options.SendNotify.Value.ToString());
+                    ApiArguments.Add("SendNotify", Options.SendNotify.Value.ToString().ToLower());
 
             }
 
@@ -228,11 +228,11 @@ namespace TelriNia.PowerMailChimp
             if (Options != null)
             {
                 if (Options.DeleteMember.HasValue)
-                    ApiArguments.Add("DeleteMember", Options.DeleteMember.Value.ToString());
+                    ApiArguments.Add("DeleteMember", Options.DeleteMember.Value.ToString().ToLower());
                 if (Options.SendGoodby.HasValue)
-                    ApiArguments.Add("SendGoodbye", Options.SendGoodby.Value.ToString());
+                    ApiArguments.Add("SendGoodbye", Options.SendGoodby.Value.ToString().ToLower());
                 if (Options.SendNotify.HasValue)
-                    ApiArguments.Add("SendNotify", Options.SendNotify.Value.ToString());
+                    ApiArguments.Add("SendNotify", Options.SendNotify.Value.ToString().ToLower());
             }
 
 

@@ -125,9 +125,9 @@ namespace TelriNia.PowerMailChimp
                 {
                     List<SegmentCondition> condition_List = new List<SegmentCondition>();
                     JObject reqsegment = JObject.Parse(campaign.SelectToken("segment_opts").ToString());
-                    // Only "0" maps to all. Any other match value, including a missing-but-present
+                    // Only "all" maps to all. Any other match value, including a missing-but-present
                     // empty one, maps to any.
-                    Match match =  reqsegment.SelectToken("match").ToString() == "0" ? Match.AND : Match.OR;
+                    Match match =  reqsegment.SelectToken("match").ToString() == "all" ? Match.AND : Match.OR;
                     if (reqsegment.SelectToken("conditions") != null)
                     {
                         JArray conditions_JArray = JArray.Parse(reqsegment.SelectToken("conditions").ToString());
@@ -228,7 +228,7 @@ namespace TelriNia.PowerMailChimp
                     {
                         List<SegmentCondition> condition_List = new List<SegmentCondition>();
                         JObject reqsegment = JObject.Parse(campaign.SelectToken("segment_opts").ToString());
-                        Match match = reqsegment.SelectToken("match").ToString() == "0" ? Match.AND : Match.OR;
+                        Match match = reqsegment.SelectToken("match").ToString() == "all" ? Match.AND : Match.OR;
                         if (reqsegment.SelectToken("conditions") != null)
                         {
                             JArray conditions_JArray = JArray.Parse(reqsegment.SelectToken("conditions").ToString());
@@ -245,9 +245,8 @@ namespace TelriNia.PowerMailChimp
                                 }
                                 catch
                                 {
-                                    // In this overload a value that is not an array drops the
-                                    // whole condition rather than keeping it as one entry.
-                                    continue;
+                                    // A value that is not an array is kept as a single entry.
+                                    valueListSegment.Add(conditions_Jobject.SelectToken("value").ToString());
                                 }
                                 SegmentCondition condition = new SegmentCondition(conditions_Jobject.SelectToken("field").ToString(), conditions_Jobject.SelectToken("op").ToString(), valueListSegment.Count.ToString());
                                 condition.ValueList = valueListSegment;

@@ -30,22 +30,21 @@ namespace TelriNia.PowerMailChimp {
                 data.Add("value", Value.ToString().Trim());
             else if (type == typeof(Dictionary<string, bool>))
                 foreach (var item in (IDictionary<string, bool>) Value)
-                    data.Add("value[" + item.Key + "]", item.Value.ToString());
+                    data.Add("value[" + item.Key + "]", item.Value.ToString().ToLower());
             else if (type == typeof(Dictionary<string, string>))
                 foreach (var item in (IDictionary<string, string>) Value)
                     data.Add("value[" + item.Key + "]", item.Value.Trim());
             else if (type == typeof(Dictionary<Match, List<SegmentCondition>>)) {
+                var x = 0;
                 foreach (var item in (IDictionary<Match, List<SegmentCondition>>) Value) {
                     if (item.Value != null) {
-                        var x = 0;
                         foreach (var i in item.Value) {
                             // This key is assigned with the indexer rather than Add, so writing it
                             // on every condition never throws a duplicate-key error; the last
                             // dictionary entry processed decides its value.
-                            data["segment_opts[condition_type]"] = item.Key == Match.AND ? "conditionsubject" : "Interests";
-                            // The index x restarts at zero for each dictionary entry, so a second
-                            // entry with conditions would repeat keys such as
-                            // value[conditions][0][field] and Add would throw.
+                            data["value[match]"] = item.Key == Match.AND ? "all" : "any";
+                            // The index x runs on across the dictionary entries, so the keys such
+                            // as value[conditions][0][field] never repeat.
                             data.Add("value[conditions][" + x + "][field]", "interests-" + i.Field);
                             data.Add("value[conditions][" + x + "][op]", i.Op);
                             data.Add("value[conditions][" + x + "][value]", i.Value);

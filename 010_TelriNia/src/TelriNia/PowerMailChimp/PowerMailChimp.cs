@@ -172,13 +172,13 @@ namespace TelriNia.PowerMailChimp
 		#endregion
 
 		/// <summary>
-		/// Parameters refers to the caller's Segment dictionary, so "id" is added to it. If Segment
-		/// already holds an "id" key, Add throws ArgumentException.
+		/// Parameters is a copy of the caller's Segment dictionary, so "id" is not added to it. If
+		/// Segment already holds an "id" key, Add throws ArgumentException.
 		/// </summary>
 		public List<MCUserInformation> List(string ListID, Dictionary<string, string> Segment, List<string> MergeTagsFields)
 		{
 			Dictionary<string, string> Parameters = new Dictionary<string, string>();
-						Parameters = Segment;
+						Parameters = new Dictionary<string, string>(Segment);
 			Parameters.Add("id", ListID.Trim());
 
 			string Response = this.SendMethodRequest("lists/subscribe", Parameters);

@@ -23,11 +23,11 @@ namespace TelriNia.PowerMailChimp
         {
             Dictionary<string, string> ArgsDict = new Dictionary<string, string>();
             ArgsDict.Add("list_id", ListID);
-            // bool.ToString() gives "True" or "False" with a capital letter, unlike the
-            // lower-cased flags sent by the merge var methods.
-            ArgsDict.Add("double_optin", Double_Optin.ToString());
-            ArgsDict.Add("update_existing", Update_Existing.ToString());
-            ArgsDict.Add("replace_interests", Replace_Interests.ToString());
+            // The flags are lower-cased, as the merge var methods send theirs: the service reads
+            // only "false" as false.
+            ArgsDict.Add("double_optin", Double_Optin.ToString().ToLower());
+            ArgsDict.Add("update_existing", Update_Existing.ToString().ToLower());
+            ArgsDict.Add("replace_interests", Replace_Interests.ToString().ToLower());
 
             // Batch entries share the key space with the fixed arguments; a Batch key equal to
             // "list_id", "double_optin", "update_existing" or "replace_interests", or a duplicate,

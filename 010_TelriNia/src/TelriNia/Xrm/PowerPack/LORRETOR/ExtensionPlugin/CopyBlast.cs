@@ -38,10 +38,20 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin
                     useNumberField = false;
 
                 var targetId = CreateTarget(source, service);
-                // CopyRelationShips runs first on every call, because it is the left operand of
-                // &&. The outside-system ID is cleared only when contacts were linked and at least
+                bool linked;
+                try
+                {
+                    linked = CopyRelationShips(sourceId, targetId, service);
+                }
+                catch
+                {
+                    // A copy whose contacts could not be linked is not left saved.
+                    service.Delete("account", targetId);
+                    throw;
+                }
+                // The outside-system ID is cleared only when contacts were linked and at least
                 // one of the two fields holds data.
-                if (CopyRelationShips(sourceId, targetId, service) && useNumberField)
+                if (linked && useNumberField)
                     SetSFDC(targetId, service);
 
                 return "Entity: " + source.LogicalName + " ID: " + targetId + " Copied";

@@ -237,7 +237,7 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin.VerifyBlastMarketingLi
 			if (count != guidList.Count)
 				success = false;
 
-			return false;
+			return success;
 		}
 
 	}
