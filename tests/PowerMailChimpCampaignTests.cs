@@ -150,7 +150,7 @@ namespace TelriNia.Tests
 
             TemplateInfo info = mc.GetTemplateInfo(101, new Template_Info_Types_Options(InfoTypes.User));
             Assert.Equal(new[] { "header", "main", "footer" }, info.Sections);
-            Assert.Equal("<p>Your news here</p>", info.DefaultContent["\"main\""]);
+            Assert.Equal("<p>Your news here</p>", info.DefaultContent["main"]);
             Assert.DoesNotContain("mc:edit", info.Preview);
             Assert.Contains("Invalid template id", Assert.Throws<Exception>(() => mc.GetTemplateInfo(101, new Template_Info_Types_Options())).Message);
         }

@@ -52,9 +52,9 @@ namespace TelriNia.PowerMailChimp
                             try
                             {
                                 // The key is the text before the first colon of the property's
-                                // JSON text, e.g. "\"header\": \"<p>Hi</p>\"" yields "\"header\""
-                                // with its quotes kept.
-                                tempkey = dictValue.Split(':')[0];
+                                // JSON text without its quotes, e.g. "\"header\": \"<p>Hi</p>\""
+                                // yields "header", as Sections names it.
+                                tempkey = dictValue.Split(':')[0].Trim('"');
                             }
                             catch { }
                             // A repeated key makes Add throw. The outer catch then returns the
