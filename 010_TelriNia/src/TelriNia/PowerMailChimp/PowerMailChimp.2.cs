@@ -182,7 +182,6 @@ namespace TelriNia.PowerMailChimp
                     clients = new MCList<Client>();
                     if (hasClients)
                     {
-                        clients = new MCList<Client>();
                         // "clients" is read as a single object, and it yields at most one Client
                         // per member.
                         mergintoken = JObject.Parse(item.SelectToken("clients").ToString());
@@ -192,7 +191,6 @@ namespace TelriNia.PowerMailChimp
                     segments = new MCList<MemberStaticSegment>();
                     if (hasSegs)
                     {
-                        segments = new MCList<MemberStaticSegment>();
                         // "static_segments" is read as an array, with one MemberStaticSegment for
                         // each element.
                         tempToken = JArray.Parse(item.SelectToken("static_segments").ToString());

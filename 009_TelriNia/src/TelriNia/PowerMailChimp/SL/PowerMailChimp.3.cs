@@ -109,7 +109,6 @@ namespace TelriNia.PowerMailChimp.SL
                     // record.
                     if (result.SelectToken("clients").HasValues && !((object)result.SelectToken("clients")).ToString().Contains("error"))
                     {
-                        clients = new MCList<Client>();
                         jtoken = JObject.Parse(((object)result.SelectToken("clients")).ToString());
                         clients.Add(new Client(
                                 ((object)jtoken.SelectToken("name")).ToString(),
@@ -120,7 +119,6 @@ namespace TelriNia.PowerMailChimp.SL
                     // converted to int and "added" kept as text.
                     if (result.SelectToken("static_segments").HasValues && !((object)result.SelectToken("static_segments")).ToString().Contains("error"))
                     {
-                        segments = new MCList<MemberStaticSegment>();
                         jtoken2 = JArray.Parse(((object)result.SelectToken("static_segments")).ToString());
 
                         foreach (var member in jtoken2)
