@@ -1,6 +1,6 @@
 // Stand-in, not the real service: the licensing service at services.licensing.example
 // (/PowerPack_Service/Registration.svc, SOAP 1.1 over HTTPS) that RegistrationHandler in
-// 011_TelriNiaXrm calls through RegistrationClient. The real one can't be had, and a licence server
+// TelriNia.Xrm.PowerPack.PowerMailChimp.Plugin.Registration calls through RegistrationClient. The real one can't be had, and a licence server
 // stand-in always refuses: every request, Retrieve or Save alike, is answered with a SOAP fault
 // saying that registration is refused. It grants, stores and returns nothing else. It is served
 // behind the same local proxy as the MailChimp API stand-in (Proxy.cs, StandIn.cs).

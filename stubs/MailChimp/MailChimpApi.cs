@@ -1,5 +1,5 @@
 // Stand-in, not the real service: the MailChimp API at {dc}.api.mailchimp.com, written from the calls
-// that the project's client (010_TelriNia, PowerMailChimp) sends: the method paths under /2.0/, the
+// that the project's client (TelriNia.PowerMailChimp, PowerMailChimp) sends: the method paths under /2.0/, the
 // argument names and the reply shapes it parses. The state (API keys with their account, lists,
 // members, merge vars, interest groupings, static segments, campaigns, templates, folders) is loaded
 // from a JSON seed file and kept in memory; calls change it and later calls see the change. An
