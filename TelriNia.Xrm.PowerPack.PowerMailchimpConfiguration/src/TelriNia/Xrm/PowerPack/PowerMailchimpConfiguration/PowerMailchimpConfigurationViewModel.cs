@@ -38,8 +38,7 @@ namespace TelriNia.Xrm.PowerPack.PowerMailchimpConfiguration
 
             // This runs before RetrieveSetup so the default records are checked before the values
             // are loaded.
-            InsertDefaultConfigValues sfb = new InsertDefaultConfigValues();
-            sfb.CheckForExistingRecord();
+            new InsertDefaultConfigValues().CheckForExistingRecord();
 
             RetrieveSetup();
         }
@@ -195,10 +194,9 @@ namespace TelriNia.Xrm.PowerPack.PowerMailchimpConfiguration
                 // config code name matches PowerPackCode. The code is put into the URL without
                 // escaping.
                 string sUrl = "po_configurationpropertySet?$filter=po_Value ne null and po_ConfigCode/Name eq '" + this.PowerPackCode + "'&$select=po_configurationpropertyId,po_Name,po_Value,po_ConfigCode";
-                CrmODataService.RestQueryCallback resultDelegate = RetriveSetupCallback;
                 // The call is asynchronous, so IsBusy stays true until RetriveSetupCallback
                 // handles the result.
-                CrmODataService.RetrieveMultiple(sUrl, resultDelegate);
+                CrmODataService.RetrieveMultiple(sUrl, RetriveSetupCallback);
             }
             catch (Exception ex)
             {
@@ -343,7 +341,7 @@ namespace TelriNia.Xrm.PowerPack.PowerMailchimpConfiguration
                 MessageBox.Show(MessageToDisplay, "Message", MessageBoxButton.OK);
             };
 
-            var result = Deployment.Current.Dispatcher.BeginInvoke(UpdateDisplayAlert);
+            Deployment.Current.Dispatcher.BeginInvoke(UpdateDisplayAlert);
 
         }
         #endregion
