@@ -4,13 +4,13 @@ namespace CampaignSchedule
     // CampaignSendNow's queries use.
 
     /// <summary>The marketing list that a campaign item links to the campaign.</summary>
-    public static class Campaign
+    public static class MarketingList
     {
         public const string EntityLogicalName = "list";
 
         public static class Fields
         {
-            public const string CampaignId = "listid";
+            public const string ListId = "listid";
             public const string Name = "listname";
         }
     }
@@ -23,14 +23,14 @@ namespace CampaignSchedule
         public static class Fields
         {
             // The CRM campaign the item belongs to.
-            public const string EntityId = "campaignid";
+            public const string CampaignId = "campaignid";
             // Set on the lists that the page synchronizes.
-            public const string CampaignId = "workflowjobid";
+            public const string WorkflowJobId = "workflowjobid";
         }
     }
 
     /// <summary>The per-list record whose newest date tells when a list last changed.</summary>
-    public static class MCMarketingList
+    public static class ListMember
     {
         public const string EntityLogicalName = "listmember";
 
@@ -38,9 +38,9 @@ namespace CampaignSchedule
         {
             public const string Name = "new_name";
             // A date.
-            public const string MCMarketingListName = "createdon";
+            public const string CreatedOn = "createdon";
             // A lookup to the marketing list.
-            public const string MCMarketingListId = "entityid";
+            public const string EntityId = "entityid";
         }
     }
 }

@@ -383,27 +383,27 @@ namespace CampaignSchedule
             try
             {
                 QueryExpression query = new QueryExpression();
-                query.EntityName = Campaign.EntityLogicalName;
+                query.EntityName = MarketingList.EntityLogicalName;
 
                 query.ColumnSet = new ColumnSet();
-                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { Campaign.Fields.CampaignId, Campaign.Fields.Name };
+                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { MarketingList.Fields.ListId, MarketingList.Fields.Name };
 
 
                 LinkEntity linkEntity = new LinkEntity();
-                linkEntity.LinkFromEntityName = Campaign.EntityLogicalName;
-                linkEntity.LinkFromAttributeName = Campaign.Fields.CampaignId;
+                linkEntity.LinkFromEntityName = MarketingList.EntityLogicalName;
+                linkEntity.LinkFromAttributeName = MarketingList.Fields.ListId;
                 linkEntity.LinkToEntityName = CampaignItem.EntityLogicalName;
-                linkEntity.LinkToAttributeName = Campaign.Fields.CampaignId;
+                linkEntity.LinkToAttributeName = MarketingList.Fields.ListId;
 
                 ConditionExpression conditionExpression1 = new ConditionExpression();
                 // Condition on the link: campaign items whose entity id equals the current user
                 // id, joined back to campaigns that have an id.
                 conditionExpression1.Operator = ConditionOperator.NotNull;
-                conditionExpression1.AttributeName = CampaignItem.Fields.CampaignId;
+                conditionExpression1.AttributeName = CampaignItem.Fields.WorkflowJobId;
 
                 ConditionExpression conditionExpression2 = new ConditionExpression();
                 conditionExpression2.Operator = ConditionOperator.Equal;
-                conditionExpression2.AttributeName = CampaignItem.Fields.EntityId;
+                conditionExpression2.AttributeName = CampaignItem.Fields.CampaignId;
                 conditionExpression2.Values.Add(CUserID);
 
                 FilterExpression filterExpression1 = new FilterExpression();
@@ -462,7 +462,7 @@ namespace CampaignSchedule
                 for (int i = 0; i < entities.Entities.Count; i++)
                 {
                     Entity entity = entities.Entities[i];
-                    Guid listId = entity.GetAttributeValue<Guid>(Campaign.Fields.CampaignId);
+                    Guid listId = entity.GetAttributeValue<Guid>(MarketingList.Fields.ListId);
                     lstActiveListIds.Add(listId);
                 }
 
@@ -517,26 +517,26 @@ namespace CampaignSchedule
             try
             {
                 QueryExpression query = new QueryExpression();
-                query.EntityName = MCMarketingList.EntityLogicalName;
+                query.EntityName = ListMember.EntityLogicalName;
 
                 query.ColumnSet = new ColumnSet();
-                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { MCMarketingList.Fields.Name, MCMarketingList.Fields.MCMarketingListName, MCMarketingList.Fields.MCMarketingListId };
+                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { ListMember.Fields.Name, ListMember.Fields.CreatedOn, ListMember.Fields.EntityId };
 
                 LinkEntity linkEntity = new LinkEntity();
-                linkEntity.LinkFromEntityName = MCMarketingList.EntityLogicalName;
-                linkEntity.LinkFromAttributeName = MCMarketingList.Fields.MCMarketingListId;
-                linkEntity.LinkToEntityName = Campaign.EntityLogicalName;
-                linkEntity.LinkToAttributeName = Campaign.Fields.CampaignId;
+                linkEntity.LinkFromEntityName = ListMember.EntityLogicalName;
+                linkEntity.LinkFromAttributeName = ListMember.Fields.EntityId;
+                linkEntity.LinkToEntityName = MarketingList.EntityLogicalName;
+                linkEntity.LinkToAttributeName = MarketingList.Fields.ListId;
 
                 ConditionExpression conditionExpression1 = new ConditionExpression();
                 // The main filter is OR-ed, so records with no stored date match as well as those
                 // joined to one of the active campaigns.
                 conditionExpression1.Operator = ConditionOperator.Null;
-                conditionExpression1.AttributeName = MCMarketingList.Fields.MCMarketingListName;
+                conditionExpression1.AttributeName = ListMember.Fields.CreatedOn;
 
                 ConditionExpression conditionExpression2 = new ConditionExpression();
                 conditionExpression2.Operator = ConditionOperator.In;
-                conditionExpression2.AttributeName = Campaign.Fields.CampaignId;
+                conditionExpression2.AttributeName = MarketingList.Fields.ListId;
                 // The IN values come from lstActiveListIds, which ExecuteRetrieveMultipleListIds
                 // fills before this runs.
                 conditionExpression2.Values = new System.Collections.ObjectModel.ObservableCollection<object>(lstActiveListIds);
@@ -586,9 +586,9 @@ namespace CampaignSchedule
                                 Guid mcListId
                                 = Guid.Empty;
 
-                                if (entity.Attributes.ContainsKey(MCMarketingList.Fields.MCMarketingListId) && entity[MCMarketingList.Fields.MCMarketingListId] != null)
+                                if (entity.Attributes.ContainsKey(ListMember.Fields.EntityId) && entity[ListMember.Fields.EntityId] != null)
                                 {
-                                    EntityReference list = (EntityReference)entity[MCMarketingList.Fields.MCMarketingListId];
+                                    EntityReference list = (EntityReference)entity[ListMember.Fields.EntityId];
                                     mcListId = list.Id;
                                 }
 
@@ -616,20 +616,20 @@ namespace CampaignSchedule
             try
             {
                 QueryExpression query = new QueryExpression();
-                query.EntityName = MCMarketingList.EntityLogicalName;
+                query.EntityName = ListMember.EntityLogicalName;
 
                 query.ColumnSet = new ColumnSet();
-                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { MCMarketingList.Fields.Name, MCMarketingList.Fields.MCMarketingListName, MCMarketingList.Fields.MCMarketingListId };
+                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { ListMember.Fields.Name, ListMember.Fields.CreatedOn, ListMember.Fields.EntityId };
 
                 LinkEntity linkEntity = new LinkEntity();
-                linkEntity.LinkFromEntityName = MCMarketingList.EntityLogicalName;
-                linkEntity.LinkFromAttributeName = MCMarketingList.Fields.MCMarketingListId;
-                linkEntity.LinkToEntityName = Campaign.EntityLogicalName;
-                linkEntity.LinkToAttributeName = Campaign.Fields.CampaignId;
+                linkEntity.LinkFromEntityName = ListMember.EntityLogicalName;
+                linkEntity.LinkFromAttributeName = ListMember.Fields.EntityId;
+                linkEntity.LinkToEntityName = MarketingList.EntityLogicalName;
+                linkEntity.LinkToAttributeName = MarketingList.Fields.ListId;
 
                 ConditionExpression conditionExpression1 = new ConditionExpression();
                 conditionExpression1.Operator = ConditionOperator.In;
-                conditionExpression1.AttributeName = Campaign.Fields.CampaignId;
+                conditionExpression1.AttributeName = MarketingList.Fields.ListId;
                 conditionExpression1.Values.Add(marketingListId);
 
                 FilterExpression filterExpression1 = new FilterExpression();
@@ -640,7 +640,7 @@ namespace CampaignSchedule
                 query.LinkEntities.Add(linkEntity);
 
                 OrderExpression orderExpression = new OrderExpression();
-                orderExpression.AttributeName = MCMarketingList.Fields.MCMarketingListName;
+                orderExpression.AttributeName = ListMember.Fields.CreatedOn;
                 orderExpression.OrderType = OrderType.Descending;
                 List<OrderExpression> orders = new List<OrderExpression>();
                 orders.Add(orderExpression);
@@ -688,18 +688,18 @@ namespace CampaignSchedule
                             Entity entity = entities.Entities[0];
                             Guid mcListId = Guid.Empty;
 
-                            if (entity.Attributes.ContainsKey(MCMarketingList.Fields.MCMarketingListId) && entity[MCMarketingList.Fields.MCMarketingListId] != null)
+                            if (entity.Attributes.ContainsKey(ListMember.Fields.EntityId) && entity[ListMember.Fields.EntityId] != null)
                             {
-                                EntityReference list = (EntityReference)entity[MCMarketingList.Fields.MCMarketingListId];
+                                EntityReference list = (EntityReference)entity[ListMember.Fields.EntityId];
                                 mcListId = list.Id;
                             }
 
-                            if (entity.Attributes.ContainsKey(MCMarketingList.Fields.MCMarketingListName) && entity[MCMarketingList.Fields.MCMarketingListName] != null)
+                            if (entity.Attributes.ContainsKey(ListMember.Fields.CreatedOn) && entity[ListMember.Fields.CreatedOn] != null)
                             {
                                 // The query sorts this attribute descending, so row 0 holds the
                                 // latest value. That value is compared to "now", shifted by the
                                 // CRM time offset and converted to UTC.
-                                DateTime lastDate = (DateTime)entity[MCMarketingList.Fields.MCMarketingListName];
+                                DateTime lastDate = (DateTime)entity[ListMember.Fields.CreatedOn];
                                 DateTime now = DateTime.Now;
                                 now = AddTimeOffSet(now);
                                 now = ConvertLocalToUTCTime(now);
