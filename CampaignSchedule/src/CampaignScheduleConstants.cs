@@ -12,7 +12,7 @@ namespace CampaignSchedule
         public const string AttributeValueKey = "new_value";
 
         // The MailChimp API key.
-        public const string ParameterCampaignIdKey = "apikey";
+        public const string ParameterApiKeyKey = "apikey";
         // The time offset in minutes.
         public const string ParameterTimeKey = "tzoffset";
         // The licence value the MCIntegration service calls take.

@@ -30,19 +30,19 @@ namespace CampaignSchedule
         #region Variable Declaration
         CampaignData _campaign;
         PowerMailChimp powerMChimp;
-        string NMethod = string.Empty;
-        string CCampaignId = "";
+        string uriScheme = string.Empty;
+        string apiKey = "";
         int TimeOffSet = 0;
 
         string MCApiKey = string.Empty;
-        string CCrmUrl = "";
-        Guid CUserID = Guid.Empty;
-        string sch1 = string.Empty;
+        string mailChimpCampaignId = "";
+        Guid crmCampaignId = Guid.Empty;
+        string currentSchedule = string.Empty;
         Popup popDateTime = new Popup();
-        string Link3 = string.Empty;
+        string scheduledCampaignId = string.Empty;
         DateTime ServiceStartDate = new DateTime();
-        string sch2 = string.Empty;
-        string UserTimeZoneCode = string.Empty;
+        string mailChimpScheduleTime = string.Empty;
+        string scheduleTimeB = string.Empty;
         DateTime? Schedule = null;
         List<Object> lstActiveListIds = new List<Object>();
         List<Guid> lstGuid = new List<Guid>(1000);
@@ -66,7 +66,7 @@ namespace CampaignSchedule
 
             // The CRM URL scheme is passed to the PowerMailChimp client so its calls use the same
             // protocol as the CRM server.
-            NMethod = ServiceUtility.GetServerBaseUrl().Scheme; 
+            uriScheme = ServiceUtility.GetServerBaseUrl().Scheme; 
             RetrievePassedParameters();
         }
 
@@ -78,14 +78,14 @@ namespace CampaignSchedule
         {
             // This only runs when the host has already pushed an existing schedule. The button
             // then switches to "Update Schedule" mode.
-            if (!string.IsNullOrEmpty(sch1))
+            if (!string.IsNullOrEmpty(currentSchedule))
             {
                 try
                 {
-                    // sch1 comes from the host page through SetCampignScheduleDate in the
+                    // currentSchedule comes from the host page through SetCampignScheduleDate in the
                     // JavaScript Date.toString shape, for example "Tue Mar 05 2013 14:30:00". Any
                     // other shape is silently ignored by the empty catch.
-                    DateTime dts = DateTime.ParseExact(sch1, "ddd MMM dd yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime dts = DateTime.ParseExact(currentSchedule, "ddd MMM dd yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                     // The parsed value is marked as UTC so that ConvertUserTimeZoneToCRMTimeZone
                     // shifts it into the browser's local zone.
                     DateTime dtkind = new DateTime(dts.Year, dts.Month, dts.Day, dts.Hour, dts.Minute, dts.Second, DateTimeKind.Utc);
@@ -127,11 +127,11 @@ namespace CampaignSchedule
         {
             try
             {
-                CCrmUrl = (string)(HtmlPage.Window.Eval("GetCrmServerUrl()"));
+                mailChimpCampaignId = (string)(HtmlPage.Window.Eval("GetCrmServerUrl()"));
                 // GetUserID is evaluated as a script expression, and its string form must parse as
-                // a Guid. Otherwise the catch shows an error and CUserID stays empty.
+                // a Guid. Otherwise the catch shows an error and crmCampaignId stays empty.
                 var iid = (string)(HtmlPage.Window.Eval("GetUserID"));
-                CUserID = new Guid(iid);
+                crmCampaignId = new Guid(iid);
             }
             catch (Exception ex)
             {
@@ -149,7 +149,7 @@ namespace CampaignSchedule
         [ScriptableMember()]
         public void SetCampignScheduleDate(string campScheduleDate)
         {
-            sch1 = campScheduleDate;
+            currentSchedule = campScheduleDate;
         }
         private void RetrievePassedParameters()
         {
@@ -199,9 +199,9 @@ namespace CampaignSchedule
                     // Attribute names are lower-cased before comparison, so the constant keys must
                     // be lower case to match. A record with a null name throws here and ends the
                     // whole loop.
-                    if (entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeNameKey).ToLower() == CampaignScheduleConstants.ParameterCampaignIdKey)
+                    if (entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeNameKey).ToLower() == CampaignScheduleConstants.ParameterApiKeyKey)
                     {
-                        CCampaignId = entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeValueKey);
+                        apiKey = entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeValueKey);
                     }
 
                     if (entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeNameKey).ToLower() == CampaignScheduleConstants.ParameterTimeKey)
@@ -216,8 +216,8 @@ namespace CampaignSchedule
                     }        
                 }
 
-                // Without a campaign id there is nothing to schedule, so the button stays hidden.
-                if (string.IsNullOrWhiteSpace(CCampaignId))
+                // Without an API key there is nothing to schedule, so the button stays hidden.
+                if (string.IsNullOrWhiteSpace(apiKey))
                 {
                     Dispatcher.BeginInvoke(() => { drawMessage(string.Empty, false, string.Empty); });
                     Dispatcher.BeginInvoke(() => { btnScheduleCampaign.Visibility = Visibility.Collapsed; });
@@ -232,15 +232,15 @@ namespace CampaignSchedule
             }
         }
 
-        private void LoadCampaign(string campaignId)
+        private void LoadCampaign(string mailChimpApiKey)
         {
             drawMessage(string.Empty, true, "Scheduling...");
             // The button is hidden while a run is in progress. Each validation failure in
             // SetCampaign makes it visible again, which stops the user from starting overlapping
             // runs.
             btnScheduleCampaign.Visibility = Visibility.Collapsed;
-            this.powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(campaignId.ToString(), NMethod);
-            Dispatcher.BeginInvoke(() => { this.powerMChimp.Campaigns(CCrmUrl); });
+            this.powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(mailChimpApiKey.ToString(), uriScheme);
+            Dispatcher.BeginInvoke(() => { this.powerMChimp.Campaigns(mailChimpCampaignId); });
             // The handler is attached after the Campaigns call is queued on the dispatcher.
             // Because of this order, the call cannot run before the subscription exists.
             this.powerMChimp.evtListCampaigns += new PowerMailChimp.dlgListCampaigns(ListCampaigns);
@@ -278,7 +278,7 @@ namespace CampaignSchedule
 
         void btnScheduleCampaign_Click(object sender, RoutedEventArgs e)
         {
-            LoadCampaign(CCampaignId);
+            LoadCampaign(apiKey);
         }
 
 
@@ -289,8 +289,8 @@ namespace CampaignSchedule
         }
         private void SetCampaign()
         {
-            Link3 = CCrmUrl;
-            if (string.IsNullOrEmpty(Link3))
+            scheduledCampaignId = mailChimpCampaignId;
+            if (string.IsNullOrEmpty(scheduledCampaignId))
             {
                 String Content = "The MailChimp campaign id is missing.";
                 string Content1 = getCustomExceptionMessage(Content);
@@ -396,15 +396,15 @@ namespace CampaignSchedule
                 linkEntity.LinkToAttributeName = MarketingList.Fields.ListId;
 
                 ConditionExpression conditionExpression1 = new ConditionExpression();
-                // Condition on the link: campaign items whose entity id equals the current user
-                // id, joined back to campaigns that have an id.
+                // Condition on the link: campaign items whose campaign id equals the CRM campaign
+                // id, joined back to lists that have a workflow job id.
                 conditionExpression1.Operator = ConditionOperator.NotNull;
                 conditionExpression1.AttributeName = CampaignItem.Fields.WorkflowJobId;
 
                 ConditionExpression conditionExpression2 = new ConditionExpression();
                 conditionExpression2.Operator = ConditionOperator.Equal;
                 conditionExpression2.AttributeName = CampaignItem.Fields.CampaignId;
-                conditionExpression2.Values.Add(CUserID);
+                conditionExpression2.Values.Add(crmCampaignId);
 
                 FilterExpression filterExpression1 = new FilterExpression();
                 filterExpression1.FilterOperator = LogicalOperator.And;
@@ -530,7 +530,7 @@ namespace CampaignSchedule
 
                 ConditionExpression conditionExpression1 = new ConditionExpression();
                 // The main filter is OR-ed, so records with no stored date match as well as those
-                // joined to one of the active campaigns.
+                // joined to one of the active lists.
                 conditionExpression1.Operator = ConditionOperator.Null;
                 conditionExpression1.AttributeName = ListMember.Fields.CreatedOn;
 
@@ -749,7 +749,7 @@ namespace CampaignSchedule
                 drawMessage(string.Empty, true, "Checking Connection");
                 btnCancel.IsEnabled = false;
 
-                string Link3 = System.Windows.Application.Current.Host.Source.Scheme;
+                string scheme = System.Windows.Application.Current.Host.Source.Scheme;
 
                 BasicHttpBinding binding = null;
 
@@ -757,11 +757,11 @@ namespace CampaignSchedule
 
                 // The service address is joined to the Silverlight host scheme. Https selects
                 // transport security below, and any other scheme uses none.
-                string[] urlParts1 = new string[] { Link3 + "://" + ServiceAddress };
+                string[] urlParts1 = new string[] { scheme + "://" + ServiceAddress };
 
                 Uri uri1 = new Uri(System.IO.Path.Combine(urlParts1));
 
-                if (Link3 == "https")
+                if (scheme == "https")
                 {
                     binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
                 }
@@ -802,17 +802,17 @@ namespace CampaignSchedule
             {
                 drawMessage(string.Empty, true, "Checking remote lists for changes.");
 
-                string Link3 = System.Windows.Application.Current.Host.Source.Scheme;
+                string scheme = System.Windows.Application.Current.Host.Source.Scheme;
 
                 BasicHttpBinding binding = null;
 
                 EndpointAddress endpoint = null;
 
-                string[] urlParts1 = new string[] { Link3 + "://" + ServiceAddress };
+                string[] urlParts1 = new string[] { scheme + "://" + ServiceAddress };
 
                 Uri uri1 = new Uri(System.IO.Path.Combine(urlParts1));
 
-                if (Link3 == "https")
+                if (scheme == "https")
                 {
                     binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
                 }
@@ -836,7 +836,7 @@ namespace CampaignSchedule
                 MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.SynchronizeAndScheduleCampaignCompleted += new EventHandler<SynchronizeAndScheduleCampaignCompletedEventArgs>(mcIntegrationService_SynchronizeAndScheduleCampaignCompleted);
                 // The same UTC Schedule value is passed for both date arguments.
-                service.SynchronizeAndScheduleCampaignAsync(CCrmUrl, CUserID, observableGuid, unscheduleCampaign, Schedule.Value, Schedule1, null, MCApiKey);
+                service.SynchronizeAndScheduleCampaignAsync(mailChimpCampaignId, crmCampaignId, observableGuid, unscheduleCampaign, Schedule.Value, Schedule1, null, MCApiKey);
             }
             catch (Exception ex)
             {
@@ -909,7 +909,7 @@ namespace CampaignSchedule
 
             // The UTC schedule in MailChimp's 'YYYY-MM-DD HH:II:SS' form, which the PowerMailChimp
             // schedule call receives.
-            sch2 = Schedule.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            mailChimpScheduleTime = Schedule.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         void StartScheduleCampaign()
@@ -917,18 +917,18 @@ namespace CampaignSchedule
             CurrentTimeOffSet();
 
             
-            powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(CCampaignId.ToString(), NMethod);
+            powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(apiKey.ToString(), uriScheme);
 
             // A scheduled campaign is unscheduled first. ListCampaignUnSchedule then schedules it
             // again with the new time.
             if (_campaign.Status == Campaign_Status.schedule.ToString())
             {
-                this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignUnSchedule(CCrmUrl); });
+                this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignUnSchedule(mailChimpCampaignId); });
                 this.powerMChimp.evtListCampaignUnSchedule += new PowerMailChimp.dlgListCampaignUnSchedule(ListCampaignUnSchedule);
             }
             else
             {
-                this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignSchedule(CCrmUrl, sch2, UserTimeZoneCode); });
+                this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignSchedule(mailChimpCampaignId, mailChimpScheduleTime, scheduleTimeB); });
                 this.powerMChimp.evtListCampaignSchedule += new PowerMailChimp.dlgListCampaignSchedule(ListCampaignSchedule);
             }
         }
@@ -940,10 +940,10 @@ namespace CampaignSchedule
             {
                 if (CampaignResult.Success)
                 {
-                    powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(CCampaignId.ToString(), NMethod);
-                    // This passes Link3, which SetCampaign set to CCrmUrl, so it targets the same
-                    // CRM URL as the first call.
-                    this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignSchedule(Link3, sch2, UserTimeZoneCode); });
+                    powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(apiKey.ToString(), uriScheme);
+                    // This passes scheduledCampaignId, which SetCampaign set to mailChimpCampaignId,
+                    // so it targets the same campaign as the first call.
+                    this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignSchedule(scheduledCampaignId, mailChimpScheduleTime, scheduleTimeB); });
                     this.powerMChimp.evtListCampaignSchedule += new PowerMailChimp.dlgListCampaignSchedule(ListCampaignSchedule);
                 }
                 else
