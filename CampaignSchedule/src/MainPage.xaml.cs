@@ -55,12 +55,12 @@ namespace CampaignSchedule
             InitializeComponent();
 
             // The value returned by this script call is used as the host and path of the
-            // integration service endpoint in GetActiveRemoteLists and checkChanges.
+            // integration service endpoint in CheckCrmConnection and checkChanges.
             ServiceAddress = (string)HtmlPage.Window.Invoke("getUserTimeZoneOffset", new object[] { });      
             InitializePage();
 
             RegisterControls();
-            SecuritySettings();
+            ReadCampaignIds();
             RetrieveCurrentUserInfo();
             DefaultStartTime();
 
@@ -86,10 +86,10 @@ namespace CampaignSchedule
                     // JavaScript Date.toString shape, for example "Tue Mar 05 2013 14:30:00". Any
                     // other shape is silently ignored by the empty catch.
                     DateTime dts = DateTime.ParseExact(currentSchedule, "ddd MMM dd yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-                    // The parsed value is marked as UTC so that ConvertUserTimeZoneToCRMTimeZone
+                    // The parsed value is marked as UTC so that ConvertUTCToLocalTime
                     // shifts it into the browser's local zone.
                     DateTime dtkind = new DateTime(dts.Year, dts.Month, dts.Day, dts.Hour, dts.Minute, dts.Second, DateTimeKind.Utc);
-                    dts = ConvertUserTimeZoneToCRMTimeZone(dtkind);
+                    dts = ConvertUTCToLocalTime(dtkind);
 
                     lblTimeZone.Text = "Scheduled Time will be set in Local time zone ( " + dts.ToString() + ")";
                     btnScheduleCampaign.Content = "Update Schedule";
@@ -115,15 +115,15 @@ namespace CampaignSchedule
             return TimeZoneInfo.ConvertTime(LocalTime, UTCTimeZone);
         }
 
-        DateTime ConvertUserTimeZoneToCRMTimeZone(DateTime UserTime)
+        DateTime ConvertUTCToLocalTime(DateTime UTCTime)
         {
             // Get the local time zone and the UTC time zone
             TimeZoneInfo CurrentTimeZone = TimeZoneInfo.Local;
             TimeZoneInfo UTCTimeZone = TimeZoneInfo.Utc;
-            return TimeZoneInfo.ConvertTime(UserTime, CurrentTimeZone);
+            return TimeZoneInfo.ConvertTime(UTCTime, CurrentTimeZone);
         }
 
-        void SecuritySettings()
+        void ReadCampaignIds()
         {
             try
             {
@@ -165,7 +165,7 @@ namespace CampaignSchedule
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
                 IOrganizationService service = ServiceUtility.GetSoapService();
-                service.BeginExecute(request, ExecuteRetrieveMultipleUrlForm, service);
+                service.BeginExecute(request, ExecuteRetrieveMultipleSettings, service);
             }
             catch (Exception ex)
             {
@@ -175,7 +175,7 @@ namespace CampaignSchedule
             }
         }
 
-        private void ExecuteRetrieveMultipleUrlForm(IAsyncResult asyncResult)
+        private void ExecuteRetrieveMultipleSettings(IAsyncResult asyncResult)
         {
             try
             {
@@ -349,13 +349,13 @@ namespace CampaignSchedule
                         DateTime OutDT = StartTimeControl.Value.Value;
                         // The date comes from the text box and the clock time from the TimePicker.
                         // They are combined into one local DateTime.
-                        DateTime Cstart2 = new DateTime(CDate.Year, CDate.Month, CDate.Day, OutDT.Hour, OutDT.Minute, OutDT.Second);
+                        DateTime scheduledStart = new DateTime(CDate.Year, CDate.Month, CDate.Day, OutDT.Hour, OutDT.Minute, OutDT.Second);
 
-                       OutDT = Cstart2;
+                       OutDT = scheduledStart;
 
                         // The combined time must be strictly later than the local clock at the
                         // moment of the click.
-                        if (Cstart2.CompareTo(Campaignstarted) <= 0)
+                        if (scheduledStart.CompareTo(Campaignstarted) <= 0)
                         {
                             string Content = "Selected Time should be greater than current date and time.";
                             drawMessage(Content, false, string.Empty);
@@ -492,7 +492,7 @@ namespace CampaignSchedule
                     if (lstGuid != null && lstGuid.Count > 0)
                     {
                         List<Guid> distinctGuids = lstGuid.Distinct().ToList();
-                        Dispatcher.BeginInvoke(() => { GetActiveRemoteLists(distinctGuids); });
+                        Dispatcher.BeginInvoke(() => { CheckCrmConnection(distinctGuids); });
                     }
                     else
                     {
@@ -741,7 +741,7 @@ namespace CampaignSchedule
             return dateTime.AddMinutes(TimeOffSet * (-1));
         }
 
-       private void GetActiveRemoteLists(List<Guid> lstGuid)
+       private void CheckCrmConnection(List<Guid> lstGuid)
         {
             try
             {
@@ -780,7 +780,7 @@ namespace CampaignSchedule
 
                 // This recomputes Schedule from the current controls, so the UI values at this
                 // point are the ones sent.
-                CurrentTimeOffSet();
+                SetScheduleTimes();
 
                 DateTime dtSchedule = Schedule.Value;
                 MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
@@ -830,13 +830,13 @@ namespace CampaignSchedule
                 // A campaign that is already scheduled is passed as true, so the service
                 // unschedules it before scheduling again.
                 bool unscheduleCampaign = (_campaign.Status == Campaign_Status.schedule.ToString() ? true : false);
-                CurrentTimeOffSet();
-                DateTime Schedule1 = Schedule.Value;
+                SetScheduleTimes();
+                DateTime scheduleForCrm = Schedule.Value;
                 ObservableCollection<Guid> observableGuid = new ObservableCollection<Guid>(lstGuid.ToList());
                 MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.SynchronizeAndScheduleCampaignCompleted += new EventHandler<SynchronizeAndScheduleCampaignCompletedEventArgs>(mcIntegrationService_SynchronizeAndScheduleCampaignCompleted);
                 // The same UTC Schedule value is passed for both date arguments.
-                service.SynchronizeAndScheduleCampaignAsync(mailChimpCampaignId, crmCampaignId, observableGuid, unscheduleCampaign, Schedule.Value, Schedule1, null, MCApiKey);
+                service.SynchronizeAndScheduleCampaignAsync(mailChimpCampaignId, crmCampaignId, observableGuid, unscheduleCampaign, Schedule.Value, scheduleForCrm, null, MCApiKey);
             }
             catch (Exception ex)
             {
@@ -886,7 +886,7 @@ namespace CampaignSchedule
             object x1 = webBrowser.Invoke("scheduleCampaign", new object[] { html, html1 });
         }
 
-        private void ConvertToTimeZone()
+        private void ReadScheduleFromControls()
         {
             DateTime now = System.DateTime.Now;
             // Schedule is rebuilt from the date text and the TimePicker time. The result has an
@@ -898,9 +898,9 @@ namespace CampaignSchedule
 
             Schedule = new DateTime(Out.Year, Out.Month, Out.Day, Out1.Hour, Out1.Minute, Out1.Second);
         }
-        private void CurrentTimeOffSet()
+        private void SetScheduleTimes()
         {
-            ConvertToTimeZone();
+            ReadScheduleFromControls();
             // ServiceStartDate keeps the local time before conversion. ValidateCampaignSchedule
             // reports that local value to the host.
             ServiceStartDate = Schedule.Value;
@@ -914,7 +914,7 @@ namespace CampaignSchedule
 
         void StartScheduleCampaign()
         {
-            CurrentTimeOffSet();
+            SetScheduleTimes();
 
             
             powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(apiKey.ToString(), uriScheme);
@@ -964,10 +964,10 @@ namespace CampaignSchedule
         {
             // The PowerMailChimp event may arrive off the UI thread, so the UI work is marshalled
             // onto the dispatcher.
-            Dispatcher.BeginInvoke(() => { ListCampaignSchedule1(CampaignResult); });
+            Dispatcher.BeginInvoke(() => { ShowCampaignScheduleResult(CampaignResult); });
         }
 
-        private void ListCampaignSchedule1(CampaignResult CampaignResult)
+        private void ShowCampaignScheduleResult(CampaignResult CampaignResult)
         {
             string html="", html1, html2;
             try
@@ -1020,14 +1020,14 @@ namespace CampaignSchedule
             var x1 =webBrowser.Invoke("setStatusPopUp", new object[] { html });
 
         }
-        void drawMessage(string html, Boolean Header, string Spinning1)
+        void drawMessage(string html, Boolean busy, string busyText)
        {
            lblResult.Text = html;
-           // Header turns on both the progress bar and the spinning text. Spinning1 is shown only
-           // when Header is true.
-           ProgressControl.Visibility = Header ? Visibility.Visible : Visibility.Collapsed;
-           lblSpinningAnimation.Visibility = Header ? Visibility.Visible : Visibility.Collapsed;
-           lblSpinningAnimation.Text = Spinning1;
+           // busy turns on both the progress bar and the spinning text. busyText is shown only
+           // when busy is true.
+           ProgressControl.Visibility = busy ? Visibility.Visible : Visibility.Collapsed;
+           lblSpinningAnimation.Visibility = busy ? Visibility.Visible : Visibility.Collapsed;
+           lblSpinningAnimation.Text = busyText;
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
