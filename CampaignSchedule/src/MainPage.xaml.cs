@@ -130,8 +130,7 @@ namespace CampaignSchedule
                 mailChimpCampaignId = (string)(HtmlPage.Window.Eval("GetCrmServerUrl()"));
                 // GetUserID is evaluated as a script expression, and its string form must parse as
                 // a Guid. Otherwise the catch shows an error and crmCampaignId stays empty.
-                var iid = (string)(HtmlPage.Window.Eval("GetUserID"));
-                crmCampaignId = new Guid(iid);
+                crmCampaignId = new Guid((string)(HtmlPage.Window.Eval("GetUserID")));
             }
             catch (Exception ex)
             {
@@ -143,7 +142,7 @@ namespace CampaignSchedule
 
         void RetrieveCurrentUserInfo()
         {
-            object userid = (object)(HtmlPage.Window.Invoke("getCurrentUserId", new object[] { }));
+            HtmlPage.Window.Invoke("getCurrentUserId", new object[] { });
         }
 
         [ScriptableMember()]
@@ -184,7 +183,6 @@ namespace CampaignSchedule
                 // Process the response
                 EntityCollection entities = (EntityCollection)serviceResponse[CampaignScheduleConstants.EntityNodeKey];
 
-                StringBuilder stringBuilder = new StringBuilder();
                 // When no parameter records exist, the Schedule button is hidden, so the user
                 // cannot start a run without configuration.
                 if (entities.Entities.Count == 0)
@@ -782,7 +780,6 @@ namespace CampaignSchedule
                 // point are the ones sent.
                 SetScheduleTimes();
 
-                DateTime dtSchedule = Schedule.Value;
                 MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.CheckCRMConnectionCompleted += new EventHandler<CheckCRMConnectionCompletedEventArgs>(mcIntegrationService_CheckCRMConnectionCompleted);
                 // The list of Guids goes as the user state, which the completion handler reads back
@@ -829,7 +826,7 @@ namespace CampaignSchedule
 
                 // A campaign that is already scheduled is passed as true, so the service
                 // unschedules it before scheduling again.
-                bool unscheduleCampaign = (_campaign.Status == Campaign_Status.schedule.ToString() ? true : false);
+                bool unscheduleCampaign = _campaign.Status == Campaign_Status.schedule.ToString();
                 SetScheduleTimes();
                 DateTime scheduleForCrm = Schedule.Value;
                 ObservableCollection<Guid> observableGuid = new ObservableCollection<Guid>(lstGuid.ToList());
@@ -857,14 +854,14 @@ namespace CampaignSchedule
                     HtmlWindow html1 = HtmlPage.Window;
                     // Reports failure to the host page so it can react to an unsuccessful
                     // schedule.
-                    object x1 = html1.Invoke("scheduleCampaign", new object[] { (Boolean)false });
+                    html1.Invoke("scheduleCampaign", new object[] { false });
                 }
                 else
                 if (e.mcIntegrationFault != null)
                 {
                     html = e.mcIntegrationFault.Message;
                     HtmlWindow html1 = HtmlPage.Window;
-                    object x1 = html1.Invoke("scheduleCampaign", new object[] { (Boolean)false });
+                    html1.Invoke("scheduleCampaign", new object[] { false });
 
                 }
                 else
@@ -883,7 +880,7 @@ namespace CampaignSchedule
         private void drawScheduleData(Boolean html, Boolean html1)
         {
             HtmlWindow webBrowser = HtmlPage.Window;
-            object x1 = webBrowser.Invoke("scheduleCampaign", new object[] { html, html1 });
+            webBrowser.Invoke("scheduleCampaign", new object[] { html, html1 });
         }
 
         private void ReadScheduleFromControls()
@@ -1017,7 +1014,7 @@ namespace CampaignSchedule
         void drawWindowLocation(string html)
         {
             HtmlWindow webBrowser = HtmlPage.Window;
-            var x1 =webBrowser.Invoke("setStatusPopUp", new object[] { html });
+            webBrowser.Invoke("setStatusPopUp", new object[] { html });
 
         }
         void drawMessage(string html, Boolean busy, string busyText)
@@ -1033,7 +1030,7 @@ namespace CampaignSchedule
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             HtmlWindow webBrowser = HtmlPage.Window;
-            var x1 = webBrowser.Invoke("hidestatusPopUp", new object[] { });
+            webBrowser.Invoke("hidestatusPopUp", new object[] { });
         }
 
         private void btnShowPopup_Click(object sender, RoutedEventArgs e)
