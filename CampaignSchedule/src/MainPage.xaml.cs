@@ -30,19 +30,19 @@ namespace CampaignSchedule
         #region Variable Declaration
         CampaignData _campaign;
         PowerMailChimp powerMChimp;
-        string NMethod = string.Empty;
-        string CCampaignId = "";
+        string uriScheme = string.Empty;
+        string apiKey = "";
         int TimeOffSet = 0;
 
         string MCApiKey = string.Empty;
-        string CCrmUrl = "";
-        Guid CUserID = Guid.Empty;
-        string sch1 = string.Empty;
+        string mailChimpCampaignId = "";
+        Guid crmCampaignId = Guid.Empty;
+        string currentSchedule = string.Empty;
         Popup popDateTime = new Popup();
-        string Link3 = string.Empty;
+        string scheduledCampaignId = string.Empty;
         DateTime ServiceStartDate = new DateTime();
-        string sch2 = string.Empty;
-        string UserTimeZoneCode = string.Empty;
+        string mailChimpScheduleTime = string.Empty;
+        string scheduleTimeB = string.Empty;
         DateTime? Schedule = null;
         List<Object> lstActiveListIds = new List<Object>();
         List<Guid> lstGuid = new List<Guid>(1000);
@@ -55,18 +55,18 @@ namespace CampaignSchedule
             InitializeComponent();
 
             // The value returned by this script call is used as the host and path of the
-            // integration service endpoint in GetActiveRemoteLists and checkChanges.
+            // integration service endpoint in CheckCrmConnection and checkChanges.
             ServiceAddress = (string)HtmlPage.Window.Invoke("getUserTimeZoneOffset", new object[] { });      
             InitializePage();
 
             RegisterControls();
-            SecuritySettings();
+            ReadCampaignIds();
             RetrieveCurrentUserInfo();
             DefaultStartTime();
 
             // The CRM URL scheme is passed to the PowerMailChimp client so its calls use the same
             // protocol as the CRM server.
-            NMethod = ServiceUtility.GetServerBaseUrl().Scheme; 
+            uriScheme = ServiceUtility.GetServerBaseUrl().Scheme; 
             RetrievePassedParameters();
         }
 
@@ -78,18 +78,18 @@ namespace CampaignSchedule
         {
             // This only runs when the host has already pushed an existing schedule. The button
             // then switches to "Update Schedule" mode.
-            if (!string.IsNullOrEmpty(sch1))
+            if (!string.IsNullOrEmpty(currentSchedule))
             {
                 try
                 {
-                    // sch1 comes from the host page through SetCampignScheduleDate in the
+                    // currentSchedule comes from the host page through SetCampignScheduleDate in the
                     // JavaScript Date.toString shape, for example "Tue Mar 05 2013 14:30:00". Any
                     // other shape is silently ignored by the empty catch.
-                    DateTime dts = DateTime.ParseExact(sch1, "ddd MMM dd yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-                    // The parsed value is marked as UTC so that ConvertUserTimeZoneToCRMTimeZone
+                    DateTime dts = DateTime.ParseExact(currentSchedule, "ddd MMM dd yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                    // The parsed value is marked as UTC so that ConvertUTCToLocalTime
                     // shifts it into the browser's local zone.
                     DateTime dtkind = new DateTime(dts.Year, dts.Month, dts.Day, dts.Hour, dts.Minute, dts.Second, DateTimeKind.Utc);
-                    dts = ConvertUserTimeZoneToCRMTimeZone(dtkind);
+                    dts = ConvertUTCToLocalTime(dtkind);
 
                     lblTimeZone.Text = "Scheduled Time will be set in Local time zone ( " + dts.ToString() + ")";
                     btnScheduleCampaign.Content = "Update Schedule";
@@ -115,23 +115,22 @@ namespace CampaignSchedule
             return TimeZoneInfo.ConvertTime(LocalTime, UTCTimeZone);
         }
 
-        DateTime ConvertUserTimeZoneToCRMTimeZone(DateTime UserTime)
+        DateTime ConvertUTCToLocalTime(DateTime UTCTime)
         {
             // Get the local time zone and the UTC time zone
             TimeZoneInfo CurrentTimeZone = TimeZoneInfo.Local;
             TimeZoneInfo UTCTimeZone = TimeZoneInfo.Utc;
-            return TimeZoneInfo.ConvertTime(UserTime, CurrentTimeZone);
+            return TimeZoneInfo.ConvertTime(UTCTime, CurrentTimeZone);
         }
 
-        void SecuritySettings()
+        void ReadCampaignIds()
         {
             try
             {
-                CCrmUrl = (string)(HtmlPage.Window.Eval("GetCrmServerUrl()"));
+                mailChimpCampaignId = (string)(HtmlPage.Window.Eval("GetCrmServerUrl()"));
                 // GetUserID is evaluated as a script expression, and its string form must parse as
-                // a Guid. Otherwise the catch shows an error and CUserID stays empty.
-                var iid = (string)(HtmlPage.Window.Eval("GetUserID"));
-                CUserID = new Guid(iid);
+                // a Guid. Otherwise the catch shows an error and crmCampaignId stays empty.
+                crmCampaignId = new Guid((string)(HtmlPage.Window.Eval("GetUserID")));
             }
             catch (Exception ex)
             {
@@ -143,13 +142,13 @@ namespace CampaignSchedule
 
         void RetrieveCurrentUserInfo()
         {
-            object userid = (object)(HtmlPage.Window.Invoke("getCurrentUserId", new object[] { }));
+            HtmlPage.Window.Invoke("getCurrentUserId", new object[] { });
         }
 
         [ScriptableMember()]
         public void SetCampignScheduleDate(string campScheduleDate)
         {
-            sch1 = campScheduleDate;
+            currentSchedule = campScheduleDate;
         }
         private void RetrievePassedParameters()
         {
@@ -165,7 +164,7 @@ namespace CampaignSchedule
                 request.RequestName = CampaignScheduleConstants.RetrieveMultipleMessageName;
                 request[CampaignScheduleConstants.QueryValueKey] = query;
                 IOrganizationService service = ServiceUtility.GetSoapService();
-                service.BeginExecute(request, ExecuteRetrieveMultipleUrlForm, service);
+                service.BeginExecute(request, ExecuteRetrieveMultipleSettings, service);
             }
             catch (Exception ex)
             {
@@ -175,7 +174,7 @@ namespace CampaignSchedule
             }
         }
 
-        private void ExecuteRetrieveMultipleUrlForm(IAsyncResult asyncResult)
+        private void ExecuteRetrieveMultipleSettings(IAsyncResult asyncResult)
         {
             try
             {
@@ -184,7 +183,6 @@ namespace CampaignSchedule
                 // Process the response
                 EntityCollection entities = (EntityCollection)serviceResponse[CampaignScheduleConstants.EntityNodeKey];
 
-                StringBuilder stringBuilder = new StringBuilder();
                 // When no parameter records exist, the Schedule button is hidden, so the user
                 // cannot start a run without configuration.
                 if (entities.Entities.Count == 0)
@@ -199,9 +197,9 @@ namespace CampaignSchedule
                     // Attribute names are lower-cased before comparison, so the constant keys must
                     // be lower case to match. A record with a null name throws here and ends the
                     // whole loop.
-                    if (entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeNameKey).ToLower() == CampaignScheduleConstants.ParameterCampaignIdKey)
+                    if (entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeNameKey).ToLower() == CampaignScheduleConstants.ParameterApiKeyKey)
                     {
-                        CCampaignId = entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeValueKey);
+                        apiKey = entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeValueKey);
                     }
 
                     if (entity.GetAttributeValue<string>(CampaignScheduleConstants.AttributeNameKey).ToLower() == CampaignScheduleConstants.ParameterTimeKey)
@@ -216,8 +214,8 @@ namespace CampaignSchedule
                     }        
                 }
 
-                // Without a campaign id there is nothing to schedule, so the button stays hidden.
-                if (string.IsNullOrWhiteSpace(CCampaignId))
+                // Without an API key there is nothing to schedule, so the button stays hidden.
+                if (string.IsNullOrWhiteSpace(apiKey))
                 {
                     Dispatcher.BeginInvoke(() => { drawMessage(string.Empty, false, string.Empty); });
                     Dispatcher.BeginInvoke(() => { btnScheduleCampaign.Visibility = Visibility.Collapsed; });
@@ -232,15 +230,15 @@ namespace CampaignSchedule
             }
         }
 
-        private void LoadCampaign(string campaignId)
+        private void LoadCampaign(string mailChimpApiKey)
         {
             drawMessage(string.Empty, true, "Scheduling...");
             // The button is hidden while a run is in progress. Each validation failure in
             // SetCampaign makes it visible again, which stops the user from starting overlapping
             // runs.
             btnScheduleCampaign.Visibility = Visibility.Collapsed;
-            this.powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(campaignId.ToString(), NMethod);
-            Dispatcher.BeginInvoke(() => { this.powerMChimp.Campaigns(CCrmUrl); });
+            this.powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(mailChimpApiKey.ToString(), uriScheme);
+            Dispatcher.BeginInvoke(() => { this.powerMChimp.Campaigns(mailChimpCampaignId); });
             // The handler is attached after the Campaigns call is queued on the dispatcher.
             // Because of this order, the call cannot run before the subscription exists.
             this.powerMChimp.evtListCampaigns += new PowerMailChimp.dlgListCampaigns(ListCampaigns);
@@ -278,7 +276,7 @@ namespace CampaignSchedule
 
         void btnScheduleCampaign_Click(object sender, RoutedEventArgs e)
         {
-            LoadCampaign(CCampaignId);
+            LoadCampaign(apiKey);
         }
 
 
@@ -289,8 +287,8 @@ namespace CampaignSchedule
         }
         private void SetCampaign()
         {
-            Link3 = CCrmUrl;
-            if (string.IsNullOrEmpty(Link3))
+            scheduledCampaignId = mailChimpCampaignId;
+            if (string.IsNullOrEmpty(scheduledCampaignId))
             {
                 String Content = "The MailChimp campaign id is missing.";
                 string Content1 = getCustomExceptionMessage(Content);
@@ -349,13 +347,13 @@ namespace CampaignSchedule
                         DateTime OutDT = StartTimeControl.Value.Value;
                         // The date comes from the text box and the clock time from the TimePicker.
                         // They are combined into one local DateTime.
-                        DateTime Cstart2 = new DateTime(CDate.Year, CDate.Month, CDate.Day, OutDT.Hour, OutDT.Minute, OutDT.Second);
+                        DateTime scheduledStart = new DateTime(CDate.Year, CDate.Month, CDate.Day, OutDT.Hour, OutDT.Minute, OutDT.Second);
 
-                       OutDT = Cstart2;
+                       OutDT = scheduledStart;
 
                         // The combined time must be strictly later than the local clock at the
                         // moment of the click.
-                        if (Cstart2.CompareTo(Campaignstarted) <= 0)
+                        if (scheduledStart.CompareTo(Campaignstarted) <= 0)
                         {
                             string Content = "Selected Time should be greater than current date and time.";
                             drawMessage(Content, false, string.Empty);
@@ -383,28 +381,28 @@ namespace CampaignSchedule
             try
             {
                 QueryExpression query = new QueryExpression();
-                query.EntityName = Campaign.EntityLogicalName;
+                query.EntityName = MarketingList.EntityLogicalName;
 
                 query.ColumnSet = new ColumnSet();
-                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { Campaign.Fields.CampaignId, Campaign.Fields.Name };
+                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { MarketingList.Fields.ListId, MarketingList.Fields.Name };
 
 
                 LinkEntity linkEntity = new LinkEntity();
-                linkEntity.LinkFromEntityName = Campaign.EntityLogicalName;
-                linkEntity.LinkFromAttributeName = Campaign.Fields.CampaignId;
+                linkEntity.LinkFromEntityName = MarketingList.EntityLogicalName;
+                linkEntity.LinkFromAttributeName = MarketingList.Fields.ListId;
                 linkEntity.LinkToEntityName = CampaignItem.EntityLogicalName;
-                linkEntity.LinkToAttributeName = Campaign.Fields.CampaignId;
+                linkEntity.LinkToAttributeName = MarketingList.Fields.ListId;
 
                 ConditionExpression conditionExpression1 = new ConditionExpression();
-                // Condition on the link: campaign items whose entity id equals the current user
-                // id, joined back to campaigns that have an id.
+                // Condition on the link: campaign items whose campaign id equals the CRM campaign
+                // id, joined back to lists that have a workflow job id.
                 conditionExpression1.Operator = ConditionOperator.NotNull;
-                conditionExpression1.AttributeName = CampaignItem.Fields.CampaignId;
+                conditionExpression1.AttributeName = CampaignItem.Fields.WorkflowJobId;
 
                 ConditionExpression conditionExpression2 = new ConditionExpression();
                 conditionExpression2.Operator = ConditionOperator.Equal;
-                conditionExpression2.AttributeName = CampaignItem.Fields.EntityId;
-                conditionExpression2.Values.Add(CUserID);
+                conditionExpression2.AttributeName = CampaignItem.Fields.CampaignId;
+                conditionExpression2.Values.Add(crmCampaignId);
 
                 FilterExpression filterExpression1 = new FilterExpression();
                 filterExpression1.FilterOperator = LogicalOperator.And;
@@ -462,7 +460,7 @@ namespace CampaignSchedule
                 for (int i = 0; i < entities.Entities.Count; i++)
                 {
                     Entity entity = entities.Entities[i];
-                    Guid listId = entity.GetAttributeValue<Guid>(Campaign.Fields.CampaignId);
+                    Guid listId = entity.GetAttributeValue<Guid>(MarketingList.Fields.ListId);
                     lstActiveListIds.Add(listId);
                 }
 
@@ -492,7 +490,7 @@ namespace CampaignSchedule
                     if (lstGuid != null && lstGuid.Count > 0)
                     {
                         List<Guid> distinctGuids = lstGuid.Distinct().ToList();
-                        Dispatcher.BeginInvoke(() => { GetActiveRemoteLists(distinctGuids); });
+                        Dispatcher.BeginInvoke(() => { CheckCrmConnection(distinctGuids); });
                     }
                     else
                     {
@@ -517,26 +515,26 @@ namespace CampaignSchedule
             try
             {
                 QueryExpression query = new QueryExpression();
-                query.EntityName = MCMarketingList.EntityLogicalName;
+                query.EntityName = ListMember.EntityLogicalName;
 
                 query.ColumnSet = new ColumnSet();
-                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { MCMarketingList.Fields.Name, MCMarketingList.Fields.MCMarketingListName, MCMarketingList.Fields.MCMarketingListId };
+                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { ListMember.Fields.Name, ListMember.Fields.CreatedOn, ListMember.Fields.EntityId };
 
                 LinkEntity linkEntity = new LinkEntity();
-                linkEntity.LinkFromEntityName = MCMarketingList.EntityLogicalName;
-                linkEntity.LinkFromAttributeName = MCMarketingList.Fields.MCMarketingListId;
-                linkEntity.LinkToEntityName = Campaign.EntityLogicalName;
-                linkEntity.LinkToAttributeName = Campaign.Fields.CampaignId;
+                linkEntity.LinkFromEntityName = ListMember.EntityLogicalName;
+                linkEntity.LinkFromAttributeName = ListMember.Fields.EntityId;
+                linkEntity.LinkToEntityName = MarketingList.EntityLogicalName;
+                linkEntity.LinkToAttributeName = MarketingList.Fields.ListId;
 
                 ConditionExpression conditionExpression1 = new ConditionExpression();
                 // The main filter is OR-ed, so records with no stored date match as well as those
-                // joined to one of the active campaigns.
+                // joined to one of the active lists.
                 conditionExpression1.Operator = ConditionOperator.Null;
-                conditionExpression1.AttributeName = MCMarketingList.Fields.MCMarketingListName;
+                conditionExpression1.AttributeName = ListMember.Fields.CreatedOn;
 
                 ConditionExpression conditionExpression2 = new ConditionExpression();
                 conditionExpression2.Operator = ConditionOperator.In;
-                conditionExpression2.AttributeName = Campaign.Fields.CampaignId;
+                conditionExpression2.AttributeName = MarketingList.Fields.ListId;
                 // The IN values come from lstActiveListIds, which ExecuteRetrieveMultipleListIds
                 // fills before this runs.
                 conditionExpression2.Values = new System.Collections.ObjectModel.ObservableCollection<object>(lstActiveListIds);
@@ -586,9 +584,9 @@ namespace CampaignSchedule
                                 Guid mcListId
                                 = Guid.Empty;
 
-                                if (entity.Attributes.ContainsKey(MCMarketingList.Fields.MCMarketingListId) && entity[MCMarketingList.Fields.MCMarketingListId] != null)
+                                if (entity.Attributes.ContainsKey(ListMember.Fields.EntityId) && entity[ListMember.Fields.EntityId] != null)
                                 {
-                                    EntityReference list = (EntityReference)entity[MCMarketingList.Fields.MCMarketingListId];
+                                    EntityReference list = (EntityReference)entity[ListMember.Fields.EntityId];
                                     mcListId = list.Id;
                                 }
 
@@ -616,20 +614,20 @@ namespace CampaignSchedule
             try
             {
                 QueryExpression query = new QueryExpression();
-                query.EntityName = MCMarketingList.EntityLogicalName;
+                query.EntityName = ListMember.EntityLogicalName;
 
                 query.ColumnSet = new ColumnSet();
-                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { MCMarketingList.Fields.Name, MCMarketingList.Fields.MCMarketingListName, MCMarketingList.Fields.MCMarketingListId };
+                query.ColumnSet.Columns = new System.Collections.ObjectModel.ObservableCollection<string> { ListMember.Fields.Name, ListMember.Fields.CreatedOn, ListMember.Fields.EntityId };
 
                 LinkEntity linkEntity = new LinkEntity();
-                linkEntity.LinkFromEntityName = MCMarketingList.EntityLogicalName;
-                linkEntity.LinkFromAttributeName = MCMarketingList.Fields.MCMarketingListId;
-                linkEntity.LinkToEntityName = Campaign.EntityLogicalName;
-                linkEntity.LinkToAttributeName = Campaign.Fields.CampaignId;
+                linkEntity.LinkFromEntityName = ListMember.EntityLogicalName;
+                linkEntity.LinkFromAttributeName = ListMember.Fields.EntityId;
+                linkEntity.LinkToEntityName = MarketingList.EntityLogicalName;
+                linkEntity.LinkToAttributeName = MarketingList.Fields.ListId;
 
                 ConditionExpression conditionExpression1 = new ConditionExpression();
                 conditionExpression1.Operator = ConditionOperator.In;
-                conditionExpression1.AttributeName = Campaign.Fields.CampaignId;
+                conditionExpression1.AttributeName = MarketingList.Fields.ListId;
                 conditionExpression1.Values.Add(marketingListId);
 
                 FilterExpression filterExpression1 = new FilterExpression();
@@ -640,7 +638,7 @@ namespace CampaignSchedule
                 query.LinkEntities.Add(linkEntity);
 
                 OrderExpression orderExpression = new OrderExpression();
-                orderExpression.AttributeName = MCMarketingList.Fields.MCMarketingListName;
+                orderExpression.AttributeName = ListMember.Fields.CreatedOn;
                 orderExpression.OrderType = OrderType.Descending;
                 List<OrderExpression> orders = new List<OrderExpression>();
                 orders.Add(orderExpression);
@@ -688,18 +686,18 @@ namespace CampaignSchedule
                             Entity entity = entities.Entities[0];
                             Guid mcListId = Guid.Empty;
 
-                            if (entity.Attributes.ContainsKey(MCMarketingList.Fields.MCMarketingListId) && entity[MCMarketingList.Fields.MCMarketingListId] != null)
+                            if (entity.Attributes.ContainsKey(ListMember.Fields.EntityId) && entity[ListMember.Fields.EntityId] != null)
                             {
-                                EntityReference list = (EntityReference)entity[MCMarketingList.Fields.MCMarketingListId];
+                                EntityReference list = (EntityReference)entity[ListMember.Fields.EntityId];
                                 mcListId = list.Id;
                             }
 
-                            if (entity.Attributes.ContainsKey(MCMarketingList.Fields.MCMarketingListName) && entity[MCMarketingList.Fields.MCMarketingListName] != null)
+                            if (entity.Attributes.ContainsKey(ListMember.Fields.CreatedOn) && entity[ListMember.Fields.CreatedOn] != null)
                             {
                                 // The query sorts this attribute descending, so row 0 holds the
                                 // latest value. That value is compared to "now", shifted by the
                                 // CRM time offset and converted to UTC.
-                                DateTime lastDate = (DateTime)entity[MCMarketingList.Fields.MCMarketingListName];
+                                DateTime lastDate = (DateTime)entity[ListMember.Fields.CreatedOn];
                                 DateTime now = DateTime.Now;
                                 now = AddTimeOffSet(now);
                                 now = ConvertLocalToUTCTime(now);
@@ -741,7 +739,7 @@ namespace CampaignSchedule
             return dateTime.AddMinutes(TimeOffSet * (-1));
         }
 
-       private void GetActiveRemoteLists(List<Guid> lstGuid)
+       private void CheckCrmConnection(List<Guid> lstGuid)
         {
             try
             {
@@ -749,7 +747,7 @@ namespace CampaignSchedule
                 drawMessage(string.Empty, true, "Checking Connection");
                 btnCancel.IsEnabled = false;
 
-                string Link3 = System.Windows.Application.Current.Host.Source.Scheme;
+                string scheme = System.Windows.Application.Current.Host.Source.Scheme;
 
                 BasicHttpBinding binding = null;
 
@@ -757,11 +755,11 @@ namespace CampaignSchedule
 
                 // The service address is joined to the Silverlight host scheme. Https selects
                 // transport security below, and any other scheme uses none.
-                string[] urlParts1 = new string[] { Link3 + "://" + ServiceAddress };
+                string[] urlParts1 = new string[] { scheme + "://" + ServiceAddress };
 
                 Uri uri1 = new Uri(System.IO.Path.Combine(urlParts1));
 
-                if (Link3 == "https")
+                if (scheme == "https")
                 {
                     binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
                 }
@@ -780,9 +778,8 @@ namespace CampaignSchedule
 
                 // This recomputes Schedule from the current controls, so the UI values at this
                 // point are the ones sent.
-                CurrentTimeOffSet();
+                SetScheduleTimes();
 
-                DateTime dtSchedule = Schedule.Value;
                 MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.CheckCRMConnectionCompleted += new EventHandler<CheckCRMConnectionCompletedEventArgs>(mcIntegrationService_CheckCRMConnectionCompleted);
                 // The list of Guids goes as the user state, which the completion handler reads back
@@ -802,17 +799,17 @@ namespace CampaignSchedule
             {
                 drawMessage(string.Empty, true, "Checking remote lists for changes.");
 
-                string Link3 = System.Windows.Application.Current.Host.Source.Scheme;
+                string scheme = System.Windows.Application.Current.Host.Source.Scheme;
 
                 BasicHttpBinding binding = null;
 
                 EndpointAddress endpoint = null;
 
-                string[] urlParts1 = new string[] { Link3 + "://" + ServiceAddress };
+                string[] urlParts1 = new string[] { scheme + "://" + ServiceAddress };
 
                 Uri uri1 = new Uri(System.IO.Path.Combine(urlParts1));
 
-                if (Link3 == "https")
+                if (scheme == "https")
                 {
                     binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
                 }
@@ -829,14 +826,14 @@ namespace CampaignSchedule
 
                 // A campaign that is already scheduled is passed as true, so the service
                 // unschedules it before scheduling again.
-                bool unscheduleCampaign = (_campaign.Status == Campaign_Status.schedule.ToString() ? true : false);
-                CurrentTimeOffSet();
-                DateTime Schedule1 = Schedule.Value;
+                bool unscheduleCampaign = _campaign.Status == Campaign_Status.schedule.ToString();
+                SetScheduleTimes();
+                DateTime scheduleForCrm = Schedule.Value;
                 ObservableCollection<Guid> observableGuid = new ObservableCollection<Guid>(lstGuid.ToList());
                 MCIntegrationClient service = new MCIntegrationClient(binding, endpoint);
                 service.SynchronizeAndScheduleCampaignCompleted += new EventHandler<SynchronizeAndScheduleCampaignCompletedEventArgs>(mcIntegrationService_SynchronizeAndScheduleCampaignCompleted);
                 // The same UTC Schedule value is passed for both date arguments.
-                service.SynchronizeAndScheduleCampaignAsync(CCrmUrl, CUserID, observableGuid, unscheduleCampaign, Schedule.Value, Schedule1, null, MCApiKey);
+                service.SynchronizeAndScheduleCampaignAsync(mailChimpCampaignId, crmCampaignId, observableGuid, unscheduleCampaign, Schedule.Value, scheduleForCrm, null, MCApiKey);
             }
             catch (Exception ex)
             {
@@ -857,14 +854,14 @@ namespace CampaignSchedule
                     HtmlWindow html1 = HtmlPage.Window;
                     // Reports failure to the host page so it can react to an unsuccessful
                     // schedule.
-                    object x1 = html1.Invoke("scheduleCampaign", new object[] { (Boolean)false });
+                    html1.Invoke("scheduleCampaign", new object[] { false });
                 }
                 else
                 if (e.mcIntegrationFault != null)
                 {
                     html = e.mcIntegrationFault.Message;
                     HtmlWindow html1 = HtmlPage.Window;
-                    object x1 = html1.Invoke("scheduleCampaign", new object[] { (Boolean)false });
+                    html1.Invoke("scheduleCampaign", new object[] { false });
 
                 }
                 else
@@ -883,10 +880,10 @@ namespace CampaignSchedule
         private void drawScheduleData(Boolean html, Boolean html1)
         {
             HtmlWindow webBrowser = HtmlPage.Window;
-            object x1 = webBrowser.Invoke("scheduleCampaign", new object[] { html, html1 });
+            webBrowser.Invoke("scheduleCampaign", new object[] { html, html1 });
         }
 
-        private void ConvertToTimeZone()
+        private void ReadScheduleFromControls()
         {
             DateTime now = System.DateTime.Now;
             // Schedule is rebuilt from the date text and the TimePicker time. The result has an
@@ -898,9 +895,9 @@ namespace CampaignSchedule
 
             Schedule = new DateTime(Out.Year, Out.Month, Out.Day, Out1.Hour, Out1.Minute, Out1.Second);
         }
-        private void CurrentTimeOffSet()
+        private void SetScheduleTimes()
         {
-            ConvertToTimeZone();
+            ReadScheduleFromControls();
             // ServiceStartDate keeps the local time before conversion. ValidateCampaignSchedule
             // reports that local value to the host.
             ServiceStartDate = Schedule.Value;
@@ -909,26 +906,26 @@ namespace CampaignSchedule
 
             // The UTC schedule in MailChimp's 'YYYY-MM-DD HH:II:SS' form, which the PowerMailChimp
             // schedule call receives.
-            sch2 = Schedule.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            mailChimpScheduleTime = Schedule.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         void StartScheduleCampaign()
         {
-            CurrentTimeOffSet();
+            SetScheduleTimes();
 
             
-            powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(CCampaignId.ToString(), NMethod);
+            powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(apiKey.ToString(), uriScheme);
 
             // A scheduled campaign is unscheduled first. ListCampaignUnSchedule then schedules it
             // again with the new time.
             if (_campaign.Status == Campaign_Status.schedule.ToString())
             {
-                this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignUnSchedule(CCrmUrl); });
+                this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignUnSchedule(mailChimpCampaignId); });
                 this.powerMChimp.evtListCampaignUnSchedule += new PowerMailChimp.dlgListCampaignUnSchedule(ListCampaignUnSchedule);
             }
             else
             {
-                this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignSchedule(CCrmUrl, sch2, UserTimeZoneCode); });
+                this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignSchedule(mailChimpCampaignId, mailChimpScheduleTime, scheduleTimeB); });
                 this.powerMChimp.evtListCampaignSchedule += new PowerMailChimp.dlgListCampaignSchedule(ListCampaignSchedule);
             }
         }
@@ -940,10 +937,10 @@ namespace CampaignSchedule
             {
                 if (CampaignResult.Success)
                 {
-                    powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(CCampaignId.ToString(), NMethod);
-                    // This passes Link3, which SetCampaign set to CCrmUrl, so it targets the same
-                    // CRM URL as the first call.
-                    this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignSchedule(Link3, sch2, UserTimeZoneCode); });
+                    powerMChimp = new TelriNia.PowerMailChimp.SL.PowerMailChimp(apiKey.ToString(), uriScheme);
+                    // This passes scheduledCampaignId, which SetCampaign set to mailChimpCampaignId,
+                    // so it targets the same campaign as the first call.
+                    this.Dispatcher.BeginInvoke(() => { this.powerMChimp.CampaignSchedule(scheduledCampaignId, mailChimpScheduleTime, scheduleTimeB); });
                     this.powerMChimp.evtListCampaignSchedule += new PowerMailChimp.dlgListCampaignSchedule(ListCampaignSchedule);
                 }
                 else
@@ -964,10 +961,10 @@ namespace CampaignSchedule
         {
             // The PowerMailChimp event may arrive off the UI thread, so the UI work is marshalled
             // onto the dispatcher.
-            Dispatcher.BeginInvoke(() => { ListCampaignSchedule1(CampaignResult); });
+            Dispatcher.BeginInvoke(() => { ShowCampaignScheduleResult(CampaignResult); });
         }
 
-        private void ListCampaignSchedule1(CampaignResult CampaignResult)
+        private void ShowCampaignScheduleResult(CampaignResult CampaignResult)
         {
             string html="", html1, html2;
             try
@@ -1017,23 +1014,23 @@ namespace CampaignSchedule
         void drawWindowLocation(string html)
         {
             HtmlWindow webBrowser = HtmlPage.Window;
-            var x1 =webBrowser.Invoke("setStatusPopUp", new object[] { html });
+            webBrowser.Invoke("setStatusPopUp", new object[] { html });
 
         }
-        void drawMessage(string html, Boolean Header, string Spinning1)
+        void drawMessage(string html, Boolean busy, string busyText)
        {
            lblResult.Text = html;
-           // Header turns on both the progress bar and the spinning text. Spinning1 is shown only
-           // when Header is true.
-           ProgressControl.Visibility = Header ? Visibility.Visible : Visibility.Collapsed;
-           lblSpinningAnimation.Visibility = Header ? Visibility.Visible : Visibility.Collapsed;
-           lblSpinningAnimation.Text = Spinning1;
+           // busy turns on both the progress bar and the spinning text. busyText is shown only
+           // when busy is true.
+           ProgressControl.Visibility = busy ? Visibility.Visible : Visibility.Collapsed;
+           lblSpinningAnimation.Visibility = busy ? Visibility.Visible : Visibility.Collapsed;
+           lblSpinningAnimation.Text = busyText;
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             HtmlWindow webBrowser = HtmlPage.Window;
-            var x1 = webBrowser.Invoke("hidestatusPopUp", new object[] { });
+            webBrowser.Invoke("hidestatusPopUp", new object[] { });
         }
 
         private void btnShowPopup_Click(object sender, RoutedEventArgs e)
