@@ -100,7 +100,7 @@ namespace OrganizeMergeTage
         ObservableCollection<EntityMataDataValue> _user = new ObservableCollection<EntityMataDataValue>();
 
         private bool isLoadingComboList = false;
-        private bool ExitingRecordsPage = false;
+        private bool ReloadOnCrmDelete = false;
         int subtractRows = 0;
         int totalDataGridRows = 0;
         int loadedRowCount = 0;
@@ -303,7 +303,7 @@ namespace OrganizeMergeTage
             });
         }
 
-        private void cb_LoadMergeTagList(string apiKey, string listId)
+        private void LoadListMergeVars(string apiKey, string listId)
         {
             try
             {
@@ -371,7 +371,7 @@ namespace OrganizeMergeTage
             });
         }
 
-        private void cb_SaveList(string apiKey, string listId, string _mergeTag)
+        private void DeleteListMergeVar(string apiKey, string listId, string _mergeTag)
         {
             try
             {
@@ -399,7 +399,7 @@ namespace OrganizeMergeTage
             }
           }
 
-        void MainPage_evtListMergeVarDel(Dictionary<bool, string> setListMergeVarsValues)
+        void MainPage_evtListMergeVarDel(Dictionary<bool, string> deleteResult)
         {
             Dispatcher.BeginInvoke(delegate
             {
@@ -407,9 +407,9 @@ namespace OrganizeMergeTage
 
                 // The result maps false to an error message. When there is no false key, the
                 // delete is treated as successful.
-                if (setListMergeVarsValues.ContainsKey(false))
+                if (deleteResult.ContainsKey(false))
                 {
-                    _errorStr = setListMergeVarsValues[false];
+                    _errorStr = deleteResult[false];
                 }
 
                 if (!string.IsNullOrWhiteSpace(_errorStr))
@@ -531,7 +531,7 @@ namespace OrganizeMergeTage
 
             if (cb_MailChimpLists.SelectedValue != null)
             {
-                cb_LoadMergeTagList(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString().ToLower());
+                LoadListMergeVars(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString().ToLower());
             }
 
             if (cb_CRMEntities != null && cb_MailChimpLists != null)
@@ -1263,7 +1263,7 @@ namespace OrganizeMergeTage
                             tbbtn_Delete.IsEnabled = false;
 
                             // The saved CRM setting is removed when the row has one. If no list
-                            // tag is deleted as well, ExitingRecordsPage makes the delete callback
+                            // tag is deleted as well, ReloadOnCrmDelete makes the delete callback
                             // reload the grid.
                             if (_deleteTag.EntityGuid.HasValue)
                             {
@@ -1279,24 +1279,24 @@ namespace OrganizeMergeTage
                                 {
                                     if (_contactMergeTags.Any(p => p.Tag.Equals(_deleteTag.OldMergeTag.ToUpper())))
                                     {
-                                        cb_SaveList(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.OldMergeTag);
+                                        DeleteListMergeVar(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.OldMergeTag);
                                         performUpdate = true;
                                     }
                                     else
                                     {
-                                        ExitingRecordsPage = true;
+                                        ReloadOnCrmDelete = true;
                                     }
                                 }
                                 else if (_contactMergeTags.Any(p => p.Tag.Equals(_deleteTag.MergeTage.ToUpper())))
                                 {
-                                    cb_SaveList(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.MergeTage);
+                                    DeleteListMergeVar(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.MergeTage);
                                     performUpdate = true;
                                 }
                                 else
                                 {
                                     // No list call follows, so the reload is left to the CRM
                                     // delete callback.
-                                    ExitingRecordsPage = true;
+                                    ReloadOnCrmDelete = true;
                                 }
                             }
                             catch
@@ -1335,9 +1335,9 @@ namespace OrganizeMergeTage
         #region Remove EntityId from Dpulicated MergeTags on Delete/Remove
         /// <summary>
         /// Deletes the mergetagsetting record with this id. Completion is handled in
-        /// AsyncAccountDelete_Completed.
+        /// MergeTagSettingDelete_Completed.
         /// </summary>
-        private void RemoveEntityId(Guid _ownerId)
+        private void RemoveEntityId(Guid _settingId)
         {
             Dispatcher.BeginInvoke(delegate
             {
@@ -1346,14 +1346,14 @@ namespace OrganizeMergeTage
 
             IOrganizationService CRM_Service = ServiceUtility.GetSoapService();
 
-            CRM_Service.BeginDelete("mergetagsetting", _ownerId, AsyncAccountDelete_Completed, new object[] { CRM_Service });
+            CRM_Service.BeginDelete("mergetagsetting", _settingId, MergeTagSettingDelete_Completed, new object[] { CRM_Service });
         }
 
         /// <summary>
         /// Reloads only when no list-side delete was started. Otherwise MainPage_evtListMergeVarDel
         /// does the reload.
         /// </summary>
-        private void AsyncAccountDelete_Completed(IAsyncResult result)
+        private void MergeTagSettingDelete_Completed(IAsyncResult result)
         {
             try
             {
@@ -1373,11 +1373,11 @@ namespace OrganizeMergeTage
                 {
                     grd_Loading.Visibility = System.Windows.Visibility.Visible;
 
-                    if (ExitingRecordsPage)
+                    if (ReloadOnCrmDelete)
                     {
                         _newMergeTagRows.Clear();
                         LoadCRMFields(cb_CRMEntities.SelectedValue.ToString().ToLower());
-                        ExitingRecordsPage = false;
+                        ReloadOnCrmDelete = false;
                     }
                 }
                 catch (Exception)
