@@ -345,16 +345,16 @@ namespace OrganizeMergeTage
 
                 if (_nameFnLn.Count > 0)
                 {
-                    List<ListMergeVarsResults> _name = _nameFnLn.Where(p => p.Name.Equals("Email Address") || p.Name.Equals("Email")).ToList();
+                    List<ListMergeVarsResults> _emailTags = _nameFnLn.Where(p => p.Name.Equals("Email Address") || p.Name.Equals("Email")).ToList();
 
                     // When email is missing from the filtered vars, two slots are reserved, and
                     // one when it is present once. totalListMergeTags is adjusted to match.
-                    if (_name.Count.Equals(0))
+                    if (_emailTags.Count.Equals(0))
                     {
                         subtractRows = subtractRows + 2;
                         totalListMergeTags = _nameFnLn.Count + 2;
                     }
-                    else if (_name.Count.Equals(1))
+                    else if (_emailTags.Count.Equals(1))
                     {
                         subtractRows = subtractRows + 1;
                         totalListMergeTags = _nameFnLn.Count + 1;
@@ -499,7 +499,7 @@ namespace OrganizeMergeTage
 
         #region Binding the MergeTag Settings to the ComboBoxes
 
-        private void LoadCRMFields(string Entity)
+        private void LoadCRMFields(string entityName)
         {
             if (_existingMergeTags != null && _existingMergeTags.Count > 0)
             {
@@ -511,15 +511,15 @@ namespace OrganizeMergeTage
             _fieldComboBox = new FieldComboBox();
             _fieldComboBox._fieldList = new ObservableCollection<EntityMataDataValue>();
 
-            if (Entity.Equals("account"))
+            if (entityName.Equals("account"))
             {
                 _fieldComboBox._fieldList = _account;
             }
-            else if (Entity.Equals("contact"))
+            else if (entityName.Equals("contact"))
             {
                 _fieldComboBox._fieldList = _contact;
             }
-            else if (Entity.Equals("systemuser"))
+            else if (entityName.Equals("systemuser"))
             {
                 _fieldComboBox._fieldList = _user;
             }
@@ -663,7 +663,7 @@ namespace OrganizeMergeTage
             }
         }
 
-        public void GetEntityMataData(string Entity)
+        public void GetEntityMataData(string entityName)
         {
             try
             {
@@ -675,7 +675,7 @@ namespace OrganizeMergeTage
                 /* Get any information you would like out of an entity */
                 var metaDataReq = new OrganizationRequest { RequestName = "RetrieveEntity" };
                 metaDataReq["EntityFilters"] = EntityFilters.Attributes;
-                metaDataReq["LogicalName"] = Entity;
+                metaDataReq["LogicalName"] = entityName;
                 metaDataReq["MetadataId"] = Guid.Empty;
                 metaDataReq["RetrieveAsIfPublished"] = false;
 
@@ -705,13 +705,13 @@ namespace OrganizeMergeTage
 
                 var attrDetailData = new ObservableCollection<EntityMataDataValue>();
              
-                foreach (AttributeMetadata myEntity in entityResults.Attributes)
+                foreach (AttributeMetadata attribute in entityResults.Attributes)
                 {
                     // Only attributes with a user-localized label that are customizable are
                     // offered.
-                    if (myEntity.DisplayName.UserLocalizedLabel != null && myEntity.IsCustomizable.Value.Equals(true))
+                    if (attribute.DisplayName.UserLocalizedLabel != null && attribute.IsCustomizable.Value.Equals(true))
                     {
-                        attrDetailData.Add(new EntityMataDataValue() { DisplayName = myEntity.DisplayName.UserLocalizedLabel.Label, EntityName = entityResults.LogicalName, SchemaName = myEntity.SchemaName, AttributeType = myEntity.AttributeType });
+                        attrDetailData.Add(new EntityMataDataValue() { DisplayName = attribute.DisplayName.UserLocalizedLabel.Label, EntityName = entityResults.LogicalName, SchemaName = attribute.SchemaName, AttributeType = attribute.AttributeType });
                     }
                 }
 
@@ -802,11 +802,11 @@ namespace OrganizeMergeTage
                 xamlCombo.Tag = e.Row.GetIndex();
                 xamlTextBox.Tag = e.Row.GetIndex();
 
-                EntityMataDataValue s = null;
+                EntityMataDataValue selectedField = null;
 
                 if (xamlCombo.SelectedValue != null)
                 {
-                    s = (EntityMataDataValue)xamlCombo.SelectedValue;
+                    selectedField = (EntityMataDataValue)xamlCombo.SelectedValue;
                 }
 
                 // Each row index is recorded at most once, so a row that is loaded again does not
@@ -819,10 +819,10 @@ namespace OrganizeMergeTage
                         {
                             RowNumber = e.Row.GetIndex(),
                             EntityName = this.cb_CRMEntities.SelectedValue.ToString(),
-                            DisplayName = s != null ? s.DisplayName : string.Empty,
+                            DisplayName = selectedField != null ? selectedField.DisplayName : string.Empty,
                             MergeTage = xamlTextBox.Text,
                             SchemaName = schemaName,
-                            AttributeType = s != null ? s.AttributeType.HasValue ? s.AttributeType.Value.ToString() : string.Empty : string.Empty,
+                            AttributeType = selectedField != null ? selectedField.AttributeType.HasValue ? selectedField.AttributeType.Value.ToString() : string.Empty : string.Empty,
                             DBMergeTag = oldMergeTag,
                             EntityGuid = EntityGuid,
                             OldMergeTag = oldMergeTag
@@ -835,10 +835,10 @@ namespace OrganizeMergeTage
                     {
                         RowNumber = e.Row.GetIndex(),
                         EntityName = this.cb_CRMEntities.SelectedValue.ToString(),
-                        DisplayName = s != null ? s.DisplayName : string.Empty,
+                        DisplayName = selectedField != null ? selectedField.DisplayName : string.Empty,
                         MergeTage = xamlTextBox.Text,
                         SchemaName = schemaName,
-                        AttributeType = s != null ? s.AttributeType.HasValue ? s.AttributeType.Value.ToString() : string.Empty : string.Empty,
+                        AttributeType = selectedField != null ? selectedField.AttributeType.HasValue ? selectedField.AttributeType.Value.ToString() : string.Empty : string.Empty,
                         DBMergeTag = oldMergeTag,
                         EntityGuid = EntityGuid,
                         OldMergeTag = oldMergeTag
@@ -993,22 +993,22 @@ namespace OrganizeMergeTage
                 if (!string.IsNullOrWhiteSpace(_mergeTagTextBox.Text))
                 {
                     var _newMergeTags = _newMergeTagRows.Where(p => p.MergeTage.ToUpper().Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
-                    var _contactMergeTags = _mergevars.Where(p => p.Tag.Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
-                    var _dgModel = _otherCrmGuids.Where(p => p.MergeTag.ToUpper().Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
+                    var _listMergeTags = _mergevars.Where(p => p.Tag.Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
+                    var _otherEntityTags = _otherCrmGuids.Where(p => p.MergeTag.ToUpper().Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
                     // Flags the tag when it already exists in the list under a name other than
                     // "<DisplayName> - <entity>", because under any other name it belongs to a
                     // different field.
-                    var _ownMergeTag = _mergevars.Where(p => p.Tag.Equals(_mergeTagTextBox.Text.ToUpper()) && !p.Name.Equals(_newMergeTagRows[_indexItem].DisplayName + " - " + _newMergeTagRows[_indexItem].EntityName.ToLower())).ToList();
+                    var _otherFieldTags = _mergevars.Where(p => p.Tag.Equals(_mergeTagTextBox.Text.ToUpper()) && !p.Name.Equals(_newMergeTagRows[_indexItem].DisplayName + " - " + _newMergeTagRows[_indexItem].EntityName.ToLower())).ToList();
 
                     // A row loaded from CRM (DBMergeTag set) already owns one copy of its tag in
                     // the list, so one list match is allowed. A new row is allowed none.
-                    int _exception = string.IsNullOrWhiteSpace(_newMergeTagRows[_indexItem].DBMergeTag) ? 0 : 1;
+                    int _allowedListMatches = string.IsNullOrWhiteSpace(_newMergeTagRows[_indexItem].DBMergeTag) ? 0 : 1;
 
                     // Rejects the tag if any of these hold: it is in the list more often than
                     // allowed, it is mapped on another entity, two or more grid rows use it, or
                     // another field owns it. The rejected tag is cleared from both the row and the
                     // text box.
-                    if (_contactMergeTags.Count > _exception || _dgModel.Count > 0 || _newMergeTags.Count > 1 || _ownMergeTag.Count > 0)
+                    if (_listMergeTags.Count > _allowedListMatches || _otherEntityTags.Count > 0 || _newMergeTags.Count > 1 || _otherFieldTags.Count > 0)
                     {
                         _newMergeTagRows[_indexItem].MergeTage = string.Empty;
                         _mergeTagTextBox.Text = string.Empty;
@@ -1191,13 +1191,12 @@ namespace OrganizeMergeTage
                     totalEntityMergeTags = totalEntityMergeTags + 1;
                     addedRows = addedRows + 1;
                     // Allows at most 30 tags in total. For example, with 25 tags already in the
-                    // list, _tmp is 5 and the add is refused once addedRows reaches 5.
-                    int _tmp = 30 - subtractRows;
+                    // list, _freeSlots is 5 and the add is refused once addedRows reaches 5.
+                    int _freeSlots = 30 - subtractRows;
 
-                    if (subtractRows >= 30 || addedRows >= _tmp)
+                    if (subtractRows >= 30 || addedRows >= _freeSlots)
                     {
-                       string CBListName = (cb_MailChimpLists.SelectedItem as Data).Name;
-                       MessageBox.Show("You reached the max tags allowed by MailChimp in \"" + CBListName + "\" list. You have to delete an MergeTag before adding another one.", "Error", MessageBoxButton.OK);
+                       MessageBox.Show("You reached the max tags allowed by MailChimp in \"" + (cb_MailChimpLists.SelectedItem as Data).Name + "\" list. You have to delete an MergeTag before adding another one.", "Error", MessageBoxButton.OK);
                     }
                     else
                     {
