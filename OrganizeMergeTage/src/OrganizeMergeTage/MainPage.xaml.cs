@@ -264,7 +264,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -323,7 +323,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    var MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -394,7 +394,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult MsgResult = System.Windows.MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    System.Windows.MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
           }
@@ -453,7 +453,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult MsgResult = System.Windows.MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    System.Windows.MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -466,7 +466,7 @@ namespace OrganizeMergeTage
                 {
                     if (!string.IsNullOrWhiteSpace(setMCLists.Error))
                     {
-                        MessageBoxResult MsgResult = MessageBox.Show(setMCLists.Error, "Error", MessageBoxButton.OK);
+                        MessageBox.Show(setMCLists.Error, "Error", MessageBoxButton.OK);
                         return;
                     }
 
@@ -490,7 +490,7 @@ namespace OrganizeMergeTage
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxResult MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 }
             });
         }
@@ -658,7 +658,7 @@ namespace OrganizeMergeTage
                 Dispatcher.BeginInvoke(delegate
                 {
                     grd_Loading.Visibility = Visibility.Collapsed;
-                    MessageBoxResult MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -750,7 +750,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult MsgResult = MessageBox.Show(crmEx.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(crmEx.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -1016,7 +1016,7 @@ namespace OrganizeMergeTage
 
                         Dispatcher.BeginInvoke(delegate
                         {
-                            MessageBoxResult result = MessageBox.Show("This MergeTag already exists.", "Error", MessageBoxButton.OK);
+                            MessageBox.Show("This MergeTag already exists.", "Error", MessageBoxButton.OK);
                         });
                     }
                 }
@@ -1474,14 +1474,14 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult result = MessageBox.Show(e.Error.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(e.Error.Message, "Error", MessageBoxButton.OK);
                 });
             }
             else if (e.mcIntegrationFault != null)
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult result = MessageBox.Show(e.mcIntegrationFault.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(e.mcIntegrationFault.Message, "Error", MessageBoxButton.OK);
                 });
             }
 
@@ -1489,7 +1489,7 @@ namespace OrganizeMergeTage
             {
                Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult result = MessageBox.Show(e.ErrorMsg, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(e.ErrorMsg, "Error", MessageBoxButton.OK);
                 });
             }
 
