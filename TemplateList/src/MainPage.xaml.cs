@@ -297,10 +297,10 @@ namespace TemplateList
         private void pymc_evtTemplatesList(TemplateListResult tlr)
         {
             // The reply arrives on the request's thread, so the grid is filled on the UI thread.
-            Dispatcher.BeginInvoke(() => pymc_evtTemplatesList2(tlr));
+            Dispatcher.BeginInvoke(() => FillTemplateGrid(tlr));
         }
 
-        private void pymc_evtTemplatesList2(TemplateListResult tlr)
+        private void FillTemplateGrid(TemplateListResult tlr)
         {
             // On the first result the incoming list is adopted as the running collection; later
             // results are merged into it, one callback per folder request. A reply without user
@@ -374,10 +374,10 @@ namespace TemplateList
 
         private void pymc_evtListTemplateInfo(TemplateInfo ti)
         {
-            Dispatcher.BeginInvoke(() => pymc_evtListTemplateInfo2(ti));
+            Dispatcher.BeginInvoke(() => UseTemplateInfo(ti));
         }
 
-        private void pymc_evtListTemplateInfo2(TemplateInfo ti)
+        private void UseTemplateInfo(TemplateInfo ti)
         {
             HtmlCleaner wc = new HtmlCleaner();
             // IsPreview, set by the button that was clicked, decides between showing the template
