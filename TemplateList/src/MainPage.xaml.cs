@@ -22,37 +22,37 @@ namespace TemplateList
 
     public partial class MainPage : UserControl
     {
-        private string MC_DatacenterUrlPrefix = string.Empty;
+        private string MC_FolderNames = string.Empty;
         private string MC_Key = string.Empty;
         private string PreviewWithCodeHtml = "";
         private bool IsPreview = false;
         private TemplateListInfo SelectedInfo = null;
-        private string OrgBaseUrl = string.Empty;
+        private string OrgUrlScheme = string.Empty;
         private TemplateListResult AllTemplateInfo = new TemplateListResult();
         public MainPage()
         {
             InitializeComponent();
             // Only the URI scheme of the server base URL is kept; it is passed to every
             // PowerMailChimp instance.
-            OrgBaseUrl = ServiceUtility.GetServerBaseUrl().Scheme;
-            RetrieveConnections();
+            OrgUrlScheme = ServiceUtility.GetServerBaseUrl().Scheme;
+            RetrieveMailChimpKey();
         }
         /// <summary>
         /// This method is used for retrieving the active system user that holds the key
         /// </summary>
-        private void RetrieveConnections()
+        private void RetrieveMailChimpKey()
         {
             try
             {
                 // statecode 0 restricts the query to active users.
-                ConditionExpression CE_CurUser = new ConditionExpression();
-                CE_CurUser.Operator = ConditionOperator.Equal;
-                CE_CurUser.AttributeName = "statecode";
-                CE_CurUser.Values.Add("0");
+                ConditionExpression CE_ActiveUser = new ConditionExpression();
+                CE_ActiveUser.Operator = ConditionOperator.Equal;
+                CE_ActiveUser.AttributeName = "statecode";
+                CE_ActiveUser.Values.Add("0");
                 // The key is held by the current user.
                 ConditionExpression CE_Me = new ConditionExpression() { AttributeName = "systemuserid", Operator = ConditionOperator.EqualUserId };
 
-                QueryExpression QE_SysUser = new QueryExpression() { EntityName = "systemuser", ColumnSet = new ColumnSet() { Columns = new ObservableCollection<string>() { "statecode" , "lastname"} }, Criteria = new FilterExpression() { Conditions = new ObservableCollection<ConditionExpression>() { CE_CurUser, CE_Me } } };
+                QueryExpression QE_SysUser = new QueryExpression() { EntityName = "systemuser", ColumnSet = new ColumnSet() { Columns = new ObservableCollection<string>() { "statecode" , "lastname"} }, Criteria = new FilterExpression() { Conditions = new ObservableCollection<ConditionExpression>() { CE_ActiveUser, CE_Me } } };
                 OrganizationRequest request = new OrganizationRequest() { RequestName = "RetrieveMultiple" };
                 request["Query"] = QE_SysUser;
                 IOrganizationService Server = ServiceUtility.GetSoapService();
@@ -80,9 +80,9 @@ namespace TemplateList
                 {
                     if (entityCol.Entities.Count > 0)
                     {
-                        Entity enCon = entityCol.Entities[0];
-                        if (enCon.Attributes.ContainsKey("lastname"))
-                            sKeyValue = ((string)enCon.GetAttributeValue<string>("lastname")).ToString().ToLower();
+                        Entity enUser = entityCol.Entities[0];
+                        if (enUser.Attributes.ContainsKey("lastname"))
+                            sKeyValue = ((string)enUser.GetAttributeValue<string>("lastname")).ToString().ToLower();
                         else
                         {
                             // A missing last name, an empty result and a null collection all end
@@ -110,7 +110,7 @@ namespace TemplateList
                 // The key passed to the mailing service is the lowercased last name of the current
                 // user.
                 this.MC_Key = sKeyValue;
-                SetKeyFromClaim(MC_Key);
+                RequestCurrentUser(MC_Key);
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace TemplateList
         }
 
 
-        private void SetKeyFromClaim(string _MC_Key)
+        private void RequestCurrentUser(string _MC_Key)
         {
             Dispatcher.BeginInvoke(() =>
             {
@@ -144,7 +144,7 @@ namespace TemplateList
                     CE_User.Values.Add(userId);
 
                     // Only the first connection record owned by the current user is read. Its
-                    // folder names field fills MC_DatacenterUrlPrefix, which LoadTemplates then
+                    // folder names field fills MC_FolderNames, which LoadTemplates then
                     // reads as a folder filter.
                     QueryExpression QE_Connection = new QueryExpression() { EntityName = "new_mailchimpconnection", ColumnSet = new ColumnSet() { Columns = new ObservableCollection<string>() { "new_name", "new_foldernames" } }, Criteria = new FilterExpression() { Conditions = new ObservableCollection<ConditionExpression>() { CE_User } } };
                     OrganizationRequest request = new OrganizationRequest() { RequestName = "RetrieveMultiple" };
@@ -174,9 +174,9 @@ namespace TemplateList
                     {
                         Entity enCon = entityCol.Entities[0];
                         if (enCon.Attributes.ContainsKey("new_foldernames"))
-                            MC_DatacenterUrlPrefix = enCon.GetAttributeValue<string>("new_foldernames").ToString();
+                            MC_FolderNames = enCon.GetAttributeValue<string>("new_foldernames").ToString();
                         else
-                            MC_DatacenterUrlPrefix = "";
+                            MC_FolderNames = "";
                     }
                     else
                     {
@@ -204,7 +204,7 @@ namespace TemplateList
 
         private void LoadFolders(string _MC_Key)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgBaseUrl);
+            PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgUrlScheme);
 
             //bring in the folders first and only display templates in Folders
             Dispatcher.BeginInvoke(() => pymc.FoldersList(Folder.Type.Template));
@@ -220,12 +220,12 @@ namespace TemplateList
 
         private void LoadTemplates(MCList<FolderListResult> r)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)MC_Key).ToString(), OrgBaseUrl);
+            PowerMailChimp pymc = new PowerMailChimp(((object)MC_Key).ToString(), OrgUrlScheme);
             TemplateFilters TF = new TemplateFilters();
             bool FoundFolder = false;
             // An empty folder setting means no filtering: templates are listed across all folders,
             // including drag-and-drop ones.
-            if (MC_DatacenterUrlPrefix == string.Empty || MC_DatacenterUrlPrefix == "" || MC_DatacenterUrlPrefix == null)
+            if (MC_FolderNames == string.Empty || MC_FolderNames == "" || MC_FolderNames == null)
             {
                 TF.IncludeDragDrop = true;
                 Dispatcher.BeginInvoke(() => pymc.TemplatesList(null, TF));
@@ -235,7 +235,7 @@ namespace TemplateList
             {
                 // The folder setting may list several names separated by '|' or ';'. Empty pieces
                 // are dropped, so "A;;B|" yields the two names A and B.
-                string[] foldarName = MC_DatacenterUrlPrefix.Split(new char[] { '|', ';' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] foldarName = MC_FolderNames.Split(new char[] { '|', ';' }, StringSplitOptions.RemoveEmptyEntries);
                 Dispatcher.BeginInvoke(() =>
                 {
                     if (r != null)
@@ -321,8 +321,8 @@ namespace TemplateList
             // compare equal as objects.
             if (AllTemplateInfo.UserTemplates != null)
             {
-                var duplicateItems = from t in AllTemplateInfo.UserTemplates group t by t.TemplateID into g select g.FirstOrDefault();
-                TemplateGrid.ItemsSource = duplicateItems;
+                var distinctTemplates = from t in AllTemplateInfo.UserTemplates group t by t.TemplateID into g select g.FirstOrDefault();
+                TemplateGrid.ItemsSource = distinctTemplates;
             }
             LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
         }
@@ -359,7 +359,7 @@ namespace TemplateList
 
         private void SelectedTemplate(string _MC_Key)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgBaseUrl);
+            PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgUrlScheme);
             Template_Info_Types_Options TTO = new Template_Info_Types_Options();
             // The caller has already checked that a row is selected. The cast assumes the grid
             // rows are TemplateListInfo, which holds because the grid source is built from

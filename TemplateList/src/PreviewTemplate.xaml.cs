@@ -14,22 +14,22 @@ namespace TemplateList
         /// Only the scheme of the server address is kept, and it is passed to the mailing client
         /// together with the key.
         /// </summary>
-        private string baseUrl = string.Empty;      //to hold the server url scheme
+        private string urlScheme = string.Empty;      //to hold the server url scheme
 
         public PreviewTemplate()
         {
             InitializeComponent();
 
-            baseUrl = ServiceUtility.GetServerBaseUrl().Scheme;
+            urlScheme = ServiceUtility.GetServerBaseUrl().Scheme;
             // The template is requested once the CRM lookup below has read the key.
-            GetOrganizationDetails();
+            RetrieveMailChimpKey();
         }
 
         /// <summary>
         /// this method creates query for retrieving the active system user that holds the key,
         /// as the template list (MainPage) does
         /// </summary>
-        void GetOrganizationDetails()
+        void RetrieveMailChimpKey()
         {
             try
             {
@@ -103,10 +103,10 @@ namespace TemplateList
         /// <summary>
         /// this method is for displaying the result
         /// </summary>
-        /// <param name="organizationName">the key</param>
-        void ResultText(string organizationName)
+        /// <param name="key">the key</param>
+        void ResultText(string key)
         {
-            PowerMailChimp _mailChimp = new PowerMailChimp(organizationName.ToString(), baseUrl);
+            PowerMailChimp _mailChimp = new PowerMailChimp(key.ToString(), urlScheme);
             Template_Info_Types_Options _includeOptions = new Template_Info_Types_Options() { };
             // A missing or empty templateid leaves the id at zero; a value that is not a whole
             // number makes Convert.ToInt32 throw.
