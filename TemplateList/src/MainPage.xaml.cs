@@ -82,7 +82,7 @@ namespace TemplateList
                     {
                         Entity enUser = entityCol.Entities[0];
                         if (enUser.Attributes.ContainsKey("lastname"))
-                            sKeyValue = ((string)enUser.GetAttributeValue<string>("lastname")).ToString().ToLower();
+                            sKeyValue = enUser.GetAttributeValue<string>("lastname").ToLower();
                         else
                         {
                             // A missing last name, an empty result and a null collection all end
@@ -204,7 +204,7 @@ namespace TemplateList
 
         private void LoadFolders(string _MC_Key)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgUrlScheme);
+            PowerMailChimp pymc = new PowerMailChimp(_MC_Key, OrgUrlScheme);
 
             //bring in the folders first and only display templates in Folders
             Dispatcher.BeginInvoke(() => pymc.FoldersList(Folder.Type.Template));
@@ -213,14 +213,14 @@ namespace TemplateList
             pymc.evtFolderList += new PowerMailChimp.dlgFolderList(pymc_evtFolderList);
         }
 
-        private void pymc_evtFolderList(MCList<FolderListResult> r)
+        private void pymc_evtFolderList(MCList<FolderListResult> folders)
         {
-            LoadTemplates(r);
+            LoadTemplates(folders);
         }
 
-        private void LoadTemplates(MCList<FolderListResult> r)
+        private void LoadTemplates(MCList<FolderListResult> folders)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)MC_Key).ToString(), OrgUrlScheme);
+            PowerMailChimp pymc = new PowerMailChimp(MC_Key, OrgUrlScheme);
             TemplateFilters TF = new TemplateFilters();
             bool FoundFolder = false;
             // An empty folder setting means no filtering: templates are listed across all folders,
@@ -238,7 +238,7 @@ namespace TemplateList
                 string[] foldarName = MC_FolderNames.Split(new char[] { '|', ';' }, StringSplitOptions.RemoveEmptyEntries);
                 Dispatcher.BeginInvoke(() =>
                 {
-                    if (r != null)
+                    if (folders != null)
                     {
                         for (int i = 0; i < foldarName.Length; i++)
                         {
@@ -248,12 +248,12 @@ namespace TemplateList
                             // folder name, ignoring case.
                             if (foldarName[i].Contains("[") == true)
                             {
-                                for (int j = 0; j < ((List<FolderListResult>)r).Count; j++)
+                                for (int j = 0; j < folders.Count; j++)
                                 {
                                     string innerFoldername = foldarName[i].Replace("[", "");
-                                    if (((List<FolderListResult>)r)[j].FolderName.ToLower().Contains(innerFoldername.ToLower()) == true)
+                                    if (folders[j].FolderName.ToLower().Contains(innerFoldername.ToLower()) == true)
                                     {
-                                        TF.FolderID = ((List<FolderListResult>)r)[j].FolderId.ToString();
+                                        TF.FolderID = folders[j].FolderId.ToString();
                                         TF.IncludeDragDrop = true;
                                         // Each matching folder fires its own template request and
                                         // adds its own handler, so results arrive as several
@@ -266,11 +266,11 @@ namespace TemplateList
                             }
                             else
                             {
-                                for (int j = 0; j < ((List<FolderListResult>)r).Count; j++)
+                                for (int j = 0; j < folders.Count; j++)
                                 {
-                                    if (((List<FolderListResult>)r)[j].FolderName.ToLower().Equals(foldarName[i].ToLower()) == true)
+                                    if (folders[j].FolderName.ToLower().Equals(foldarName[i].ToLower()) == true)
                                     {
-                                        TF.FolderID = ((List<FolderListResult>)r)[j].FolderId.ToString();
+                                        TF.FolderID = folders[j].FolderId.ToString();
                                         TF.IncludeDragDrop = true;
                                         pymc.TemplatesList(TF);
                                         pymc.evtTemplatesList += new PowerMailChimp.dlgTemplatesList(pymc_evtTemplatesList);
@@ -285,7 +285,7 @@ namespace TemplateList
                     // and the spinner is hidden, and the window stays open.
                     if (FoundFolder != true)
                     {
-                        MessageBoxResult mbr = MessageBox.Show("Connection settings in Power Mail Chimp may be incorrect. The attribute [Folder Names] under Connection entity had Folder names which couldnt fetch any items from Mail Chimp. Please fix it and try again.", "Template List", MessageBoxButton.OK);
+                        MessageBox.Show("Connection settings in Power Mail Chimp may be incorrect. The attribute [Folder Names] under Connection entity had Folder names which couldnt fetch any items from Mail Chimp. Please fix it and try again.", "Template List", MessageBoxButton.OK);
                         OkButton.IsEnabled = false;
                         PreviewButton.IsEnabled = false;
                         LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
@@ -336,13 +336,13 @@ namespace TemplateList
             }
             else
             {
-                MessageBoxResult mbr = MessageBox.Show("Select Email template from list", "Error", MessageBoxButton.OK);
+                MessageBox.Show("Select Email template from list", "Error", MessageBoxButton.OK);
             }
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            object result = HtmlPage.Window.Invoke("closeWindow");
+            HtmlPage.Window.Invoke("closeWindow");
         }
 
         private void btnPreview_Click(object sender, RoutedEventArgs e)
@@ -359,7 +359,7 @@ namespace TemplateList
 
         private void SelectedTemplate(string _MC_Key)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgUrlScheme);
+            PowerMailChimp pymc = new PowerMailChimp(_MC_Key, OrgUrlScheme);
             Template_Info_Types_Options TTO = new Template_Info_Types_Options();
             // The caller has already checked that a row is selected. The cast assumes the grid
             // rows are TemplateListInfo, which holds because the grid source is built from
@@ -387,7 +387,7 @@ namespace TemplateList
                 //Launching page to show HTML Preview with Code
                 // Source is the template's HTML itself, not an address: the host page writes it into
                 // its preview frame.
-                object result = HtmlPage.Window.Invoke("SelectedTempPreview", ti.Source);
+                HtmlPage.Window.Invoke("SelectedTempPreview", ti.Source);
                 LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
             }
             else

@@ -61,8 +61,7 @@ namespace TemplateList
             }
             catch (Exception exc)
             {
-                // The result of the dialog is never read; the box only reports the failure.
-                MessageBoxResult result = MessageBox.Show("exception came" + exc.Message);
+                MessageBox.Show("exception came" + exc.Message);
             }
         }
 
@@ -106,7 +105,7 @@ namespace TemplateList
         /// <param name="key">the key</param>
         void ResultText(string key)
         {
-            PowerMailChimp _mailChimp = new PowerMailChimp(key.ToString(), urlScheme);
+            PowerMailChimp _mailChimp = new PowerMailChimp(key, urlScheme);
             Template_Info_Types_Options _includeOptions = new Template_Info_Types_Options() { };
             // A missing or empty templateid leaves the id at zero; a value that is not a whole
             // number makes Convert.ToInt32 throw.
