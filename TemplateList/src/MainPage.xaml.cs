@@ -379,7 +379,7 @@ namespace TemplateList
 
         private void UseTemplateInfo(TemplateInfo ti)
         {
-            HtmlCleaner wc = new HtmlCleaner();
+            HtmlCleaner cleaner = new HtmlCleaner();
             // IsPreview, set by the button that was clicked, decides between showing the template
             // in the host page's frame and returning its content to the host.
             if (IsPreview == true)
@@ -392,7 +392,7 @@ namespace TemplateList
             }
             else
             {
-                PreviewWithCodeHtml = wc.getWebContent(ti.Source);
+                PreviewWithCodeHtml = cleaner.getWebContent(ti.Source);
                 // Cap the returned markup at 4000 characters, so a page of 10000 characters comes
                 // back as its first 4000; the full template source is still passed alongside it.
                 if (PreviewWithCodeHtml.Length > 4000)
