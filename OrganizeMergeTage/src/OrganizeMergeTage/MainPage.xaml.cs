@@ -698,8 +698,7 @@ namespace OrganizeMergeTage
         {
             try
             {
-                object[] objs = (object[]) result.AsyncState ;
-                IOrganizationService orgService = (IOrganizationService)objs[0];
+                IOrganizationService orgService = (IOrganizationService)((object[])result.AsyncState)[0];
                 var metaDataResp = orgService.EndExecute(result);
                 var entityResults = (EntityMetadata)metaDataResp["EntityMetadata"];
 
