@@ -11,8 +11,7 @@ namespace TemplateList
 
              // The navigation page has no content of its own, so the main page is created here and
              // placed in its root grid.
-             var mainPage = new MainPage();
-             this.RootGrid.Children.Add(mainPage);
+             this.RootGrid.Children.Add(new MainPage());
          }
      }
 }
