@@ -22,37 +22,37 @@ namespace TemplateList
 
     public partial class MainPage : UserControl
     {
-        private string MC_DatacenterUrlPrefix = string.Empty;
+        private string MC_FolderNames = string.Empty;
         private string MC_Key = string.Empty;
         private string PreviewWithCodeHtml = "";
         private bool IsPreview = false;
         private TemplateListInfo SelectedInfo = null;
-        private string OrgBaseUrl = string.Empty;
+        private string OrgUrlScheme = string.Empty;
         private TemplateListResult AllTemplateInfo = new TemplateListResult();
         public MainPage()
         {
             InitializeComponent();
             // Only the URI scheme of the server base URL is kept; it is passed to every
             // PowerMailChimp instance.
-            OrgBaseUrl = ServiceUtility.GetServerBaseUrl().Scheme;
-            RetrieveConnections();
+            OrgUrlScheme = ServiceUtility.GetServerBaseUrl().Scheme;
+            RetrieveMailChimpKey();
         }
         /// <summary>
         /// This method is used for retrieving the active system user that holds the key
         /// </summary>
-        private void RetrieveConnections()
+        private void RetrieveMailChimpKey()
         {
             try
             {
                 // statecode 0 restricts the query to active users.
-                ConditionExpression CE_CurUser = new ConditionExpression();
-                CE_CurUser.Operator = ConditionOperator.Equal;
-                CE_CurUser.AttributeName = "statecode";
-                CE_CurUser.Values.Add("0");
+                ConditionExpression CE_ActiveUser = new ConditionExpression();
+                CE_ActiveUser.Operator = ConditionOperator.Equal;
+                CE_ActiveUser.AttributeName = "statecode";
+                CE_ActiveUser.Values.Add("0");
                 // The key is held by the current user.
                 ConditionExpression CE_Me = new ConditionExpression() { AttributeName = "systemuserid", Operator = ConditionOperator.EqualUserId };
 
-                QueryExpression QE_SysUser = new QueryExpression() { EntityName = "systemuser", ColumnSet = new ColumnSet() { Columns = new ObservableCollection<string>() { "statecode" , "lastname"} }, Criteria = new FilterExpression() { Conditions = new ObservableCollection<ConditionExpression>() { CE_CurUser, CE_Me } } };
+                QueryExpression QE_SysUser = new QueryExpression() { EntityName = "systemuser", ColumnSet = new ColumnSet() { Columns = new ObservableCollection<string>() { "statecode" , "lastname"} }, Criteria = new FilterExpression() { Conditions = new ObservableCollection<ConditionExpression>() { CE_ActiveUser, CE_Me } } };
                 OrganizationRequest request = new OrganizationRequest() { RequestName = "RetrieveMultiple" };
                 request["Query"] = QE_SysUser;
                 IOrganizationService Server = ServiceUtility.GetSoapService();
@@ -80,9 +80,9 @@ namespace TemplateList
                 {
                     if (entityCol.Entities.Count > 0)
                     {
-                        Entity enCon = entityCol.Entities[0];
-                        if (enCon.Attributes.ContainsKey("lastname"))
-                            sKeyValue = ((string)enCon.GetAttributeValue<string>("lastname")).ToString().ToLower();
+                        Entity enUser = entityCol.Entities[0];
+                        if (enUser.Attributes.ContainsKey("lastname"))
+                            sKeyValue = enUser.GetAttributeValue<string>("lastname").ToLower();
                         else
                         {
                             // A missing last name, an empty result and a null collection all end
@@ -110,7 +110,7 @@ namespace TemplateList
                 // The key passed to the mailing service is the lowercased last name of the current
                 // user.
                 this.MC_Key = sKeyValue;
-                SetKeyFromClaim(MC_Key);
+                RequestCurrentUser(MC_Key);
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace TemplateList
         }
 
 
-        private void SetKeyFromClaim(string _MC_Key)
+        private void RequestCurrentUser(string _MC_Key)
         {
             Dispatcher.BeginInvoke(() =>
             {
@@ -144,7 +144,7 @@ namespace TemplateList
                     CE_User.Values.Add(userId);
 
                     // Only the first connection record owned by the current user is read. Its
-                    // folder names field fills MC_DatacenterUrlPrefix, which LoadTemplates then
+                    // folder names field fills MC_FolderNames, which LoadTemplates then
                     // reads as a folder filter.
                     QueryExpression QE_Connection = new QueryExpression() { EntityName = "new_mailchimpconnection", ColumnSet = new ColumnSet() { Columns = new ObservableCollection<string>() { "new_name", "new_foldernames" } }, Criteria = new FilterExpression() { Conditions = new ObservableCollection<ConditionExpression>() { CE_User } } };
                     OrganizationRequest request = new OrganizationRequest() { RequestName = "RetrieveMultiple" };
@@ -174,9 +174,9 @@ namespace TemplateList
                     {
                         Entity enCon = entityCol.Entities[0];
                         if (enCon.Attributes.ContainsKey("new_foldernames"))
-                            MC_DatacenterUrlPrefix = enCon.GetAttributeValue<string>("new_foldernames").ToString();
+                            MC_FolderNames = enCon.GetAttributeValue<string>("new_foldernames").ToString();
                         else
-                            MC_DatacenterUrlPrefix = "";
+                            MC_FolderNames = "";
                     }
                     else
                     {
@@ -204,7 +204,7 @@ namespace TemplateList
 
         private void LoadFolders(string _MC_Key)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgBaseUrl);
+            PowerMailChimp pymc = new PowerMailChimp(_MC_Key, OrgUrlScheme);
 
             //bring in the folders first and only display templates in Folders
             Dispatcher.BeginInvoke(() => pymc.FoldersList(Folder.Type.Template));
@@ -213,19 +213,19 @@ namespace TemplateList
             pymc.evtFolderList += new PowerMailChimp.dlgFolderList(pymc_evtFolderList);
         }
 
-        private void pymc_evtFolderList(MCList<FolderListResult> r)
+        private void pymc_evtFolderList(MCList<FolderListResult> folders)
         {
-            LoadTemplates(r);
+            LoadTemplates(folders);
         }
 
-        private void LoadTemplates(MCList<FolderListResult> r)
+        private void LoadTemplates(MCList<FolderListResult> folders)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)MC_Key).ToString(), OrgBaseUrl);
+            PowerMailChimp pymc = new PowerMailChimp(MC_Key, OrgUrlScheme);
             TemplateFilters TF = new TemplateFilters();
             bool FoundFolder = false;
             // An empty folder setting means no filtering: templates are listed across all folders,
             // including drag-and-drop ones.
-            if (MC_DatacenterUrlPrefix == string.Empty || MC_DatacenterUrlPrefix == "" || MC_DatacenterUrlPrefix == null)
+            if (MC_FolderNames == string.Empty || MC_FolderNames == "" || MC_FolderNames == null)
             {
                 TF.IncludeDragDrop = true;
                 Dispatcher.BeginInvoke(() => pymc.TemplatesList(null, TF));
@@ -235,10 +235,10 @@ namespace TemplateList
             {
                 // The folder setting may list several names separated by '|' or ';'. Empty pieces
                 // are dropped, so "A;;B|" yields the two names A and B.
-                string[] foldarName = MC_DatacenterUrlPrefix.Split(new char[] { '|', ';' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] foldarName = MC_FolderNames.Split(new char[] { '|', ';' }, StringSplitOptions.RemoveEmptyEntries);
                 Dispatcher.BeginInvoke(() =>
                 {
-                    if (r != null)
+                    if (folders != null)
                     {
                         for (int i = 0; i < foldarName.Length; i++)
                         {
@@ -248,12 +248,12 @@ namespace TemplateList
                             // folder name, ignoring case.
                             if (foldarName[i].Contains("[") == true)
                             {
-                                for (int j = 0; j < ((List<FolderListResult>)r).Count; j++)
+                                for (int j = 0; j < folders.Count; j++)
                                 {
                                     string innerFoldername = foldarName[i].Replace("[", "");
-                                    if (((List<FolderListResult>)r)[j].FolderName.ToLower().Contains(innerFoldername.ToLower()) == true)
+                                    if (folders[j].FolderName.ToLower().Contains(innerFoldername.ToLower()) == true)
                                     {
-                                        TF.FolderID = ((List<FolderListResult>)r)[j].FolderId.ToString();
+                                        TF.FolderID = folders[j].FolderId.ToString();
                                         TF.IncludeDragDrop = true;
                                         // Each matching folder fires its own template request and
                                         // adds its own handler, so results arrive as several
@@ -266,11 +266,11 @@ namespace TemplateList
                             }
                             else
                             {
-                                for (int j = 0; j < ((List<FolderListResult>)r).Count; j++)
+                                for (int j = 0; j < folders.Count; j++)
                                 {
-                                    if (((List<FolderListResult>)r)[j].FolderName.ToLower().Equals(foldarName[i].ToLower()) == true)
+                                    if (folders[j].FolderName.ToLower().Equals(foldarName[i].ToLower()) == true)
                                     {
-                                        TF.FolderID = ((List<FolderListResult>)r)[j].FolderId.ToString();
+                                        TF.FolderID = folders[j].FolderId.ToString();
                                         TF.IncludeDragDrop = true;
                                         pymc.TemplatesList(TF);
                                         pymc.evtTemplatesList += new PowerMailChimp.dlgTemplatesList(pymc_evtTemplatesList);
@@ -285,7 +285,7 @@ namespace TemplateList
                     // and the spinner is hidden, and the window stays open.
                     if (FoundFolder != true)
                     {
-                        MessageBoxResult mbr = MessageBox.Show("Connection settings in Power Mail Chimp may be incorrect. The attribute [Folder Names] under Connection entity had Folder names which couldnt fetch any items from Mail Chimp. Please fix it and try again.", "Template List", MessageBoxButton.OK);
+                        MessageBox.Show("Connection settings in Power Mail Chimp may be incorrect. The attribute [Folder Names] under Connection entity had Folder names which couldnt fetch any items from Mail Chimp. Please fix it and try again.", "Template List", MessageBoxButton.OK);
                         OkButton.IsEnabled = false;
                         PreviewButton.IsEnabled = false;
                         LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
@@ -297,10 +297,10 @@ namespace TemplateList
         private void pymc_evtTemplatesList(TemplateListResult tlr)
         {
             // The reply arrives on the request's thread, so the grid is filled on the UI thread.
-            Dispatcher.BeginInvoke(() => pymc_evtTemplatesList2(tlr));
+            Dispatcher.BeginInvoke(() => FillTemplateGrid(tlr));
         }
 
-        private void pymc_evtTemplatesList2(TemplateListResult tlr)
+        private void FillTemplateGrid(TemplateListResult tlr)
         {
             // On the first result the incoming list is adopted as the running collection; later
             // results are merged into it, one callback per folder request. A reply without user
@@ -321,8 +321,8 @@ namespace TemplateList
             // compare equal as objects.
             if (AllTemplateInfo.UserTemplates != null)
             {
-                var duplicateItems = from t in AllTemplateInfo.UserTemplates group t by t.TemplateID into g select g.FirstOrDefault();
-                TemplateGrid.ItemsSource = duplicateItems;
+                var distinctTemplates = from t in AllTemplateInfo.UserTemplates group t by t.TemplateID into g select g.FirstOrDefault();
+                TemplateGrid.ItemsSource = distinctTemplates;
             }
             LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
         }
@@ -336,13 +336,13 @@ namespace TemplateList
             }
             else
             {
-                MessageBoxResult mbr = MessageBox.Show("Select Email template from list", "Error", MessageBoxButton.OK);
+                MessageBox.Show("Select Email template from list", "Error", MessageBoxButton.OK);
             }
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            object result = HtmlPage.Window.Invoke("closeWindow");
+            HtmlPage.Window.Invoke("closeWindow");
         }
 
         private void btnPreview_Click(object sender, RoutedEventArgs e)
@@ -359,7 +359,7 @@ namespace TemplateList
 
         private void SelectedTemplate(string _MC_Key)
         {
-            PowerMailChimp pymc = new PowerMailChimp(((object)_MC_Key).ToString(), OrgBaseUrl);
+            PowerMailChimp pymc = new PowerMailChimp(_MC_Key, OrgUrlScheme);
             Template_Info_Types_Options TTO = new Template_Info_Types_Options();
             // The caller has already checked that a row is selected. The cast assumes the grid
             // rows are TemplateListInfo, which holds because the grid source is built from
@@ -374,12 +374,12 @@ namespace TemplateList
 
         private void pymc_evtListTemplateInfo(TemplateInfo ti)
         {
-            Dispatcher.BeginInvoke(() => pymc_evtListTemplateInfo2(ti));
+            Dispatcher.BeginInvoke(() => UseTemplateInfo(ti));
         }
 
-        private void pymc_evtListTemplateInfo2(TemplateInfo ti)
+        private void UseTemplateInfo(TemplateInfo ti)
         {
-            HtmlCleaner wc = new HtmlCleaner();
+            HtmlCleaner cleaner = new HtmlCleaner();
             // IsPreview, set by the button that was clicked, decides between showing the template
             // in the host page's frame and returning its content to the host.
             if (IsPreview == true)
@@ -387,12 +387,12 @@ namespace TemplateList
                 //Launching page to show HTML Preview with Code
                 // Source is the template's HTML itself, not an address: the host page writes it into
                 // its preview frame.
-                object result = HtmlPage.Window.Invoke("SelectedTempPreview", ti.Source);
+                HtmlPage.Window.Invoke("SelectedTempPreview", ti.Source);
                 LoadingBar.Visibility = System.Windows.Visibility.Collapsed;
             }
             else
             {
-                PreviewWithCodeHtml = wc.getWebContent(ti.Source);
+                PreviewWithCodeHtml = cleaner.getWebContent(ti.Source);
                 // Cap the returned markup at 4000 characters, so a page of 10000 characters comes
                 // back as its first 4000; the full template source is still passed alongside it.
                 if (PreviewWithCodeHtml.Length > 4000)

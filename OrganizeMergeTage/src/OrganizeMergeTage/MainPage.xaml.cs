@@ -100,7 +100,7 @@ namespace OrganizeMergeTage
         ObservableCollection<EntityMataDataValue> _user = new ObservableCollection<EntityMataDataValue>();
 
         private bool isLoadingComboList = false;
-        private bool ExitingRecordsPage = false;
+        private bool ReloadOnCrmDelete = false;
         int subtractRows = 0;
         int totalDataGridRows = 0;
         int loadedRowCount = 0;
@@ -264,7 +264,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -303,7 +303,7 @@ namespace OrganizeMergeTage
             });
         }
 
-        private void cb_LoadMergeTagList(string apiKey, string listId)
+        private void LoadListMergeVars(string apiKey, string listId)
         {
             try
             {
@@ -323,7 +323,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    var MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -345,16 +345,16 @@ namespace OrganizeMergeTage
 
                 if (_nameFnLn.Count > 0)
                 {
-                    List<ListMergeVarsResults> _name = _nameFnLn.Where(p => p.Name.Equals("Email Address") || p.Name.Equals("Email")).ToList();
+                    List<ListMergeVarsResults> _emailTags = _nameFnLn.Where(p => p.Name.Equals("Email Address") || p.Name.Equals("Email")).ToList();
 
                     // When email is missing from the filtered vars, two slots are reserved, and
                     // one when it is present once. totalListMergeTags is adjusted to match.
-                    if (_name.Count.Equals(0))
+                    if (_emailTags.Count.Equals(0))
                     {
                         subtractRows = subtractRows + 2;
                         totalListMergeTags = _nameFnLn.Count + 2;
                     }
-                    else if (_name.Count.Equals(1))
+                    else if (_emailTags.Count.Equals(1))
                     {
                         subtractRows = subtractRows + 1;
                         totalListMergeTags = _nameFnLn.Count + 1;
@@ -371,7 +371,7 @@ namespace OrganizeMergeTage
             });
         }
 
-        private void cb_SaveList(string apiKey, string listId, string _mergeTag)
+        private void DeleteListMergeVar(string apiKey, string listId, string _mergeTag)
         {
             try
             {
@@ -394,12 +394,12 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult MsgResult = System.Windows.MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    System.Windows.MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
           }
 
-        void MainPage_evtListMergeVarDel(Dictionary<bool, string> setListMergeVarsValues)
+        void MainPage_evtListMergeVarDel(Dictionary<bool, string> deleteResult)
         {
             Dispatcher.BeginInvoke(delegate
             {
@@ -407,9 +407,9 @@ namespace OrganizeMergeTage
 
                 // The result maps false to an error message. When there is no false key, the
                 // delete is treated as successful.
-                if (setListMergeVarsValues.ContainsKey(false))
+                if (deleteResult.ContainsKey(false))
                 {
-                    _errorStr = setListMergeVarsValues[false];
+                    _errorStr = deleteResult[false];
                 }
 
                 if (!string.IsNullOrWhiteSpace(_errorStr))
@@ -453,7 +453,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult MsgResult = System.Windows.MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    System.Windows.MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -466,7 +466,7 @@ namespace OrganizeMergeTage
                 {
                     if (!string.IsNullOrWhiteSpace(setMCLists.Error))
                     {
-                        MessageBoxResult MsgResult = MessageBox.Show(setMCLists.Error, "Error", MessageBoxButton.OK);
+                        MessageBox.Show(setMCLists.Error, "Error", MessageBoxButton.OK);
                         return;
                     }
 
@@ -490,7 +490,7 @@ namespace OrganizeMergeTage
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxResult MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 }
             });
         }
@@ -499,7 +499,7 @@ namespace OrganizeMergeTage
 
         #region Binding the MergeTag Settings to the ComboBoxes
 
-        private void LoadCRMFields(string Entity)
+        private void LoadCRMFields(string entityName)
         {
             if (_existingMergeTags != null && _existingMergeTags.Count > 0)
             {
@@ -511,15 +511,15 @@ namespace OrganizeMergeTage
             _fieldComboBox = new FieldComboBox();
             _fieldComboBox._fieldList = new ObservableCollection<EntityMataDataValue>();
 
-            if (Entity.Equals("account"))
+            if (entityName.Equals("account"))
             {
                 _fieldComboBox._fieldList = _account;
             }
-            else if (Entity.Equals("contact"))
+            else if (entityName.Equals("contact"))
             {
                 _fieldComboBox._fieldList = _contact;
             }
-            else if (Entity.Equals("systemuser"))
+            else if (entityName.Equals("systemuser"))
             {
                 _fieldComboBox._fieldList = _user;
             }
@@ -531,7 +531,7 @@ namespace OrganizeMergeTage
 
             if (cb_MailChimpLists.SelectedValue != null)
             {
-                cb_LoadMergeTagList(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString().ToLower());
+                LoadListMergeVars(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString().ToLower());
             }
 
             if (cb_CRMEntities != null && cb_MailChimpLists != null)
@@ -658,12 +658,12 @@ namespace OrganizeMergeTage
                 Dispatcher.BeginInvoke(delegate
                 {
                     grd_Loading.Visibility = Visibility.Collapsed;
-                    MessageBoxResult MsgResult = MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
 
-        public void GetEntityMataData(string Entity)
+        public void GetEntityMataData(string entityName)
         {
             try
             {
@@ -675,7 +675,7 @@ namespace OrganizeMergeTage
                 /* Get any information you would like out of an entity */
                 var metaDataReq = new OrganizationRequest { RequestName = "RetrieveEntity" };
                 metaDataReq["EntityFilters"] = EntityFilters.Attributes;
-                metaDataReq["LogicalName"] = Entity;
+                metaDataReq["LogicalName"] = entityName;
                 metaDataReq["MetadataId"] = Guid.Empty;
                 metaDataReq["RetrieveAsIfPublished"] = false;
 
@@ -698,20 +698,19 @@ namespace OrganizeMergeTage
         {
             try
             {
-                object[] objs = (object[]) result.AsyncState ;
-                IOrganizationService orgService = (IOrganizationService)objs[0];
+                IOrganizationService orgService = (IOrganizationService)((object[])result.AsyncState)[0];
                 var metaDataResp = orgService.EndExecute(result);
                 var entityResults = (EntityMetadata)metaDataResp["EntityMetadata"];
 
                 var attrDetailData = new ObservableCollection<EntityMataDataValue>();
              
-                foreach (AttributeMetadata myEntity in entityResults.Attributes)
+                foreach (AttributeMetadata attribute in entityResults.Attributes)
                 {
                     // Only attributes with a user-localized label that are customizable are
                     // offered.
-                    if (myEntity.DisplayName.UserLocalizedLabel != null && myEntity.IsCustomizable.Value.Equals(true))
+                    if (attribute.DisplayName.UserLocalizedLabel != null && attribute.IsCustomizable.Value.Equals(true))
                     {
-                        attrDetailData.Add(new EntityMataDataValue() { DisplayName = myEntity.DisplayName.UserLocalizedLabel.Label, EntityName = entityResults.LogicalName, SchemaName = myEntity.SchemaName, AttributeType = myEntity.AttributeType });
+                        attrDetailData.Add(new EntityMataDataValue() { DisplayName = attribute.DisplayName.UserLocalizedLabel.Label, EntityName = entityResults.LogicalName, SchemaName = attribute.SchemaName, AttributeType = attribute.AttributeType });
                     }
                 }
 
@@ -750,7 +749,7 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult MsgResult = MessageBox.Show(crmEx.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(crmEx.Message, "Error", MessageBoxButton.OK);
                 });
             }
         }
@@ -802,11 +801,11 @@ namespace OrganizeMergeTage
                 xamlCombo.Tag = e.Row.GetIndex();
                 xamlTextBox.Tag = e.Row.GetIndex();
 
-                EntityMataDataValue s = null;
+                EntityMataDataValue selectedField = null;
 
                 if (xamlCombo.SelectedValue != null)
                 {
-                    s = (EntityMataDataValue)xamlCombo.SelectedValue;
+                    selectedField = (EntityMataDataValue)xamlCombo.SelectedValue;
                 }
 
                 // Each row index is recorded at most once, so a row that is loaded again does not
@@ -819,10 +818,10 @@ namespace OrganizeMergeTage
                         {
                             RowNumber = e.Row.GetIndex(),
                             EntityName = this.cb_CRMEntities.SelectedValue.ToString(),
-                            DisplayName = s != null ? s.DisplayName : string.Empty,
+                            DisplayName = selectedField != null ? selectedField.DisplayName : string.Empty,
                             MergeTage = xamlTextBox.Text,
                             SchemaName = schemaName,
-                            AttributeType = s != null ? s.AttributeType.HasValue ? s.AttributeType.Value.ToString() : string.Empty : string.Empty,
+                            AttributeType = selectedField != null ? selectedField.AttributeType.HasValue ? selectedField.AttributeType.Value.ToString() : string.Empty : string.Empty,
                             DBMergeTag = oldMergeTag,
                             EntityGuid = EntityGuid,
                             OldMergeTag = oldMergeTag
@@ -835,10 +834,10 @@ namespace OrganizeMergeTage
                     {
                         RowNumber = e.Row.GetIndex(),
                         EntityName = this.cb_CRMEntities.SelectedValue.ToString(),
-                        DisplayName = s != null ? s.DisplayName : string.Empty,
+                        DisplayName = selectedField != null ? selectedField.DisplayName : string.Empty,
                         MergeTage = xamlTextBox.Text,
                         SchemaName = schemaName,
-                        AttributeType = s != null ? s.AttributeType.HasValue ? s.AttributeType.Value.ToString() : string.Empty : string.Empty,
+                        AttributeType = selectedField != null ? selectedField.AttributeType.HasValue ? selectedField.AttributeType.Value.ToString() : string.Empty : string.Empty,
                         DBMergeTag = oldMergeTag,
                         EntityGuid = EntityGuid,
                         OldMergeTag = oldMergeTag
@@ -993,22 +992,22 @@ namespace OrganizeMergeTage
                 if (!string.IsNullOrWhiteSpace(_mergeTagTextBox.Text))
                 {
                     var _newMergeTags = _newMergeTagRows.Where(p => p.MergeTage.ToUpper().Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
-                    var _contactMergeTags = _mergevars.Where(p => p.Tag.Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
-                    var _dgModel = _otherCrmGuids.Where(p => p.MergeTag.ToUpper().Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
+                    var _listMergeTags = _mergevars.Where(p => p.Tag.Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
+                    var _otherEntityTags = _otherCrmGuids.Where(p => p.MergeTag.ToUpper().Equals(_mergeTagTextBox.Text.ToUpper())).ToList();
                     // Flags the tag when it already exists in the list under a name other than
                     // "<DisplayName> - <entity>", because under any other name it belongs to a
                     // different field.
-                    var _ownMergeTag = _mergevars.Where(p => p.Tag.Equals(_mergeTagTextBox.Text.ToUpper()) && !p.Name.Equals(_newMergeTagRows[_indexItem].DisplayName + " - " + _newMergeTagRows[_indexItem].EntityName.ToLower())).ToList();
+                    var _otherFieldTags = _mergevars.Where(p => p.Tag.Equals(_mergeTagTextBox.Text.ToUpper()) && !p.Name.Equals(_newMergeTagRows[_indexItem].DisplayName + " - " + _newMergeTagRows[_indexItem].EntityName.ToLower())).ToList();
 
                     // A row loaded from CRM (DBMergeTag set) already owns one copy of its tag in
                     // the list, so one list match is allowed. A new row is allowed none.
-                    int _exception = string.IsNullOrWhiteSpace(_newMergeTagRows[_indexItem].DBMergeTag) ? 0 : 1;
+                    int _allowedListMatches = string.IsNullOrWhiteSpace(_newMergeTagRows[_indexItem].DBMergeTag) ? 0 : 1;
 
                     // Rejects the tag if any of these hold: it is in the list more often than
                     // allowed, it is mapped on another entity, two or more grid rows use it, or
                     // another field owns it. The rejected tag is cleared from both the row and the
                     // text box.
-                    if (_contactMergeTags.Count > _exception || _dgModel.Count > 0 || _newMergeTags.Count > 1 || _ownMergeTag.Count > 0)
+                    if (_listMergeTags.Count > _allowedListMatches || _otherEntityTags.Count > 0 || _newMergeTags.Count > 1 || _otherFieldTags.Count > 0)
                     {
                         _newMergeTagRows[_indexItem].MergeTage = string.Empty;
                         _mergeTagTextBox.Text = string.Empty;
@@ -1016,7 +1015,7 @@ namespace OrganizeMergeTage
 
                         Dispatcher.BeginInvoke(delegate
                         {
-                            MessageBoxResult result = MessageBox.Show("This MergeTag already exists.", "Error", MessageBoxButton.OK);
+                            MessageBox.Show("This MergeTag already exists.", "Error", MessageBoxButton.OK);
                         });
                     }
                 }
@@ -1191,13 +1190,12 @@ namespace OrganizeMergeTage
                     totalEntityMergeTags = totalEntityMergeTags + 1;
                     addedRows = addedRows + 1;
                     // Allows at most 30 tags in total. For example, with 25 tags already in the
-                    // list, _tmp is 5 and the add is refused once addedRows reaches 5.
-                    int _tmp = 30 - subtractRows;
+                    // list, _freeSlots is 5 and the add is refused once addedRows reaches 5.
+                    int _freeSlots = 30 - subtractRows;
 
-                    if (subtractRows >= 30 || addedRows >= _tmp)
+                    if (subtractRows >= 30 || addedRows >= _freeSlots)
                     {
-                       string CBListName = (cb_MailChimpLists.SelectedItem as Data).Name;
-                       MessageBox.Show("You reached the max tags allowed by MailChimp in \"" + CBListName + "\" list. You have to delete an MergeTag before adding another one.", "Error", MessageBoxButton.OK);
+                       MessageBox.Show("You reached the max tags allowed by MailChimp in \"" + (cb_MailChimpLists.SelectedItem as Data).Name + "\" list. You have to delete an MergeTag before adding another one.", "Error", MessageBoxButton.OK);
                     }
                     else
                     {
@@ -1263,7 +1261,7 @@ namespace OrganizeMergeTage
                             tbbtn_Delete.IsEnabled = false;
 
                             // The saved CRM setting is removed when the row has one. If no list
-                            // tag is deleted as well, ExitingRecordsPage makes the delete callback
+                            // tag is deleted as well, ReloadOnCrmDelete makes the delete callback
                             // reload the grid.
                             if (_deleteTag.EntityGuid.HasValue)
                             {
@@ -1279,24 +1277,24 @@ namespace OrganizeMergeTage
                                 {
                                     if (_contactMergeTags.Any(p => p.Tag.Equals(_deleteTag.OldMergeTag.ToUpper())))
                                     {
-                                        cb_SaveList(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.OldMergeTag);
+                                        DeleteListMergeVar(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.OldMergeTag);
                                         performUpdate = true;
                                     }
                                     else
                                     {
-                                        ExitingRecordsPage = true;
+                                        ReloadOnCrmDelete = true;
                                     }
                                 }
                                 else if (_contactMergeTags.Any(p => p.Tag.Equals(_deleteTag.MergeTage.ToUpper())))
                                 {
-                                    cb_SaveList(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.MergeTage);
+                                    DeleteListMergeVar(MailChimpKey, cb_MailChimpLists.SelectedValue.ToString(), _deleteTag.MergeTage);
                                     performUpdate = true;
                                 }
                                 else
                                 {
                                     // No list call follows, so the reload is left to the CRM
                                     // delete callback.
-                                    ExitingRecordsPage = true;
+                                    ReloadOnCrmDelete = true;
                                 }
                             }
                             catch
@@ -1335,9 +1333,9 @@ namespace OrganizeMergeTage
         #region Remove EntityId from Dpulicated MergeTags on Delete/Remove
         /// <summary>
         /// Deletes the mergetagsetting record with this id. Completion is handled in
-        /// AsyncAccountDelete_Completed.
+        /// MergeTagSettingDelete_Completed.
         /// </summary>
-        private void RemoveEntityId(Guid _ownerId)
+        private void RemoveEntityId(Guid _settingId)
         {
             Dispatcher.BeginInvoke(delegate
             {
@@ -1346,14 +1344,14 @@ namespace OrganizeMergeTage
 
             IOrganizationService CRM_Service = ServiceUtility.GetSoapService();
 
-            CRM_Service.BeginDelete("mergetagsetting", _ownerId, AsyncAccountDelete_Completed, new object[] { CRM_Service });
+            CRM_Service.BeginDelete("mergetagsetting", _settingId, MergeTagSettingDelete_Completed, new object[] { CRM_Service });
         }
 
         /// <summary>
         /// Reloads only when no list-side delete was started. Otherwise MainPage_evtListMergeVarDel
         /// does the reload.
         /// </summary>
-        private void AsyncAccountDelete_Completed(IAsyncResult result)
+        private void MergeTagSettingDelete_Completed(IAsyncResult result)
         {
             try
             {
@@ -1373,11 +1371,11 @@ namespace OrganizeMergeTage
                 {
                     grd_Loading.Visibility = System.Windows.Visibility.Visible;
 
-                    if (ExitingRecordsPage)
+                    if (ReloadOnCrmDelete)
                     {
                         _newMergeTagRows.Clear();
                         LoadCRMFields(cb_CRMEntities.SelectedValue.ToString().ToLower());
-                        ExitingRecordsPage = false;
+                        ReloadOnCrmDelete = false;
                     }
                 }
                 catch (Exception)
@@ -1475,14 +1473,14 @@ namespace OrganizeMergeTage
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult result = MessageBox.Show(e.Error.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(e.Error.Message, "Error", MessageBoxButton.OK);
                 });
             }
             else if (e.mcIntegrationFault != null)
             {
                 Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult result = MessageBox.Show(e.mcIntegrationFault.Message, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(e.mcIntegrationFault.Message, "Error", MessageBoxButton.OK);
                 });
             }
 
@@ -1490,7 +1488,7 @@ namespace OrganizeMergeTage
             {
                Dispatcher.BeginInvoke(delegate
                 {
-                    MessageBoxResult result = MessageBox.Show(e.ErrorMsg, "Error", MessageBoxButton.OK);
+                    MessageBox.Show(e.ErrorMsg, "Error", MessageBoxButton.OK);
                 });
             }
 
