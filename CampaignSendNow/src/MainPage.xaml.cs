@@ -135,8 +135,7 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ex)
 		{
-			string msg = "ERROR: " + ex.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + ex.Message);
 			displayMessage(x, false, string.Empty);
 		}
 	}
@@ -145,9 +144,7 @@ public partial class MainPage : UserControl
 	{
 		//create message
 		string msgTitle = "PowerMailChimp Integration received an error:";
-		string title = msgTitle + Environment.NewLine + Environment.NewLine + message;
-
-		return title;
+		return msgTitle + Environment.NewLine + Environment.NewLine + message;
 	}
 
 	private void process(IAsyncResult asyncResult)
@@ -166,8 +163,7 @@ public partial class MainPage : UserControl
 			// button.
 			if (querySettings.Entities.Count == 0)
 			{
-				string _msg = "ERROR: "+ "invalid api key";
-				string x = createMessageTitle(_msg);
+				string x = createMessageTitle("ERROR: "+ "invalid api key");
 				Dispatcher.BeginInvoke(() => { displayMessage(x, false,string.Empty); });
 				Dispatcher.BeginInvoke(new Action(() =>
 				{
@@ -202,8 +198,7 @@ public partial class MainPage : UserControl
 			// here.
 			if (string.IsNullOrWhiteSpace(_apiKey))
 			{
-				string _msg = "ERROR: "+ "invalid api key";
-				string x = createMessageTitle(_msg);
+				string x = createMessageTitle("ERROR: "+ "invalid api key");
 				Dispatcher.BeginInvoke(() => { displayMessage(x, false,string.Empty); });
 				Dispatcher.BeginInvoke(new Action(() =>
 				{
@@ -214,8 +209,7 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ec)
 		{
-			string msg= "ERROR: " + ec.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + ec.Message);
 			Dispatcher.BeginInvoke(new Action(() =>
 				{
 					displayMessage(x, false, string.Empty);
@@ -235,15 +229,14 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ex)
 		{
-			string msg = "ERROR: " + ex.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + ex.Message);
 			displayMessage(x, false,string.Empty);
 		}
 	}
 
 	private void getCampaignDate()
 	{
-		object obj = HtmlPage.Window.Invoke("GetCampDateScheduleValue");
+		HtmlPage.Window.Invoke("GetCampDateScheduleValue");
 	}
 
 	[ScriptableMember()]
@@ -256,7 +249,7 @@ public partial class MainPage : UserControl
 	{
 		UnDisplayMessageBox();
 		displayMessage(string.Empty, true, "Loading ...");
-		mc = new PowerMailChimp(((object)apiKey).ToString(),_scheme);		
+		mc = new PowerMailChimp(apiKey.ToString(),_scheme);		
 		
 		// The call is queued and the handler is attached below it. The handler must be attached
 		// before the dispatcher runs the call.
@@ -270,8 +263,7 @@ public partial class MainPage : UserControl
 		if (!string.IsNullOrWhiteSpace(campaignsList.Error))
 		{
 
-			string errMsg=campaignsList.Error;
-			string msg = createMessageTitle(errMsg);
+			string msg = createMessageTitle(campaignsList.Error);
 			Dispatcher.BeginInvoke(new Action(() =>
 			{
 				displayMessage(msg, false,string.Empty);
@@ -312,7 +304,7 @@ public partial class MainPage : UserControl
 			for (int s = 0; s < segmentOptions.Count; s++) {
 				// The key "match" is not indexed by s, so a second segment option would throw a
 				// duplicate-key ArgumentException.
-				dictSegmentOptions.Add(String.Format("match"), ((segmentOptions[s].Match == TelriNia.PowerMailChimp.SL.Types.Campaign.Match.OR)? "any" : "all"));
+				dictSegmentOptions.Add("match", ((segmentOptions[s].Match == TelriNia.PowerMailChimp.SL.Types.Campaign.Match.OR)? "any" : "all"));
 				var conditions = segmentOptions[s].Conditions;
 				for (int c = 0; c < conditions.Count; c++) {
 					var condition = conditions[c];
@@ -382,16 +374,12 @@ public partial class MainPage : UserControl
 
 	private DateTime getUtcTimeFromLocalTime(DateTime datetime)
 	{
-		TimeZoneInfo tzi = TimeZoneInfo.Local;
-		TimeZoneInfo utcZone = TimeZoneInfo.Utc;
-		return TimeZoneInfo.ConvertTime(datetime, utcZone);
+		return TimeZoneInfo.ConvertTime(datetime, TimeZoneInfo.Utc);
 	}
 
 	private DateTime convertUTCTimeToLocalTime(DateTime datetime)
 	{
-		TimeZoneInfo tzi = TimeZoneInfo.Local;
-		TimeZoneInfo utcZone = TimeZoneInfo.Utc;
-		return TimeZoneInfo.ConvertTime(datetime, tzi);
+		return TimeZoneInfo.ConvertTime(datetime, TimeZoneInfo.Local);
 	}
 
 	private DateTime addTimeZoneOffsetToDate(DateTime datetime)
@@ -410,17 +398,14 @@ public partial class MainPage : UserControl
 
 	private void btnCancel_Click(object sender, RoutedEventArgs e)
 	{
-		object obj = HtmlPage.Window.Invoke("UnLockSavebutton");
+		HtmlPage.Window.Invoke("UnLockSavebutton");
 	}
 
 	private void sendCampaign(string apiKey)
 	{
-		string campId = _campId;
-
-		if (string.IsNullOrEmpty(campId))
+		if (string.IsNullOrEmpty(_campId))
 		{
-			string _msg = "ERROR: " + "invalid campaign id";
-			string x = createMessageTitle(_msg);
+			string x = createMessageTitle("ERROR: " + "invalid campaign id");
 			displayMessage(x, false,string.Empty);
 		}
 		else
@@ -431,14 +416,12 @@ public partial class MainPage : UserControl
 			{
 				if (_currentCampaign.Status == Campaign_Status.sending.ToString())
 				{
-					string _msg = "ERROR: " + "Campaign is in sending state.";
-					string x = createMessageTitle(_msg);
+					string x = createMessageTitle("ERROR: " + "Campaign is in sending state.");
 					displayMessage(x, false, string.Empty);
 				}
 				else
 				{
-					string _msg = "ERROR: " + "Campaign has already been sent.";
-					string x = createMessageTitle(_msg);
+					string x = createMessageTitle("ERROR: " + "Campaign has already been sent.");
 					displayMessage(x, false, string.Empty);
 				}
 			}
@@ -467,7 +450,7 @@ public partial class MainPage : UserControl
 			{
 				// A new client is created for the send, so the handler is not attached to the
 				// client that did the unschedule.
-				mc = new PowerMailChimp(((object)_apiKey).ToString(), _scheme);
+				mc = new PowerMailChimp(_apiKey.ToString(), _scheme);
 
 				Dispatcher.BeginInvoke(new Action(() =>
 				{
@@ -478,8 +461,7 @@ public partial class MainPage : UserControl
 
 			else
 			{
-				string _msg = "ERROR: " + cResult.Message;
-				string x = createMessageTitle(_msg);
+				string x = createMessageTitle("ERROR: " + cResult.Message);
 				Dispatcher.BeginInvoke(() => { displayMessage(x, false, string.Empty); });
 			}
 		}
@@ -515,8 +497,7 @@ public partial class MainPage : UserControl
 			}
 			else
 			{
-				string _msg = "ERROR: " + cResult.Message;
-				string x = createMessageTitle(_msg);
+				string x = createMessageTitle("ERROR: " + cResult.Message);
 				displayMessage(x, false, string.Empty);
 
 			}
@@ -531,7 +512,7 @@ public partial class MainPage : UserControl
 
 	private void cancelWorkFlows()
 	{
-		object obj = HtmlPage.Window.Invoke("CANCELWorkFlows");
+		HtmlPage.Window.Invoke("CANCELWorkFlows");
 	}
 
 	private void displayMessage(string message)
@@ -549,13 +530,12 @@ public partial class MainPage : UserControl
 
 	private void UnDisplayMessageBox()
 	{
-		string message = "";
-		displayMessage(message, true,string.Empty);
+		displayMessage("", true,string.Empty);
 	}
 
 	private void setFormLock(bool isLocked, bool lockSaveButton)
 	{
-		object obj = HtmlPage.Window.Invoke("lockForm", isLocked, lockSaveButton);
+		HtmlPage.Window.Invoke("lockForm", isLocked, lockSaveButton);
 	}
 
 	#endregion Private Methods
@@ -602,8 +582,7 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
 				displayMessage(x, false, string.Empty);
@@ -679,8 +658,7 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
 				displayMessage(x, false,string.Empty);
@@ -690,7 +668,7 @@ public partial class MainPage : UserControl
 
 	private void runActivationUpdate()
 	{
-		mc = new PowerMailChimp(((object)_apiKey).ToString(),_scheme);
+		mc = new PowerMailChimp(_apiKey.ToString(),_scheme);
 
 		// The handler is attached after the call is queued on the dispatcher. This ordering works
 		// only because the queued call runs after this method returns.
@@ -775,12 +753,12 @@ public partial class MainPage : UserControl
 				toDisp = e.Error.Message;
 				// The form is unlocked only on failure. On success the workflows are cancelled
 				// instead.
-				object obj = HtmlPage.Window.Invoke("unlockForm", false);
+				HtmlPage.Window.Invoke("unlockForm", false);
 			}
 			else if (e.mcIntegrationFault != null)
 			{
 				toDisp = e.mcIntegrationFault.Message;
-				object obj = HtmlPage.Window.Invoke("unlockForm", false);
+				HtmlPage.Window.Invoke("unlockForm", false);
 			}
 			else
 			{
@@ -895,8 +873,7 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
 				displayMessage(x, false, string.Empty);
@@ -961,8 +938,7 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
 				displayMessage(x, false, string.Empty);
@@ -1020,8 +996,7 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
 				displayMessage(x, false, string.Empty);
@@ -1065,8 +1040,7 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string x = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
 				displayMessage(x, false, string.Empty);
