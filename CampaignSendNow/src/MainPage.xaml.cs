@@ -34,21 +34,21 @@ public partial class MainPage : UserControl
 	private int _memberCount = 0;
 	/// <summary>
 	/// Counts the member queries still outstanding. Each completed gatherAllMembers and
-	/// checkWorkFlowJob call decrements it.
+	/// gatherMLICMs call decrements it.
 	/// </summary>
 	private int _queryCount = 0;
 	private bool _toCancel = false;
-	private bool cResult = false;
+	private bool _sendSucceeded = false;
 	private Guid _campaignID = Guid.Empty;
 	/// <summary>
 	/// Holds the list ids as objects so they can be used directly as the values of the In
 	/// condition.
 	/// </summary>
-	private List<object> allMids=new List<object>();
+	private List<object> marketingListIds=new List<object>();
 	/// <summary>
 	/// Collects entity ids from several async callbacks. It is de-duplicated before use.
 	/// </summary>
-	private List<Guid> mloList = new List<Guid>(1000);
+	private List<Guid> collectedIds = new List<Guid>(1000);
 	private IOrganizationService _orgService;
 
 	#endregion Class Variables
@@ -135,8 +135,8 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ex)
 		{
-			string x = createMessageTitle("ERROR: " + ex.Message);
-			displayMessage(x, false, string.Empty);
+			string message = createMessageTitle("ERROR: " + ex.Message);
+			displayMessage(message, false, string.Empty);
 		}
 	}
 
@@ -163,8 +163,8 @@ public partial class MainPage : UserControl
 			// button.
 			if (querySettings.Entities.Count == 0)
 			{
-				string x = createMessageTitle("ERROR: "+ "invalid api key");
-				Dispatcher.BeginInvoke(() => { displayMessage(x, false,string.Empty); });
+				string message = createMessageTitle("ERROR: "+ "invalid api key");
+				Dispatcher.BeginInvoke(() => { displayMessage(message, false,string.Empty); });
 				Dispatcher.BeginInvoke(new Action(() =>
 				{
 					btnSendNow.Visibility = System.Windows.Visibility.Collapsed;
@@ -198,8 +198,8 @@ public partial class MainPage : UserControl
 			// here.
 			if (string.IsNullOrWhiteSpace(_apiKey))
 			{
-				string x = createMessageTitle("ERROR: "+ "invalid api key");
-				Dispatcher.BeginInvoke(() => { displayMessage(x, false,string.Empty); });
+				string message = createMessageTitle("ERROR: "+ "invalid api key");
+				Dispatcher.BeginInvoke(() => { displayMessage(message, false,string.Empty); });
 				Dispatcher.BeginInvoke(new Action(() =>
 				{
 					btnSendNow.Visibility = System.Windows.Visibility.Collapsed;
@@ -209,10 +209,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ec)
 		{
-			string x = createMessageTitle("ERROR: " + ec.Message);
+			string message = createMessageTitle("ERROR: " + ec.Message);
 			Dispatcher.BeginInvoke(new Action(() =>
 				{
-					displayMessage(x, false, string.Empty);
+					displayMessage(message, false, string.Empty);
 				}));
 		}
 	}
@@ -229,8 +229,8 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ex)
 		{
-			string x = createMessageTitle("ERROR: " + ex.Message);
-			displayMessage(x, false,string.Empty);
+			string message = createMessageTitle("ERROR: " + ex.Message);
+			displayMessage(message, false,string.Empty);
 		}
 	}
 
@@ -405,8 +405,8 @@ public partial class MainPage : UserControl
 	{
 		if (string.IsNullOrEmpty(_campId))
 		{
-			string x = createMessageTitle("ERROR: " + "invalid campaign id");
-			displayMessage(x, false,string.Empty);
+			string message = createMessageTitle("ERROR: " + "invalid campaign id");
+			displayMessage(message, false,string.Empty);
 		}
 		else
 		{
@@ -416,13 +416,13 @@ public partial class MainPage : UserControl
 			{
 				if (_currentCampaign.Status == Campaign_Status.sending.ToString())
 				{
-					string x = createMessageTitle("ERROR: " + "Campaign is in sending state.");
-					displayMessage(x, false, string.Empty);
+					string message = createMessageTitle("ERROR: " + "Campaign is in sending state.");
+					displayMessage(message, false, string.Empty);
 				}
 				else
 				{
-					string x = createMessageTitle("ERROR: " + "Campaign has already been sent.");
-					displayMessage(x, false, string.Empty);
+					string message = createMessageTitle("ERROR: " + "Campaign has already been sent.");
+					displayMessage(message, false, string.Empty);
 				}
 			}
 			else
@@ -461,14 +461,14 @@ public partial class MainPage : UserControl
 
 			else
 			{
-				string x = createMessageTitle("ERROR: " + cResult.Message);
-				Dispatcher.BeginInvoke(() => { displayMessage(x, false, string.Empty); });
+				string message = createMessageTitle("ERROR: " + cResult.Message);
+				Dispatcher.BeginInvoke(() => { displayMessage(message, false, string.Empty); });
 			}
 		}
 		catch (Exception ec)
 		{
-			string x = createMessageTitle(ec.Message);
-			Dispatcher.BeginInvoke(() => { displayMessage(x, false, string.Empty); });
+			string message = createMessageTitle(ec.Message);
+			Dispatcher.BeginInvoke(() => { displayMessage(message, false, string.Empty); });
 		}
 	}
 
@@ -489,7 +489,7 @@ public partial class MainPage : UserControl
 		{
 			if (cResult.Success == true)
 			{
-				this.cResult = true;
+				_sendSucceeded = true;
 
 				displayMessage("PowerMailChimp Integration has successfully sent the campaign",false, string.Empty);
 				cancelWorkFlows();
@@ -497,16 +497,16 @@ public partial class MainPage : UserControl
 			}
 			else
 			{
-				string x = createMessageTitle("ERROR: " + cResult.Message);
-				displayMessage(x, false, string.Empty);
+				string message = createMessageTitle("ERROR: " + cResult.Message);
+				displayMessage(message, false, string.Empty);
 
 			}
 
 		}
 		catch (Exception ec)
 		{
-			string x = createMessageTitle(ec.Message);
-			displayMessage(x, false, string.Empty);
+			string message = createMessageTitle(ec.Message);
+			displayMessage(message, false, string.Empty);
 		}
 	}
 
@@ -582,10 +582,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string x = createMessageTitle("ERROR: " + e.Message);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 	}
@@ -612,32 +612,32 @@ public partial class MainPage : UserControl
 					{
 						Entity marketingList = marketingLists.Entities[i];
 						Guid listId = marketingList.GetAttributeValue<Guid>("listid");
-						allMids.Add(listId);
+						marketingListIds.Add(listId);
 					}
 
 					// The list-member queries are queued onto the dispatcher, so they run on the
 					// UI thread. This method runs in the organization service callback and blocks
 					// below until they finish. The count, set before they are queued, holds
 					// GetAssociatedMLICMs and each GetAssociatedMLMembers.
-					_queryCount = allMids.Count + 1;
+					_queryCount = marketingListIds.Count + 1;
 					Dispatcher.BeginInvoke(() => { GetAssociatedMLICMs(); });
-					for (int i = 0; i < allMids.Count; i++)
+					for (int i = 0; i < marketingListIds.Count; i++)
 					{
-						Guid activeMarketingListId = new Guid(allMids[i].ToString());
+						Guid activeMarketingListId = new Guid(marketingListIds[i].ToString());
 						Dispatcher.BeginInvoke(() => { GetAssociatedMLMembers(activeMarketingListId); });
 					}
 
-					// Waits until every gatherAllMembers and checkWorkFlowJob callback has
+					// Waits until every gatherAllMembers and gatherMLICMs callback has
 					// decremented _queryCount, a failed one too.
 					while (Interlocked.CompareExchange(ref _queryCount, 0, 0) > 0)
 					{
 					}
 
-					if (mloList.Count > 0)
+					if (collectedIds.Count > 0)
 					{
-						// Duplicates are removed because checkWorkFlowJob and gatherAllMembers can
+						// Duplicates are removed because gatherMLICMs and gatherAllMembers can
 						// each add the same entity id.
-						List<Guid> memberIds = mloList.Distinct().ToList();
+						List<Guid> memberIds = collectedIds.Distinct().ToList();
 						Dispatcher.BeginInvoke(() => { CallConversionService(memberIds); });
 					}
 					else
@@ -658,10 +658,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string x = createMessageTitle("ERROR: " + e.Message);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false,string.Empty);
+				displayMessage(message, false,string.Empty);
 			});
 		}
 	}
@@ -717,12 +717,12 @@ public partial class MainPage : UserControl
 			// give the same answer for the same _currentCampaign.
 			bool toCancel = _currentCampaign.Status == Campaign_Status.schedule.ToString();
 
-			var cmdOf = new ObservableCollection<Guid>(listIds.ToList());
+			var listIdCollection = new ObservableCollection<Guid>(listIds.ToList());
 
 			var mciClient = new MCIntegrationClient(httpBinding, endPoint);
 			mciClient.SynchronizeAndSendCampaignCompleted += mcIntegrationService_SynchronizeAndSendCampaignCompleted;
 
-			mciClient.SynchronizeAndSendCampaignAsync(_campId, _campaignID, cmdOf, toCancel, _orgServiceUrl);
+			mciClient.SynchronizeAndSendCampaignAsync(_campId, _campaignID, listIdCollection, toCancel, _orgServiceUrl);
 			displayMessage(@"Request to process campaign sent to the Conversion service. Please wait for response...", false,string.Empty);
 
 			// The CRM form stays locked until the completion handler unlocks it on failure.
@@ -734,10 +734,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception er)
 		{
-			string x = createMessageTitle(er.Message);
+			string message = createMessageTitle(er.Message);
 			Dispatcher.BeginInvoke(new Action(() =>
 			{
-				displayMessage(x, false,string.Empty);
+				displayMessage(message, false,string.Empty);
 			}));
 		}
 	}
@@ -764,7 +764,7 @@ public partial class MainPage : UserControl
 			{
 				toDisp = "Campaign Scheduled to send on average of 100 recipients per second";
 
-				cResult = true;
+				_sendSucceeded = true;
 
 				cancelWorkFlows();
 			}
@@ -811,10 +811,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception er)
 		{
-			string x = createMessageTitle(er.Message);
+			string message = createMessageTitle(er.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 	}
@@ -873,10 +873,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string x = createMessageTitle("ERROR: " + e.Message);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 	}
@@ -914,15 +914,15 @@ public partial class MainPage : UserControl
 							// "Now" is the local clock shifted by -_tzOffset minutes and then
 							// converted to UTC. For example, with _tzOffset 60, a local time of
 							// 12:00 becomes 11:00 before the UTC conversion.
-							DateTime tment = (DateTime)member["createdon"];
+							DateTime createdOn = (DateTime)member["createdon"];
 							DateTime utcNow = DateTime.Now;
 							utcNow = addTimeZoneOffsetToDate(utcNow);
 							utcNow = getUtcTimeFromLocalTime(utcNow);
-							if (utcNow.CompareTo(tment) > 0)
+							if (utcNow.CompareTo(createdOn) > 0)
 							{
 								if (listMemberId != Guid.Empty)
 								{
-									lock (mloList) { mloList.Add(listMemberId); }
+									lock (collectedIds) { collectedIds.Add(listMemberId); }
 								}
 							}
 						}
@@ -930,7 +930,7 @@ public partial class MainPage : UserControl
 
 					else if (activeMarketingListId != Guid.Empty)
 					{
-						lock (mloList) { mloList.Add(activeMarketingListId); }
+						lock (collectedIds) { collectedIds.Add(activeMarketingListId); }
 					}
 				}
 			}
@@ -938,10 +938,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string x = createMessageTitle("ERROR: " + e.Message);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 		finally
@@ -972,9 +972,9 @@ public partial class MainPage : UserControl
 
 			ConditionExpression createdOnCondition = new ConditionExpression { Operator = ConditionOperator.Null, AttributeName = "createdon" };
 			ConditionExpression listCondition = new ConditionExpression { Operator = ConditionOperator.In, AttributeName = "listid" };
-			// The values are copied from allMids, so this query must be built after runCSNMembers
-			// has filled allMids.
-			listCondition.Values = new ObservableCollection<object>(allMids);
+			// The values are copied from marketingListIds, so this query must be built after
+			// runCSNMembers has filled marketingListIds.
+			listCondition.Values = new ObservableCollection<object>(marketingListIds);
 
 			FilterExpression linkFilter = new FilterExpression { FilterOperator = LogicalOperator.And };
 			linkFilter.Conditions.Add(listCondition);
@@ -992,19 +992,19 @@ public partial class MainPage : UserControl
 
 			// Reuses the _orgService that runCampaignSendNowWorkFlow assigned, so this method must
 			// run after that query has been issued.
-			_orgService.BeginExecute(request, checkWorkFlowJob, _orgService);
+			_orgService.BeginExecute(request, gatherMLICMs, _orgService);
 		}
 		catch (Exception e)
 		{
-			string x = createMessageTitle("ERROR: " + e.Message);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 	}
 
-	private void checkWorkFlowJob(IAsyncResult asyncResult)
+	private void gatherMLICMs(IAsyncResult asyncResult)
 	{
 		try
 		{
@@ -1028,10 +1028,10 @@ public partial class MainPage : UserControl
 								EntityReference er = (EntityReference)member["entityid"];
 								listMemberId = er.Id;
 							}
-							// Ids are added to mloList from the callback thread while other
+							// Ids are added to collectedIds from the callback thread while other
 							// callbacks may also be adding, so each add takes its lock.
 							if (listMemberId != Guid.Empty)
-								lock (mloList) { mloList.Add(listMemberId); }
+								lock (collectedIds) { collectedIds.Add(listMemberId); }
 						}
 					}
 				}
@@ -1040,10 +1040,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string x = createMessageTitle("ERROR: " + e.Message);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 		finally
