@@ -157,7 +157,7 @@ namespace CampaignSendTest
 
         private void CheckAllCampaigns(string strOrgName)
         {
-            m_MailChimpConnector = new PowerMailChimp(strOrgName.ToString(), m_sScheme);
+            m_MailChimpConnector = new PowerMailChimp(strOrgName, m_sScheme);
             // The queued Campaigns call runs after this method returns, so the handler attached on
             // the next line is registered before any result can be raised.
             Dispatcher.BeginInvoke(()=> m_MailChimpConnector.Campaigns(APIKey));
@@ -200,7 +200,7 @@ namespace CampaignSendTest
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             // Calls the host page's cancelclicked function. The return value is not used.
-            object result = HtmlPage.Window.Invoke("cancelclicked");
+            HtmlPage.Window.Invoke("cancelclicked");
         }
 
         private void btnSendTest_Click(object sender, RoutedEventArgs e)
@@ -209,10 +209,9 @@ namespace CampaignSendTest
             // address validation.
             if (!string.IsNullOrEmpty(this.txtRecipients.Text))
             {
-                string errMsg = "";
                 // Clears earlier text and shows the progress bar while the asynchronous chain
                 // runs.
-                ShowMessage(errMsg, true);
+                ShowMessage("", true);
                 CheckAllCampaigns(OrgName);
             }            
             else
@@ -226,7 +225,7 @@ namespace CampaignSendTest
         {
             // This local connector is used for the unschedule call or the test-send call, and its
             // handler is attached to this same instance.
-            PowerMailChimp mailChimpConnector = new PowerMailChimp(strOrgName.ToString(), m_sScheme);
+            PowerMailChimp mailChimpConnector = new PowerMailChimp(strOrgName, m_sScheme);
             // The value read from the host page as APIKey is the id given to every campaign call
             // below.
             string strCampaignID = APIKey;
@@ -346,7 +345,7 @@ namespace CampaignSendTest
                 {
                     // Each step creates a new connector, so the handler attached here belongs only
                     // to this instance.
-                    m_MailChimpConnector = new PowerMailChimp(OrgName.ToString(), m_sScheme);
+                    m_MailChimpConnector = new PowerMailChimp(OrgName, m_sScheme);
                     Dispatcher.BeginInvoke(() => m_MailChimpConnector.CampaignSendTest(APIKey, m_EmailAddresses));
                     m_MailChimpConnector.evtListCampaignSendTest += new PowerMailChimp.dlgListCampaignSendTest(m_MailChimpConnector_evtListCampaignSendTest);
                 }
@@ -411,11 +410,11 @@ namespace CampaignSendTest
                         // Hides Send Test after success so the same test is not sent again, and
                         // relabels the remaining button.
                         btnSendTest.Visibility = System.Windows.Visibility.Collapsed;
-                        ((ContentControl)btnCancelSend).Content = "Successful Send Test";
+                        btnCancelSend.Content = "Successful Send Test";
                     }
                     else
                     {
-                        m_MailChimpConnector = new PowerMailChimp(OrgName.ToString(), m_sScheme);
+                        m_MailChimpConnector = new PowerMailChimp(OrgName, m_sScheme);
                         // Restores the schedule with the send time saved in LoadTest. The value in
                         // APIKey is passed as the campaign id, as in the earlier calls.
                         Dispatcher.BeginInvoke(()=> m_MailChimpConnector.CampaignSchedule(APIKey, m_strOldScheduleTime, string.Empty));
@@ -433,7 +432,7 @@ namespace CampaignSendTest
                     if (m_bUnscheduled == true)
                     {
                         m_bUnscheduled = false;
-                        m_MailChimpConnector = new PowerMailChimp(OrgName.ToString(), m_sScheme);
+                        m_MailChimpConnector = new PowerMailChimp(OrgName, m_sScheme);
                         Dispatcher.BeginInvoke(() => m_MailChimpConnector.CampaignSchedule(APIKey, m_strOldScheduleTime, string.Empty));
                         m_MailChimpConnector.evtListCampaignSchedule += (r) => { if (r.Success != true) Dispatcher.BeginInvoke(() => ShowMessage(errMsg + "\r\nUnsuccessful scheduling of your email again.  " + r.Message, false)); };
                     }
@@ -450,7 +449,7 @@ namespace CampaignSendTest
         private void NotifyHostPage(string Message)
         {
             // Passes text to the host page's displaymessage function.
-            object result = HtmlPage.Window.Invoke("displaymessage", Message);
+            HtmlPage.Window.Invoke("displaymessage", Message);
         }
 
         private void m_MailChimpConnector_evtListCampaignSchedule(CampaignResult e)
@@ -471,7 +470,7 @@ namespace CampaignSendTest
 
                     ShowMessage(strMessage, false);
                     btnSendTest.Visibility = System.Windows.Visibility.Collapsed;
-                    ((ContentControl)btnCancelSend).Content = "Successful Send Test";
+                    btnCancelSend.Content = "Successful Send Test";
                 }
                 else
                 {
