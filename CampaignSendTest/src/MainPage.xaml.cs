@@ -18,11 +18,11 @@ namespace CampaignSendTest
     {
         PowerMailChimp m_MailChimpConnector;
         List<string> m_EmailAddresses;
-        CampaignData m_CampaignStatistics;
+        CampaignData m_CampaignData;
 
         string m_sScheme = string.Empty;
         String OrgName = "";
-        String APIKey = "";
+        String CampaignId = "";
 
         string m_StatusCampaign = String.Empty;
         string m_TypeCampaign = String.Empty;
@@ -135,10 +135,10 @@ namespace CampaignSendTest
         {
             try
             {
-                // Reads the key from SdkCustomData on the parent window's location. If it is
-                // missing or the evaluation throws, the error is shown and APIKey stays empty,
-                // which LoadTest then reports.
-                APIKey = (string)HtmlPage.Window.Eval("window.parent.location.SdkCustomData.apiKey");
+                // Reads the campaign id from SdkCustomData.apiKey on the parent window's location.
+                // If it is missing or the evaluation throws, the error is shown and CampaignId
+                // stays empty, which LoadTest then reports.
+                CampaignId = (string)HtmlPage.Window.Eval("window.parent.location.SdkCustomData.apiKey");
             }
             catch (Exception ex)
             {
@@ -160,7 +160,7 @@ namespace CampaignSendTest
             m_MailChimpConnector = new PowerMailChimp(strOrgName, m_sScheme);
             // The queued Campaigns call runs after this method returns, so the handler attached on
             // the next line is registered before any result can be raised.
-            Dispatcher.BeginInvoke(()=> m_MailChimpConnector.Campaigns(APIKey));
+            Dispatcher.BeginInvoke(()=> m_MailChimpConnector.Campaigns(CampaignId));
             // Attach the event handler.
             m_MailChimpConnector.evtListCampaigns += new PowerMailChimp.dlgListCampaigns(m_MailChimpConnector_evtListCampaigns);
         }
@@ -171,7 +171,7 @@ namespace CampaignSendTest
             // hidden.
             if (string.IsNullOrWhiteSpace(e.Error) == true)
             {
-                Dispatcher.BeginInvoke(() => LoadIfOrgInList(e));
+                Dispatcher.BeginInvoke(() => LoadIfCampaignInList(e));
             }
             else
             {
@@ -180,14 +180,14 @@ namespace CampaignSendTest
             }
 
         }
-        private void LoadIfOrgInList(CampaignList e)
+        private void LoadIfCampaignInList(CampaignList e)
         {
             if (e.Data != null && e.Data.Count > 0)
             {
                 // Only the first campaign returned is used for the status, type and schedule data.
                 m_StatusCampaign = e.Data[0].Status;
                 m_TypeCampaign = e.Data[0].Type;
-                m_CampaignStatistics = e.Data[0];
+                m_CampaignData = e.Data[0];
 
                 LoadTest(OrgName);
             }
@@ -226,9 +226,9 @@ namespace CampaignSendTest
             // This local connector is used for the unschedule call or the test-send call, and its
             // handler is attached to this same instance.
             PowerMailChimp mailChimpConnector = new PowerMailChimp(strOrgName, m_sScheme);
-            // The value read from the host page as APIKey is the id given to every campaign call
+            // The campaign id read from the host page is the id given to every campaign call
             // below.
-            string strCampaignID = APIKey;
+            string strCampaignID = CampaignId;
             string strError;
 
             if (string.IsNullOrEmpty(strCampaignID))
@@ -263,16 +263,16 @@ namespace CampaignSendTest
             string strRecipientsList = this.txtRecipients.Text;
 
             //add each comma delimited email to the list
-            string[] arrArray = strRecipientsList.Split(',');
+            string[] arrRecipients = strRecipientsList.Split(',');
 
-            if (arrArray.Length == 0)
+            if (arrRecipients.Length == 0)
             {
                 strError = "Error splitting recipient list.";
                 ShowMessage(strError, false);
                 return;
             }
 
-            if (arrArray.Length > 3)
+            if (arrRecipients.Length > 3)
             {
                 strError = "\r\n\r\nYou may only \r\ntest a maximum of three\r\nrecipients.\r\nPlease try again.";
 
@@ -282,7 +282,7 @@ namespace CampaignSendTest
 
             // Each entry is trimmed before validation. The first invalid entry stops the whole
             // send, and no partial list is used.
-            foreach (string str in arrArray)
+            foreach (string str in arrRecipients)
             {
                 string strEmailAddress = str;
                 strEmailAddress = strEmailAddress.Trim();
@@ -303,12 +303,12 @@ namespace CampaignSendTest
 
             try //beginning check to see if campaign has already been scheduled
             {
-                if (m_CampaignStatistics.Status == Campaign_Status.schedule.ToString())
+                if (m_CampaignData.Status == Campaign_Status.schedule.ToString())
                 {                
                                       
                     // Keep the original send time so finishOff can reschedule the campaign at that
                     // time once the test has gone out.
-                    m_strOldScheduleTime = m_CampaignStatistics.SendTime; //gets the old time that the campaign was set to be sent at.
+                    m_strOldScheduleTime = m_CampaignData.SendTime; //gets the old time that the campaign was set to be sent at.
                     // This flag tells finishOff whether a successful test must be followed by
                     // rescheduling before success is reported.
                     m_bUnscheduled = true;                    
@@ -346,7 +346,7 @@ namespace CampaignSendTest
                     // Each step creates a new connector, so the handler attached here belongs only
                     // to this instance.
                     m_MailChimpConnector = new PowerMailChimp(OrgName, m_sScheme);
-                    Dispatcher.BeginInvoke(() => m_MailChimpConnector.CampaignSendTest(APIKey, m_EmailAddresses));
+                    Dispatcher.BeginInvoke(() => m_MailChimpConnector.CampaignSendTest(CampaignId, m_EmailAddresses));
                     m_MailChimpConnector.evtListCampaignSendTest += new PowerMailChimp.dlgListCampaignSendTest(m_MailChimpConnector_evtListCampaignSendTest);
                 }
                 else
@@ -400,7 +400,7 @@ namespace CampaignSendTest
                 {
                     // If the campaign was never unscheduled, the test send is the last step.
                     // Otherwise success is shown only after the reschedule succeeds, in
-                    // finishOff2.
+                    // finishOffAfterReschedule.
                     if (m_bUnscheduled == false)
                     {
                         m_bSent = true;
@@ -415,9 +415,9 @@ namespace CampaignSendTest
                     else
                     {
                         m_MailChimpConnector = new PowerMailChimp(OrgName, m_sScheme);
-                        // Restores the schedule with the send time saved in LoadTest. The value in
-                        // APIKey is passed as the campaign id, as in the earlier calls.
-                        Dispatcher.BeginInvoke(()=> m_MailChimpConnector.CampaignSchedule(APIKey, m_strOldScheduleTime, string.Empty));
+                        // Restores the schedule with the send time saved in LoadTest, for the same
+                        // CampaignId as the earlier calls.
+                        Dispatcher.BeginInvoke(()=> m_MailChimpConnector.CampaignSchedule(CampaignId, m_strOldScheduleTime, string.Empty));
                         m_MailChimpConnector.evtListCampaignSchedule += new PowerMailChimp.dlgListCampaignSchedule(m_MailChimpConnector_evtListCampaignSchedule);
                     }
                 }
@@ -433,7 +433,7 @@ namespace CampaignSendTest
                     {
                         m_bUnscheduled = false;
                         m_MailChimpConnector = new PowerMailChimp(OrgName, m_sScheme);
-                        Dispatcher.BeginInvoke(() => m_MailChimpConnector.CampaignSchedule(APIKey, m_strOldScheduleTime, string.Empty));
+                        Dispatcher.BeginInvoke(() => m_MailChimpConnector.CampaignSchedule(CampaignId, m_strOldScheduleTime, string.Empty));
                         m_MailChimpConnector.evtListCampaignSchedule += (r) => { if (r.Success != true) Dispatcher.BeginInvoke(() => ShowMessage(errMsg + "\r\nUnsuccessful scheduling of your email again.  " + r.Message, false)); };
                     }
                 }
@@ -454,10 +454,10 @@ namespace CampaignSendTest
 
         private void m_MailChimpConnector_evtListCampaignSchedule(CampaignResult e)
         {
-            Dispatcher.BeginInvoke(()=> this.finishOff2(e));
+            Dispatcher.BeginInvoke(()=> this.finishOffAfterReschedule(e));
         }
 
-        private void finishOff2(CampaignResult e)
+        private void finishOffAfterReschedule(CampaignResult e)
         {            
             try
             {
