@@ -79,7 +79,7 @@ namespace CampaignStatus
                                     {
                                         Entity campaignRecord = paymentTransactionColl.Entities[0];
                                         if (campaignRecord.Attributes.ContainsKey("livredir_campaignid"))
-                                            campaignAPIKey = ((string)campaignRecord.GetAttributeValue<string>("livredir_campaignid")).ToString().ToLower();
+                                            campaignAPIKey = campaignRecord.GetAttributeValue<string>("livredir_campaignid").ToLower();
                                         else
                                         {
                                             // Every "not found" path queues the same three calls
@@ -138,7 +138,7 @@ namespace CampaignStatus
 
             // The record's campaign id, lower-cased, is the key passed to the mail client, while
             // CampaignId (the dialog argument) is the campaign asked about.
-            PowerMailChimp storage = new PowerMailChimp(campaignAPIKey.ToString(), OrgBaseServerURL);
+            PowerMailChimp storage = new PowerMailChimp(campaignAPIKey, OrgBaseServerURL);
             // The Campaigns call is queued on the dispatcher and the handler is attached right
             // after, so the handler is already subscribed when the queued call runs. Subscribing
             // after a direct call could miss a result raised at once.
@@ -197,14 +197,13 @@ namespace CampaignStatus
         /// </summary>
         void RunCloseModalPopupEvent(string arg)
         {
-            HtmlWindow window = HtmlPage.Window;
-            window.Invoke("popupClosed", arg);
+            HtmlPage.Window.Invoke("popupClosed", arg);
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
         {
             // Asks the host page for its result when the button is clicked.
-            ScriptObject args = HtmlPage.Window.Invoke("getResult") as ScriptObject;
+            HtmlPage.Window.Invoke("getResult");
 
 
         }
