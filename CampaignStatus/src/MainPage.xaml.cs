@@ -14,7 +14,7 @@ namespace CampaignStatus
 {
     public partial class MainPage : UserControl
     {
-        string OrgBaseServerURL = string.Empty;
+        string UriScheme = string.Empty;
         string CampaignId = string.Empty;
         public MainPage()
         {
@@ -22,8 +22,8 @@ namespace CampaignStatus
             // The host page passes the value matched against livredir_campaignaccountsid through
             // window.DialogArguments.
             CampaignId = (string)HtmlPage.Window.Eval("window.DialogArguments");
-            // Only the URL scheme is kept and handed to the mail client as its base URL argument.
-            OrgBaseServerURL = ServiceUtility.GetServerBaseUrl().Scheme;
+            // Only the URL scheme is kept and handed to the mail client.
+            UriScheme = ServiceUtility.GetServerBaseUrl().Scheme;
             RetrieveCampaignList();
 
              
@@ -33,10 +33,10 @@ namespace CampaignStatus
         {
             try
             {
-                ConditionExpression condition1 = new ConditionExpression();
-                condition1.Operator = ConditionOperator.Equal;
-                condition1.AttributeName = "livredir_campaignaccountsid";
-                condition1.Values.Add(CampaignId);
+                ConditionExpression condition = new ConditionExpression();
+                condition.Operator = ConditionOperator.Equal;
+                condition.AttributeName = "livredir_campaignaccountsid";
+                condition.Values.Add(CampaignId);
 
                 QueryExpression campaign =
                       new QueryExpression()
@@ -47,7 +47,7 @@ namespace CampaignStatus
                           {
                               Conditions = new ObservableCollection<ConditionExpression>
                              {
-                                 condition1
+                                 condition
                              }
                           }
                       };
@@ -69,15 +69,15 @@ namespace CampaignStatus
                                 OrganizationResponse Response = soapService.EndExecute(asyncResult);
                                 // The lookup expects at most one campaign record per dialog
                                 // argument; only the first entity is read.
-                                EntityCollection paymentTransactionColl = (EntityCollection)Response["EntityCollection"];
+                                EntityCollection campaignRecords = (EntityCollection)Response["EntityCollection"];
                                 string campaignAPIKey = string.Empty;
-                                string mailID = "Campaign Id Not Found in xrm!";
+                                string notFoundMessage = "Campaign Id Not Found in xrm!";
 
-                                if (paymentTransactionColl != null)
+                                if (campaignRecords != null)
                                 {
-                                    if (paymentTransactionColl.Entities.Count > 0)
+                                    if (campaignRecords.Entities.Count > 0)
                                     {
-                                        Entity campaignRecord = paymentTransactionColl.Entities[0];
+                                        Entity campaignRecord = campaignRecords.Entities[0];
                                         if (campaignRecord.Attributes.ContainsKey("livredir_campaignid"))
                                             campaignAPIKey = campaignRecord.GetAttributeValue<string>("livredir_campaignid").ToLower();
                                         else
@@ -86,8 +86,8 @@ namespace CampaignStatus
                                             // in order: tell the host the popup closed with the
                                             // message, show the message box, then call the host's
                                             // getResult.
-                                            this.Dispatcher.BeginInvoke(() => RunCloseModalPopupEvent(mailID));
-                                            this.Dispatcher.BeginInvoke(() => MessageBox.Show(mailID, "Error", MessageBoxButton.OK));
+                                            this.Dispatcher.BeginInvoke(() => RunCloseModalPopupEvent(notFoundMessage));
+                                            this.Dispatcher.BeginInvoke(() => MessageBox.Show(notFoundMessage, "Error", MessageBoxButton.OK));
                                             this.Dispatcher.BeginInvoke(() => GetResult());
                                             return;
                                         }
@@ -95,8 +95,8 @@ namespace CampaignStatus
                                     }
                                     else
                                     {
-                                        this.Dispatcher.BeginInvoke(() => RunCloseModalPopupEvent(mailID));
-                                        this.Dispatcher.BeginInvoke(() => MessageBox.Show(mailID, "Error", MessageBoxButton.OK));
+                                        this.Dispatcher.BeginInvoke(() => RunCloseModalPopupEvent(notFoundMessage));
+                                        this.Dispatcher.BeginInvoke(() => MessageBox.Show(notFoundMessage, "Error", MessageBoxButton.OK));
                                         this.Dispatcher.BeginInvoke(() => GetResult());
                                         return;
                                     }
@@ -104,8 +104,8 @@ namespace CampaignStatus
                                 }
                                 else
                                 {
-                                    this.Dispatcher.BeginInvoke(() => RunCloseModalPopupEvent(mailID));
-                                    this.Dispatcher.BeginInvoke(() => MessageBox.Show(mailID, "Error", MessageBoxButton.OK));
+                                    this.Dispatcher.BeginInvoke(() => RunCloseModalPopupEvent(notFoundMessage));
+                                    this.Dispatcher.BeginInvoke(() => MessageBox.Show(notFoundMessage, "Error", MessageBoxButton.OK));
                                     this.Dispatcher.BeginInvoke(() => GetResult());
                                     return;
                                 }
@@ -115,20 +115,20 @@ namespace CampaignStatus
 
                             }
 
-                            catch (Exception ex1)
+                            catch (Exception ex)
                             {
                                 // Errors from EndExecute or from setting up the mail client land
                                 // here and are only shown; the host is not told to close.
-                                this.Dispatcher.BeginInvoke(() => MessageBox.Show("Error while showing the list of campaign statistics" + ex1.Message, "Error", MessageBoxButton.OK));
+                                this.Dispatcher.BeginInvoke(() => MessageBox.Show("Error while showing the list of campaign statistics" + ex.Message, "Error", MessageBoxButton.OK));
                             }
                         }
                     , soapService);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
                 // This only catches failures while building or sending the request; errors in the
                 // async reply are caught in the callback.
-                MessageBox.Show("Error while showing the list of campaign statistics" + ex2.Message);
+                MessageBox.Show("Error while showing the list of campaign statistics" + ex.Message);
             }
 
         }
@@ -138,12 +138,12 @@ namespace CampaignStatus
 
             // The record's campaign id, lower-cased, is the key passed to the mail client, while
             // CampaignId (the dialog argument) is the campaign asked about.
-            PowerMailChimp storage = new PowerMailChimp(campaignAPIKey, OrgBaseServerURL);
+            PowerMailChimp client = new PowerMailChimp(campaignAPIKey, UriScheme);
             // The Campaigns call is queued on the dispatcher and the handler is attached right
             // after, so the handler is already subscribed when the queued call runs. Subscribing
             // after a direct call could miss a result raised at once.
-            Dispatcher.BeginInvoke(() => storage.Campaigns(this.CampaignId));
-            storage.evtListCampaigns += new PowerMailChimp.dlgListCampaigns(client_evtListCampaigns);
+            Dispatcher.BeginInvoke(() => client.Campaigns(this.CampaignId));
+            client.evtListCampaigns += new PowerMailChimp.dlgListCampaigns(client_evtListCampaigns);
         }
 
         void client_evtListCampaigns(CampaignList objCampaignList)
@@ -161,8 +161,8 @@ namespace CampaignStatus
             {
                 if (objCampaignList != null)
                     if (objCampaignList.Total > 0)
-                        foreach (var i in objCampaignList.Data)
-                            status = i.Status;
+                        foreach (var campaign in objCampaignList.Data)
+                            status = campaign.Status;
 
                 // status holds the Status of the last item in Data; it stays empty when the list
                 // is null, Total is zero or Data is empty, so those cases fall through to the
@@ -171,7 +171,7 @@ namespace CampaignStatus
                 {
                     // A draft campaign (status save) has no report yet, so the host's CloseButton
                     // is called before the explanation is shown.
-                    this.Dispatcher.BeginInvoke(() => CloseModalPopup());
+                    this.Dispatcher.BeginInvoke(() => ShowCloseButton());
                     this.Dispatcher.BeginInvoke(() => ShowErrorMsgForDraftMail());
                     this.Dispatcher.BeginInvoke(() => LoadingBar.Visibility = Visibility.Collapsed);
 
@@ -195,12 +195,12 @@ namespace CampaignStatus
         /// Calls the host page's popupClosed function; the argument is an error message, or empty
         /// on success.
         /// </summary>
-        void RunCloseModalPopupEvent(string arg)
+        void RunCloseModalPopupEvent(string message)
         {
-            HtmlPage.Window.Invoke("popupClosed", arg);
+            HtmlPage.Window.Invoke("popupClosed", message);
         }
 
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void ActionButton_Click(object sender, RoutedEventArgs e)
         {
             // Asks the host page for its result when the button is clicked.
             HtmlPage.Window.Invoke("getResult");
@@ -213,7 +213,7 @@ namespace CampaignStatus
             HtmlPage.Window.Invoke("getResult");
         }
 
-        private void CloseModalPopup()
+        private void ShowCloseButton()
         {
              HtmlPage.Window.Invoke("CloseButton");
         }
