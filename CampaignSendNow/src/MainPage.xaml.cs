@@ -34,21 +34,21 @@ public partial class MainPage : UserControl
 	private int _memberCount = 0;
 	/// <summary>
 	/// Counts the member queries still outstanding. Each completed gatherAllMembers and
-	/// checkWorkFlowJob call decrements it.
+	/// gatherMLICMs call decrements it.
 	/// </summary>
 	private int _queryCount = 0;
 	private bool _toCancel = false;
-	private bool cResult = false;
+	private bool _sendSucceeded = false;
 	private Guid _campaignID = Guid.Empty;
 	/// <summary>
 	/// Holds the list ids as objects so they can be used directly as the values of the In
 	/// condition.
 	/// </summary>
-	private List<object> allMids=new List<object>();
+	private List<object> marketingListIds=new List<object>();
 	/// <summary>
 	/// Collects entity ids from several async callbacks. It is de-duplicated before use.
 	/// </summary>
-	private List<Guid> mloList = new List<Guid>(1000);
+	private List<Guid> collectedIds = new List<Guid>(1000);
 	private IOrganizationService _orgService;
 
 	#endregion Class Variables
@@ -135,9 +135,8 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ex)
 		{
-			string msg = "ERROR: " + ex.Message;
-			string x = createMessageTitle(msg);
-			displayMessage(x, false, string.Empty);
+			string message = createMessageTitle("ERROR: " + ex.Message);
+			displayMessage(message, false, string.Empty);
 		}
 	}
 
@@ -145,9 +144,7 @@ public partial class MainPage : UserControl
 	{
 		//create message
 		string msgTitle = "PowerMailChimp Integration received an error:";
-		string title = msgTitle + Environment.NewLine + Environment.NewLine + message;
-
-		return title;
+		return msgTitle + Environment.NewLine + Environment.NewLine + message;
 	}
 
 	private void process(IAsyncResult asyncResult)
@@ -166,9 +163,8 @@ public partial class MainPage : UserControl
 			// button.
 			if (querySettings.Entities.Count == 0)
 			{
-				string _msg = "ERROR: "+ "invalid api key";
-				string x = createMessageTitle(_msg);
-				Dispatcher.BeginInvoke(() => { displayMessage(x, false,string.Empty); });
+				string message = createMessageTitle("ERROR: "+ "invalid api key");
+				Dispatcher.BeginInvoke(() => { displayMessage(message, false,string.Empty); });
 				Dispatcher.BeginInvoke(new Action(() =>
 				{
 					btnSendNow.Visibility = System.Windows.Visibility.Collapsed;
@@ -202,9 +198,8 @@ public partial class MainPage : UserControl
 			// here.
 			if (string.IsNullOrWhiteSpace(_apiKey))
 			{
-				string _msg = "ERROR: "+ "invalid api key";
-				string x = createMessageTitle(_msg);
-				Dispatcher.BeginInvoke(() => { displayMessage(x, false,string.Empty); });
+				string message = createMessageTitle("ERROR: "+ "invalid api key");
+				Dispatcher.BeginInvoke(() => { displayMessage(message, false,string.Empty); });
 				Dispatcher.BeginInvoke(new Action(() =>
 				{
 					btnSendNow.Visibility = System.Windows.Visibility.Collapsed;
@@ -214,11 +209,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ec)
 		{
-			string msg= "ERROR: " + ec.Message;
-			string x = createMessageTitle(msg);
+			string message = createMessageTitle("ERROR: " + ec.Message);
 			Dispatcher.BeginInvoke(new Action(() =>
 				{
-					displayMessage(x, false, string.Empty);
+					displayMessage(message, false, string.Empty);
 				}));
 		}
 	}
@@ -235,15 +229,14 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception ex)
 		{
-			string msg = "ERROR: " + ex.Message;
-			string x = createMessageTitle(msg);
-			displayMessage(x, false,string.Empty);
+			string message = createMessageTitle("ERROR: " + ex.Message);
+			displayMessage(message, false,string.Empty);
 		}
 	}
 
 	private void getCampaignDate()
 	{
-		object obj = HtmlPage.Window.Invoke("GetCampDateScheduleValue");
+		HtmlPage.Window.Invoke("GetCampDateScheduleValue");
 	}
 
 	[ScriptableMember()]
@@ -256,7 +249,7 @@ public partial class MainPage : UserControl
 	{
 		UnDisplayMessageBox();
 		displayMessage(string.Empty, true, "Loading ...");
-		mc = new PowerMailChimp(((object)apiKey).ToString(),_scheme);		
+		mc = new PowerMailChimp(apiKey.ToString(),_scheme);		
 		
 		// The call is queued and the handler is attached below it. The handler must be attached
 		// before the dispatcher runs the call.
@@ -270,8 +263,7 @@ public partial class MainPage : UserControl
 		if (!string.IsNullOrWhiteSpace(campaignsList.Error))
 		{
 
-			string errMsg=campaignsList.Error;
-			string msg = createMessageTitle(errMsg);
+			string msg = createMessageTitle(campaignsList.Error);
 			Dispatcher.BeginInvoke(new Action(() =>
 			{
 				displayMessage(msg, false,string.Empty);
@@ -312,7 +304,7 @@ public partial class MainPage : UserControl
 			for (int s = 0; s < segmentOptions.Count; s++) {
 				// The key "match" is not indexed by s, so a second segment option would throw a
 				// duplicate-key ArgumentException.
-				dictSegmentOptions.Add(String.Format("match"), ((segmentOptions[s].Match == TelriNia.PowerMailChimp.SL.Types.Campaign.Match.OR)? "any" : "all"));
+				dictSegmentOptions.Add("match", ((segmentOptions[s].Match == TelriNia.PowerMailChimp.SL.Types.Campaign.Match.OR)? "any" : "all"));
 				var conditions = segmentOptions[s].Conditions;
 				for (int c = 0; c < conditions.Count; c++) {
 					var condition = conditions[c];
@@ -382,16 +374,12 @@ public partial class MainPage : UserControl
 
 	private DateTime getUtcTimeFromLocalTime(DateTime datetime)
 	{
-		TimeZoneInfo tzi = TimeZoneInfo.Local;
-		TimeZoneInfo utcZone = TimeZoneInfo.Utc;
-		return TimeZoneInfo.ConvertTime(datetime, utcZone);
+		return TimeZoneInfo.ConvertTime(datetime, TimeZoneInfo.Utc);
 	}
 
 	private DateTime convertUTCTimeToLocalTime(DateTime datetime)
 	{
-		TimeZoneInfo tzi = TimeZoneInfo.Local;
-		TimeZoneInfo utcZone = TimeZoneInfo.Utc;
-		return TimeZoneInfo.ConvertTime(datetime, tzi);
+		return TimeZoneInfo.ConvertTime(datetime, TimeZoneInfo.Local);
 	}
 
 	private DateTime addTimeZoneOffsetToDate(DateTime datetime)
@@ -410,18 +398,15 @@ public partial class MainPage : UserControl
 
 	private void btnCancel_Click(object sender, RoutedEventArgs e)
 	{
-		object obj = HtmlPage.Window.Invoke("UnLockSavebutton");
+		HtmlPage.Window.Invoke("UnLockSavebutton");
 	}
 
 	private void sendCampaign(string apiKey)
 	{
-		string campId = _campId;
-
-		if (string.IsNullOrEmpty(campId))
+		if (string.IsNullOrEmpty(_campId))
 		{
-			string _msg = "ERROR: " + "invalid campaign id";
-			string x = createMessageTitle(_msg);
-			displayMessage(x, false,string.Empty);
+			string message = createMessageTitle("ERROR: " + "invalid campaign id");
+			displayMessage(message, false,string.Empty);
 		}
 		else
 		{
@@ -431,15 +416,13 @@ public partial class MainPage : UserControl
 			{
 				if (_currentCampaign.Status == Campaign_Status.sending.ToString())
 				{
-					string _msg = "ERROR: " + "Campaign is in sending state.";
-					string x = createMessageTitle(_msg);
-					displayMessage(x, false, string.Empty);
+					string message = createMessageTitle("ERROR: " + "Campaign is in sending state.");
+					displayMessage(message, false, string.Empty);
 				}
 				else
 				{
-					string _msg = "ERROR: " + "Campaign has already been sent.";
-					string x = createMessageTitle(_msg);
-					displayMessage(x, false, string.Empty);
+					string message = createMessageTitle("ERROR: " + "Campaign has already been sent.");
+					displayMessage(message, false, string.Empty);
 				}
 			}
 			else
@@ -467,7 +450,7 @@ public partial class MainPage : UserControl
 			{
 				// A new client is created for the send, so the handler is not attached to the
 				// client that did the unschedule.
-				mc = new PowerMailChimp(((object)_apiKey).ToString(), _scheme);
+				mc = new PowerMailChimp(_apiKey.ToString(), _scheme);
 
 				Dispatcher.BeginInvoke(new Action(() =>
 				{
@@ -478,15 +461,14 @@ public partial class MainPage : UserControl
 
 			else
 			{
-				string _msg = "ERROR: " + cResult.Message;
-				string x = createMessageTitle(_msg);
-				Dispatcher.BeginInvoke(() => { displayMessage(x, false, string.Empty); });
+				string message = createMessageTitle("ERROR: " + cResult.Message);
+				Dispatcher.BeginInvoke(() => { displayMessage(message, false, string.Empty); });
 			}
 		}
 		catch (Exception ec)
 		{
-			string x = createMessageTitle(ec.Message);
-			Dispatcher.BeginInvoke(() => { displayMessage(x, false, string.Empty); });
+			string message = createMessageTitle(ec.Message);
+			Dispatcher.BeginInvoke(() => { displayMessage(message, false, string.Empty); });
 		}
 	}
 
@@ -507,7 +489,7 @@ public partial class MainPage : UserControl
 		{
 			if (cResult.Success == true)
 			{
-				this.cResult = true;
+				_sendSucceeded = true;
 
 				displayMessage("PowerMailChimp Integration has successfully sent the campaign",false, string.Empty);
 				cancelWorkFlows();
@@ -515,23 +497,22 @@ public partial class MainPage : UserControl
 			}
 			else
 			{
-				string _msg = "ERROR: " + cResult.Message;
-				string x = createMessageTitle(_msg);
-				displayMessage(x, false, string.Empty);
+				string message = createMessageTitle("ERROR: " + cResult.Message);
+				displayMessage(message, false, string.Empty);
 
 			}
 
 		}
 		catch (Exception ec)
 		{
-			string x = createMessageTitle(ec.Message);
-			displayMessage(x, false, string.Empty);
+			string message = createMessageTitle(ec.Message);
+			displayMessage(message, false, string.Empty);
 		}
 	}
 
 	private void cancelWorkFlows()
 	{
-		object obj = HtmlPage.Window.Invoke("CANCELWorkFlows");
+		HtmlPage.Window.Invoke("CANCELWorkFlows");
 	}
 
 	private void displayMessage(string message)
@@ -549,13 +530,12 @@ public partial class MainPage : UserControl
 
 	private void UnDisplayMessageBox()
 	{
-		string message = "";
-		displayMessage(message, true,string.Empty);
+		displayMessage("", true,string.Empty);
 	}
 
 	private void setFormLock(bool isLocked, bool lockSaveButton)
 	{
-		object obj = HtmlPage.Window.Invoke("lockForm", isLocked, lockSaveButton);
+		HtmlPage.Window.Invoke("lockForm", isLocked, lockSaveButton);
 	}
 
 	#endregion Private Methods
@@ -602,11 +582,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 	}
@@ -633,32 +612,32 @@ public partial class MainPage : UserControl
 					{
 						Entity marketingList = marketingLists.Entities[i];
 						Guid listId = marketingList.GetAttributeValue<Guid>("listid");
-						allMids.Add(listId);
+						marketingListIds.Add(listId);
 					}
 
 					// The list-member queries are queued onto the dispatcher, so they run on the
 					// UI thread. This method runs in the organization service callback and blocks
 					// below until they finish. The count, set before they are queued, holds
 					// GetAssociatedMLICMs and each GetAssociatedMLMembers.
-					_queryCount = allMids.Count + 1;
+					_queryCount = marketingListIds.Count + 1;
 					Dispatcher.BeginInvoke(() => { GetAssociatedMLICMs(); });
-					for (int i = 0; i < allMids.Count; i++)
+					for (int i = 0; i < marketingListIds.Count; i++)
 					{
-						Guid activeMarketingListId = new Guid(allMids[i].ToString());
+						Guid activeMarketingListId = new Guid(marketingListIds[i].ToString());
 						Dispatcher.BeginInvoke(() => { GetAssociatedMLMembers(activeMarketingListId); });
 					}
 
-					// Waits until every gatherAllMembers and checkWorkFlowJob callback has
+					// Waits until every gatherAllMembers and gatherMLICMs callback has
 					// decremented _queryCount, a failed one too.
 					while (Interlocked.CompareExchange(ref _queryCount, 0, 0) > 0)
 					{
 					}
 
-					if (mloList.Count > 0)
+					if (collectedIds.Count > 0)
 					{
-						// Duplicates are removed because checkWorkFlowJob and gatherAllMembers can
+						// Duplicates are removed because gatherMLICMs and gatherAllMembers can
 						// each add the same entity id.
-						List<Guid> memberIds = mloList.Distinct().ToList();
+						List<Guid> memberIds = collectedIds.Distinct().ToList();
 						Dispatcher.BeginInvoke(() => { CallConversionService(memberIds); });
 					}
 					else
@@ -679,18 +658,17 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false,string.Empty);
+				displayMessage(message, false,string.Empty);
 			});
 		}
 	}
 
 	private void runActivationUpdate()
 	{
-		mc = new PowerMailChimp(((object)_apiKey).ToString(),_scheme);
+		mc = new PowerMailChimp(_apiKey.ToString(),_scheme);
 
 		// The handler is attached after the call is queued on the dispatcher. This ordering works
 		// only because the queued call runs after this method returns.
@@ -739,12 +717,12 @@ public partial class MainPage : UserControl
 			// give the same answer for the same _currentCampaign.
 			bool toCancel = _currentCampaign.Status == Campaign_Status.schedule.ToString();
 
-			var cmdOf = new ObservableCollection<Guid>(listIds.ToList());
+			var listIdCollection = new ObservableCollection<Guid>(listIds.ToList());
 
 			var mciClient = new MCIntegrationClient(httpBinding, endPoint);
 			mciClient.SynchronizeAndSendCampaignCompleted += mcIntegrationService_SynchronizeAndSendCampaignCompleted;
 
-			mciClient.SynchronizeAndSendCampaignAsync(_campId, _campaignID, cmdOf, toCancel, _orgServiceUrl);
+			mciClient.SynchronizeAndSendCampaignAsync(_campId, _campaignID, listIdCollection, toCancel, _orgServiceUrl);
 			displayMessage(@"Request to process campaign sent to the Conversion service. Please wait for response...", false,string.Empty);
 
 			// The CRM form stays locked until the completion handler unlocks it on failure.
@@ -756,10 +734,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception er)
 		{
-			string x = createMessageTitle(er.Message);
+			string message = createMessageTitle(er.Message);
 			Dispatcher.BeginInvoke(new Action(() =>
 			{
-				displayMessage(x, false,string.Empty);
+				displayMessage(message, false,string.Empty);
 			}));
 		}
 	}
@@ -775,18 +753,18 @@ public partial class MainPage : UserControl
 				toDisp = e.Error.Message;
 				// The form is unlocked only on failure. On success the workflows are cancelled
 				// instead.
-				object obj = HtmlPage.Window.Invoke("unlockForm", false);
+				HtmlPage.Window.Invoke("unlockForm", false);
 			}
 			else if (e.mcIntegrationFault != null)
 			{
 				toDisp = e.mcIntegrationFault.Message;
-				object obj = HtmlPage.Window.Invoke("unlockForm", false);
+				HtmlPage.Window.Invoke("unlockForm", false);
 			}
 			else
 			{
 				toDisp = "Campaign Scheduled to send on average of 100 recipients per second";
 
-				cResult = true;
+				_sendSucceeded = true;
 
 				cancelWorkFlows();
 			}
@@ -833,10 +811,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception er)
 		{
-			string x = createMessageTitle(er.Message);
+			string message = createMessageTitle(er.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 	}
@@ -895,11 +873,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 	}
@@ -937,15 +914,15 @@ public partial class MainPage : UserControl
 							// "Now" is the local clock shifted by -_tzOffset minutes and then
 							// converted to UTC. For example, with _tzOffset 60, a local time of
 							// 12:00 becomes 11:00 before the UTC conversion.
-							DateTime tment = (DateTime)member["createdon"];
+							DateTime createdOn = (DateTime)member["createdon"];
 							DateTime utcNow = DateTime.Now;
 							utcNow = addTimeZoneOffsetToDate(utcNow);
 							utcNow = getUtcTimeFromLocalTime(utcNow);
-							if (utcNow.CompareTo(tment) > 0)
+							if (utcNow.CompareTo(createdOn) > 0)
 							{
 								if (listMemberId != Guid.Empty)
 								{
-									lock (mloList) { mloList.Add(listMemberId); }
+									lock (collectedIds) { collectedIds.Add(listMemberId); }
 								}
 							}
 						}
@@ -953,7 +930,7 @@ public partial class MainPage : UserControl
 
 					else if (activeMarketingListId != Guid.Empty)
 					{
-						lock (mloList) { mloList.Add(activeMarketingListId); }
+						lock (collectedIds) { collectedIds.Add(activeMarketingListId); }
 					}
 				}
 			}
@@ -961,11 +938,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 		finally
@@ -996,9 +972,9 @@ public partial class MainPage : UserControl
 
 			ConditionExpression createdOnCondition = new ConditionExpression { Operator = ConditionOperator.Null, AttributeName = "createdon" };
 			ConditionExpression listCondition = new ConditionExpression { Operator = ConditionOperator.In, AttributeName = "listid" };
-			// The values are copied from allMids, so this query must be built after runCSNMembers
-			// has filled allMids.
-			listCondition.Values = new ObservableCollection<object>(allMids);
+			// The values are copied from marketingListIds, so this query must be built after
+			// runCSNMembers has filled marketingListIds.
+			listCondition.Values = new ObservableCollection<object>(marketingListIds);
 
 			FilterExpression linkFilter = new FilterExpression { FilterOperator = LogicalOperator.And };
 			linkFilter.Conditions.Add(listCondition);
@@ -1016,20 +992,19 @@ public partial class MainPage : UserControl
 
 			// Reuses the _orgService that runCampaignSendNowWorkFlow assigned, so this method must
 			// run after that query has been issued.
-			_orgService.BeginExecute(request, checkWorkFlowJob, _orgService);
+			_orgService.BeginExecute(request, gatherMLICMs, _orgService);
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 	}
 
-	private void checkWorkFlowJob(IAsyncResult asyncResult)
+	private void gatherMLICMs(IAsyncResult asyncResult)
 	{
 		try
 		{
@@ -1053,10 +1028,10 @@ public partial class MainPage : UserControl
 								EntityReference er = (EntityReference)member["entityid"];
 								listMemberId = er.Id;
 							}
-							// Ids are added to mloList from the callback thread while other
+							// Ids are added to collectedIds from the callback thread while other
 							// callbacks may also be adding, so each add takes its lock.
 							if (listMemberId != Guid.Empty)
-								lock (mloList) { mloList.Add(listMemberId); }
+								lock (collectedIds) { collectedIds.Add(listMemberId); }
 						}
 					}
 				}
@@ -1065,11 +1040,10 @@ public partial class MainPage : UserControl
 		}
 		catch (Exception e)
 		{
-			string msg = "ERROR: " + e.Message;
-			string x = createMessageTitle(msg);
+			string message = createMessageTitle("ERROR: " + e.Message);
 			Dispatcher.BeginInvoke(() =>
 			{
-				displayMessage(x, false, string.Empty);
+				displayMessage(message, false, string.Empty);
 			});
 		}
 		finally
