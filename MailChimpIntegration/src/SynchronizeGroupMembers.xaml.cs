@@ -34,7 +34,7 @@ namespace MailChimpIntegration
         /// <summary>
         /// Type of the records to synchronize: 1 contacts, 2 leads, 4 users.
         /// </summary>
-        int _totalChimp = int.MinValue;
+        int _entityType = int.MinValue;
 
         /// <summary>
         /// List of records returned.
@@ -54,12 +54,12 @@ namespace MailChimpIntegration
         /// <summary>
         /// Scheme of the CRM server url.
         /// </summary>
-        string _keyValue = string.Empty;
+        string _serverScheme = string.Empty;
 
         /// <summary>
         /// Set when the selected list returned no members.
         /// </summary>
-        private bool _foundInterestGrouping = false;
+        private bool _noMembersFound = false;
 
         #endregion
 
@@ -75,10 +75,10 @@ namespace MailChimpIntegration
             _listId = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_list_id.value");
 
             // get the server url as either http:// or https://
-            _keyValue = ServiceUtility.GetServerBaseUrl().Scheme;
+            _serverScheme = ServiceUtility.GetServerBaseUrl().Scheme;
 
             // With no list id, the user is told and the window closes. None of the later steps
-            // start, so _marketingGroup and _totalChimp keep their defaults.
+            // start, so _marketingGroup and _entityType keep their defaults.
             if (string.IsNullOrWhiteSpace(_listId))
             {
                 MessageBox.Show("No MailChimp list id was found. Please verify that this integration has been configured correctly.", "Alert", MessageBoxButton.OK);
@@ -91,7 +91,7 @@ namespace MailChimpIntegration
                 _marketingGroup = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_group.value");
 
                 // get whether to use contacts, leads or users
-                _totalChimp = Convert.ToInt32(HtmlPage.Window.Eval("crmForm.all.new_mailchimp_entity_type.DataValue"));
+                _entityType = Convert.ToInt32(HtmlPage.Window.Eval("crmForm.all.new_mailchimp_entity_type.DataValue"));
 
                 #region Start with contacts or leads
 
@@ -226,21 +226,21 @@ namespace MailChimpIntegration
             var linkBase = new LinkEntity();
             // Only 1 (contact), 2 (lead) and 4 (systemuser) set an entity. Any other value leaves
             // the query without an entity name.
-            if (_totalChimp == 1)
+            if (_entityType == 1)
             {
                 qMem.EntityName = "contact";
                 qMem.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "contactid", EncodedStrings.ReadString(1977), "new_email_address" } };
                 linkBase.LinkFromEntityName = "contact";
                 linkBase.LinkFromAttributeName = "contactid";
             }
-            else if (_totalChimp == 2)
+            else if (_entityType == 2)
             {
                 qMem.EntityName = "lead";
                 qMem.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "leadid", "firstname", "lastname", "new_email_address" } };
                 linkBase.LinkFromEntityName = "lead";
                 linkBase.LinkFromAttributeName = "leadid";
             }
-            else if (_totalChimp == 4)
+            else if (_entityType == 4)
             {
                 qMem.EntityName = "systemuser";
                 qMem.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "systemuserid", "firstname", "lastname", "new_email_address" } };
@@ -299,7 +299,7 @@ namespace MailChimpIntegration
                 // An empty result is not treated as an error here. The flag is set, and the
                 // interest grouping callback then shows a message instead of creating a group.
                 if (returnCollection.Entities.Count == 0)
-                    _foundInterestGrouping = true;
+                    _noMembersFound = true;
 
                 foreach (Entity entity in returnCollection.Entities)
                 {
@@ -308,7 +308,7 @@ namespace MailChimpIntegration
                     if (string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address")))
                         continue;
 
-                    if (_totalChimp == 1)
+                    if (_entityType == 1)
                     {
                         // Contacts only supply one name column, so the first name is always empty
                         // for them.
@@ -317,10 +317,10 @@ namespace MailChimpIntegration
                             entity.GetAttributeValue<string>("new_email_address").ToString(),
                             string.Empty,
                             entity.GetAttributeValue<Guid>("contactid").ToString(),
-                            _totalChimp,
+                            _entityType,
                             _marketingGroup));
                     }
-                    else if (_totalChimp == 2 || _totalChimp == 4)
+                    else if (_entityType == 2 || _entityType == 4)
                     {
                         // Leads and users supply both name columns. The id column is picked from
                         // the type: 2 gives leadid, otherwise systemuserid.
@@ -328,8 +328,8 @@ namespace MailChimpIntegration
                             entity.GetAttributeValue<string>("lastname"),
                             entity.GetAttributeValue<string>("new_email_address").ToString(),
                             string.Empty,
-                            entity.GetAttributeValue<Guid>(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
-                            _totalChimp,
+                            entity.GetAttributeValue<Guid>(_entityType.Equals(2) ? "leadid" : "systemuserid").ToString(),
+                            _entityType,
                             _marketingGroup));
                     }
                 }
@@ -462,7 +462,7 @@ namespace MailChimpIntegration
                     // missing them only have their id collected for a second lookup.
                     foreach (Entity entity in returnCollection.Entities)
                     {
-                        if (_totalChimp == 1)
+                        if (_entityType == 1)
                         {
                             if (entity.Attributes.ContainsKey(EncodedStrings.ReadString(1977)) && entity.Attributes.ContainsKey("new_email_address"))
                             {
@@ -472,7 +472,7 @@ namespace MailChimpIntegration
                                 {
                                     _crmEntities.Add(new SubscriberRecord(string.Empty, entity.Attributes.GetItem(EncodedStrings.ReadString(1977)).ToString(),
                                        entity.Attributes.GetItem("new_email_address").ToString(), string.Empty, entity.Attributes.GetItem("contactid").ToString(),
-                                       _totalChimp, _marketingGroup));
+                                       _entityType, _marketingGroup));
                                 }
                             }
                             else
@@ -480,7 +480,7 @@ namespace MailChimpIntegration
                                 entityIds.Add(entity.Attributes.GetItem("contactid").ToString());
                             }
                         }
-                        else if (_totalChimp == 2 || _totalChimp == 4)
+                        else if (_entityType == 2 || _entityType == 4)
                         {
                             if (entity.Attributes.ContainsKey("firstname") && entity.Attributes.ContainsKey("lastname")
                                         && entity.Attributes.ContainsKey("new_email_address"))
@@ -490,13 +490,13 @@ namespace MailChimpIntegration
                                     _crmEntities.Add(new SubscriberRecord(entity.Attributes.GetItem("firstname").ToString(),
                                         entity.Attributes.GetItem("lastname").ToString(),
                                         entity.Attributes.GetItem("new_email_address").ToString(), string.Empty,
-                                        entity.Attributes.GetItem(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
-                                        _totalChimp, _marketingGroup));
+                                        entity.Attributes.GetItem(_entityType.Equals(2) ? "leadid" : "systemuserid").ToString(),
+                                        _entityType, _marketingGroup));
                                 }
                             }
                             else
                             {
-                                entityIds.Add(entity.Attributes.GetItem(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString());
+                                entityIds.Add(entity.Attributes.GetItem(_entityType.Equals(2) ? "leadid" : "systemuserid").ToString());
                             }
                         }
                     }
@@ -518,26 +518,26 @@ namespace MailChimpIntegration
 
         /// <summary>
         /// Loads names and e-mails for the given ids with a single In query against the member
-        /// entity chosen by _totalChimp.
+        /// entity chosen by _entityType.
         /// </summary>
         private void FetchOutlookData(List<object> entities)
         {
             var qEx = new QueryExpression();
             var condEx = new ConditionExpression();
 
-            if (_totalChimp == 1)
+            if (_entityType == 1)
             {
                 qEx.EntityName = "contact";
                 qEx.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "contactid", EncodedStrings.ReadString(1977), "new_email_address" } };
                 condEx.AttributeName = "contactid";
             }
-            else if (_totalChimp == 2)
+            else if (_entityType == 2)
             {
                 qEx.EntityName = "lead";
                 qEx.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "leadid", "firstname", "lastname", "new_email_address" } };
                 condEx.AttributeName = "leadid";
             }
-            else if (_totalChimp == 4)
+            else if (_entityType == 4)
             {
                 qEx.EntityName = "systemuser";
                 qEx.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "systemuserid", "firstname", "lastname", "new_email_address" } };
@@ -590,22 +590,22 @@ namespace MailChimpIntegration
                     {
                         // Records with a blank e-mail are left out for every entity type.
                         if (!string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address"))
-                            && _totalChimp == 1)
+                            && _entityType == 1)
                             _crmEntities.Add(new SubscriberRecord(string.Empty,
                                 entity.GetAttributeValue<string>(EncodedStrings.ReadString(1977)),
                                 entity.GetAttributeValue<string>("new_email_address").ToString(),
                                 string.Empty,
                                 entity.GetAttributeValue<Guid>("contactid").ToString(),
-                                _totalChimp,
+                                _entityType,
                                 _marketingGroup));
                         else if (!string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address"))
-                            && (_totalChimp == 2 || _totalChimp == 4))
+                            && (_entityType == 2 || _entityType == 4))
                             _crmEntities.Add(new SubscriberRecord(entity.GetAttributeValue<string>("firstname"),
                                 entity.GetAttributeValue<string>("lastname"),
                                 entity.GetAttributeValue<string>("new_email_address").ToString(),
                                 string.Empty,
-                                entity.GetAttributeValue<Guid>(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
-                                _totalChimp,
+                                entity.GetAttributeValue<Guid>(_entityType.Equals(2) ? "leadid" : "systemuserid").ToString(),
+                                _entityType,
                                 _marketingGroup));
                     }
 
@@ -627,7 +627,7 @@ namespace MailChimpIntegration
         /// </summary>
         private void ChimpInterestGroupings()
         {
-            var chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
+            var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
             chimpMetal.ListInterestGroupings(_listId);
 
             // call back
@@ -680,7 +680,7 @@ namespace MailChimpIntegration
             {
                 // An empty CRM list with no group yet creates nothing. The user is shown a message
                 // and the window closes.
-                if (_foundInterestGrouping)
+                if (_noMembersFound)
                 {
                     Dispatcher.BeginInvoke(() => UpdateBusyIndicator(false, "Your integration is setup properly. Your list hasn't been loaded.  Did you run your List_Outlook_Maps?", EncodedStrings.ReadString(3291)));
                     Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
@@ -696,7 +696,7 @@ namespace MailChimpIntegration
         /// </summary>
         private void AddInterestGrouping()
         {
-            PowerMailChimp chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
+            PowerMailChimp chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
 
             // The id keeps int.MinValue unless a grouping with our name was found, so a negative
             // id means the whole grouping has to be created.
@@ -760,7 +760,7 @@ namespace MailChimpIntegration
         private void ChimpListMergeVars()
         {
             // Requests the list's merge variables. Missing ones are added in the callback.
-            var chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
+            var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
             chimpMetal.ListMergeVars(_listId);
             chimpMetal.evtListMergeVars += new PowerMailChimp.dlgListMergeVars(OnListListMergeVarsCallBack);
         }
@@ -802,7 +802,7 @@ namespace MailChimpIntegration
         /// </summary>
         private void ChimpMergeVarAdd(string tag, string name)
         {
-            var chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
+            var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
 
             var options = new MergeVar_Options();
             options.Field_Type = Field_Type.text;
@@ -843,7 +843,7 @@ namespace MailChimpIntegration
         {
             // Asks MailChimp for the members of our grouping id and group name, so the comparison
             // below only sees members already tagged with this group.
-            var chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
+            var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
 
             var options = new Dictionary<string, string>();
             options.Add(EncodedStrings.ReadString(2531), EncodedStrings.ReadString(2560));
@@ -916,7 +916,7 @@ namespace MailChimpIntegration
                 ChimpListSubscribe(true);
             }
 
-            if (_foundInterestGrouping)
+            if (_noMembersFound)
                 Dispatcher.BeginInvoke(() => UpdateBusyIndicator(false, EncodedStrings.ReadString(3362), EncodedStrings.ReadString(3362)));
 
             // Both sides being empty here means every CRM record was matched in MailChimp, so no
@@ -935,7 +935,7 @@ namespace MailChimpIntegration
             // The keys are built as prefix + index + field suffix, with seven entries per record.
             // For example, 3 records give 21 entries with indexes 0 to 2.
             var index = 0;
-            var processor = new PowerMailChimp(_apiKey, _keyValue);
+            var processor = new PowerMailChimp(_apiKey, _serverScheme);
 
             // Every record in _crmEntities goes into one batch. An empty list still sends a batch
             // with no entries.
