@@ -97,7 +97,7 @@ namespace MailChimpIntegration
 
                 // Starts a chain of asynchronous calls. Each step continues from the previous
                 // step's callback, so the constructor returns before any data arrives.
-                QueryMarketingMembers();
+                QueryApiKey();
 
                 #endregion 
 
@@ -108,7 +108,7 @@ namespace MailChimpIntegration
         /// <summary>
         /// Query the CRM settings records for the MailChimp API key.
         /// </summary>
-        void QueryMarketingMembers()
+        void QueryApiKey()
         {
             // Only exceptions thrown while building or sending the request are caught here.
             // Failures in the response are handled in the callback.
@@ -126,7 +126,7 @@ namespace MailChimpIntegration
                 var service = ServiceUtility.GetSoapService();
                 // The service instance is passed as the async state so the callback can call
                 // EndExecute on the same object.
-                service.BeginExecute(o, OnQueryMarketingMembersCompleted, service);
+                service.BeginExecute(o, OnQueryApiKeyCompleted, service);
             }
             catch (Exception ex)
             {
@@ -139,7 +139,7 @@ namespace MailChimpIntegration
         /// Reads the MailChimp API key from the returned settings records.
         /// </summary>
         /// <param name="result">Query Results</param>
-        private void OnQueryMarketingMembersCompleted(IAsyncResult result)
+        private void OnQueryApiKeyCompleted(IAsyncResult result)
         {
             OrganizationResponse response;
             EntityCollection returnCollection;
@@ -762,14 +762,14 @@ namespace MailChimpIntegration
             // Requests the list's merge variables. Missing ones are added in the callback.
             var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
             chimpMetal.ListMergeVars(_listId);
-            chimpMetal.evtListMergeVars += new PowerMailChimp.dlgListMergeVars(OnListListMergeVarsCallBack);
+            chimpMetal.evtListMergeVars += new PowerMailChimp.dlgListMergeVars(OnListMergeVarsCallBack);
         }
 
         /// <summary>
         /// Adds the USER_ID and APIVERSION merge variables when the list lacks them.
         /// </summary>
         /// <param name="returnVars"></param>
-        private void OnListListMergeVarsCallBack(List<ListMergeVarsResults> returnVars)
+        private void OnListMergeVarsCallBack(List<ListMergeVarsResults> returnVars)
         {
             // foundZero tracks USER_ID and foundOne tracks APIVERSION. The tag comparison is
             // exact.
