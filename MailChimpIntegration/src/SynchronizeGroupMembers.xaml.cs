@@ -119,18 +119,18 @@ namespace MailChimpIntegration
                 // the one taken as the API key.
                 query.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "name", "nvarchar" } };
 
-                var o = new OrganizationRequest();
-                o.RequestName = "RetrieveMultiple";
-                o["Query"] = query;
+                var request = new OrganizationRequest();
+                request.RequestName = "RetrieveMultiple";
+                request["Query"] = query;
 
                 var service = ServiceUtility.GetSoapService();
                 // The service instance is passed as the async state so the callback can call
                 // EndExecute on the same object.
-                service.BeginExecute(o, OnQueryApiKeyCompleted, service);
+                service.BeginExecute(request, OnQueryApiKeyCompleted, service);
             }
             catch (Exception ex)
             {
-                var r = MessageBox.Show("Unable to get MailChimp Lists.  Please reconfigure this integration", "Alert", MessageBoxButton.OK);
+                MessageBox.Show("Unable to get MailChimp Lists.  Please reconfigure this integration", "Alert", MessageBoxButton.OK);
                 HtmlPage.Window.Invoke("close");
             }
         }
@@ -217,10 +217,10 @@ namespace MailChimpIntegration
             // The list id is read again from the form just before the member query.
             _listId = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_list_id.value");
 
-            var t = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_fetch.value");
+            var activityId = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_fetch.value");
             // Line breaks are turned into spaces and the ends trimmed, so the field can be used as
             // a single id value in the condition below.
-            t = t.Replace("\r\n", " ").Replace("\r", " ").Trim();
+            activityId = activityId.Replace("\r\n", " ").Replace("\r", " ").Trim();
 
             var qMem = new QueryExpression();
             var linkBase = new LinkEntity();
@@ -253,21 +253,21 @@ namespace MailChimpIntegration
             // activity come back.
             linkBase.LinkToEntityName = "activityparty";
             linkBase.LinkToAttributeName = "partyid";
-            var link3 = new LinkEntity();
-            link3.LinkFromEntityName = "activityparty";
-            link3.LinkFromAttributeName = "activityid";
-            link3.LinkToEntityName = "activitypointer";
-            link3.LinkToAttributeName = "activityid";
+            var activityLink = new LinkEntity();
+            activityLink.LinkFromEntityName = "activityparty";
+            activityLink.LinkFromAttributeName = "activityid";
+            activityLink.LinkToEntityName = "activitypointer";
+            activityLink.LinkToAttributeName = "activityid";
 
-            var list = new ConditionExpression();
-            list.AttributeName = "activityid";
-            list.Operator = ConditionOperator.Equal;
-            list.Values.Add(t);
+            var activityCondition = new ConditionExpression();
+            activityCondition.AttributeName = "activityid";
+            activityCondition.Operator = ConditionOperator.Equal;
+            activityCondition.Values.Add(activityId);
 
-            link3.LinkCriteria = new FilterExpression();
-            link3.LinkCriteria.Conditions.Add(list);
+            activityLink.LinkCriteria = new FilterExpression();
+            activityLink.LinkCriteria.Conditions.Add(activityCondition);
 
-            linkBase.LinkEntities.Add(link3);
+            linkBase.LinkEntities.Add(activityLink);
             qMem.LinkEntities.Add(linkBase);
 
             // Distinct keeps a record that is linked through several parties from appearing more
@@ -350,9 +350,9 @@ namespace MailChimpIntegration
         /// </summary>
         private void ProcessDynamicListMembers()
         {
-            var t = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_fetch.value");
+            var activityId = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_fetch.value");
             // The same clean-up as on the static path: the field is used as an activity id.
-            t = t.Replace("\r\n", " ").Replace("\r", " ").Trim();
+            activityId = activityId.Replace("\r\n", " ").Replace("\r", " ").Trim();
 
             var query = new QueryExpression { EntityName = "activitypointer" };
             query.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { EncodedStrings.ReadString(2443) } };
@@ -360,7 +360,7 @@ namespace MailChimpIntegration
             var condition = new ConditionExpression();
             condition.AttributeName = "activityid";
             condition.Operator = ConditionOperator.Equal;
-            condition.Values.Add(t);
+            condition.Values.Add(activityId);
 
             var filter = new FilterExpression();
             filter.Conditions.Add(condition);
@@ -520,7 +520,7 @@ namespace MailChimpIntegration
         /// Loads names and e-mails for the given ids with a single In query against the member
         /// entity chosen by _entityType.
         /// </summary>
-        private void FetchOutlookData(List<object> entities)
+        private void FetchOutlookData(List<object> entityIds)
         {
             var qEx = new QueryExpression();
             var condEx = new ConditionExpression();
@@ -546,7 +546,7 @@ namespace MailChimpIntegration
 
             condEx.Operator = ConditionOperator.In;
             // Every collected id goes into one In condition.
-            condEx.Values = new ObservableCollection<object>(entities);
+            condEx.Values = new ObservableCollection<object>(entityIds);
 
             var fExpression = new FilterExpression();
             fExpression.Conditions.Add(condEx);
@@ -627,11 +627,11 @@ namespace MailChimpIntegration
         /// </summary>
         private void ChimpInterestGroupings()
         {
-            var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
-            chimpMetal.ListInterestGroupings(_listId);
+            var mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
+            mailChimp.ListInterestGroupings(_listId);
 
             // call back
-            chimpMetal.evtListInterestGroupings += new PowerMailChimp.dlgListInterestGroupings(OnListInterestGroupingsCallBack);
+            mailChimp.evtListInterestGroupings += new PowerMailChimp.dlgListInterestGroupings(OnListInterestGroupingsCallBack);
         }
 
         /// <summary>
@@ -696,7 +696,7 @@ namespace MailChimpIntegration
         /// </summary>
         private void AddInterestGrouping()
         {
-            PowerMailChimp chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
+            PowerMailChimp mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
 
             // The id keeps int.MinValue unless a grouping with our name was found, so a negative
             // id means the whole grouping has to be created.
@@ -704,17 +704,17 @@ namespace MailChimpIntegration
             {
                 // The new grouping is created with our group as its only group and the default
                 // grouping type.
-                Dispatcher.BeginInvoke(() => chimpMetal.ListInterestGroupingAdd(_listId, _interestGroupingName, default(GroupingType), new string[] { _marketingGroup }));
+                Dispatcher.BeginInvoke(() => mailChimp.ListInterestGroupingAdd(_listId, _interestGroupingName, default(GroupingType), new string[] { _marketingGroup }));
 
                 // call back
-                chimpMetal.evtListInterestGroupingAdd += new PowerMailChimp.dlgListInterestGroupingAdd(OnListInterestGroupingAddCallBack);
+                mailChimp.evtListInterestGroupingAdd += new PowerMailChimp.dlgListInterestGroupingAdd(OnListInterestGroupingAddCallBack);
             }
             else
             {
-                Dispatcher.BeginInvoke(() => chimpMetal.ListInterestGroupAdd(_listId, _marketingGroup, _interestGroupingId.ToString()));
+                Dispatcher.BeginInvoke(() => mailChimp.ListInterestGroupAdd(_listId, _marketingGroup, _interestGroupingId.ToString()));
 
                 // call back
-                chimpMetal.evtListInterestGroupAdd += new PowerMailChimp.dlgListInterestGroupAdd(OnListInterestGroupAddCallBack);
+                mailChimp.evtListInterestGroupAdd += new PowerMailChimp.dlgListInterestGroupAdd(OnListInterestGroupAddCallBack);
             }
         }
 
@@ -760,9 +760,9 @@ namespace MailChimpIntegration
         private void ChimpListMergeVars()
         {
             // Requests the list's merge variables. Missing ones are added in the callback.
-            var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
-            chimpMetal.ListMergeVars(_listId);
-            chimpMetal.evtListMergeVars += new PowerMailChimp.dlgListMergeVars(OnListMergeVarsCallBack);
+            var mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
+            mailChimp.ListMergeVars(_listId);
+            mailChimp.evtListMergeVars += new PowerMailChimp.dlgListMergeVars(OnListMergeVarsCallBack);
         }
 
         /// <summary>
@@ -771,28 +771,27 @@ namespace MailChimpIntegration
         /// <param name="returnVars"></param>
         private void OnListMergeVarsCallBack(List<ListMergeVarsResults> returnVars)
         {
-            // foundZero tracks USER_ID and foundOne tracks APIVERSION. The tag comparison is
-            // exact.
-            var foundZero = false;
-            var foundOne = false;
+            // The tag comparison is exact.
+            var foundUserId = false;
+            var foundApiVersion = false;
             foreach (ListMergeVarsResults result in returnVars)
             {
                 if (result.Tag.Equals("USER_ID"))
                 {
-                    foundZero = true;
+                    foundUserId = true;
                 }
 
                 if (result.Tag.Equals("APIVERSION"))
-                    foundOne = true;
+                    foundApiVersion = true;
             }
 
             // Each missing tag gets its own add request, so zero, one or two requests go out.
-            if (!foundZero || !foundOne)
+            if (!foundUserId || !foundApiVersion)
             {
-                if (!foundZero)
+                if (!foundUserId)
                     ChimpMergeVarAdd("USER_ID", "crm_user_id");
 
-                if (!foundOne)
+                if (!foundApiVersion)
                     ChimpMergeVarAdd("APIVERSION", "v2_integration");
             }
         }
@@ -802,15 +801,15 @@ namespace MailChimpIntegration
         /// </summary>
         private void ChimpMergeVarAdd(string tag, string name)
         {
-            var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
+            var mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
 
             var options = new MergeVar_Options();
             options.Field_Type = Field_Type.text;
             // The field is marked as required.
             options.Req = true;
 
-            chimpMetal.ListMergeVarAdd(_listId, tag, name, options);
-            chimpMetal.evtMergeVarAdded += new PowerMailChimp.dlgMergeVarAdded(OnListMergeVarAddedCallBack);
+            mailChimp.ListMergeVarAdd(_listId, tag, name, options);
+            mailChimp.evtMergeVarAdded += new PowerMailChimp.dlgMergeVarAdded(OnListMergeVarAddedCallBack);
         }
 
         /// <summary>
@@ -843,7 +842,7 @@ namespace MailChimpIntegration
         {
             // Asks MailChimp for the members of our grouping id and group name, so the comparison
             // below only sees members already tagged with this group.
-            var chimpMetal = new PowerMailChimp(_apiKey, _serverScheme);
+            var mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
 
             var options = new Dictionary<string, string>();
             options.Add(EncodedStrings.ReadString(2531), EncodedStrings.ReadString(2560));
@@ -851,8 +850,8 @@ namespace MailChimpIntegration
             options.Add(EncodedStrings.ReadString(2647), EncodedStrings.ReadString(2560));
             options.Add(EncodedStrings.ReadString(2700), _marketingGroup);
 
-            chimpMetal.List(_listId, options);
-            chimpMetal.evtList += new PowerMailChimp.dlgList(OnChimpListMembersCallBack);
+            mailChimp.List(_listId, options);
+            mailChimp.evtList += new PowerMailChimp.dlgList(OnChimpListMembersCallBack);
         }
 
         /// <summary>
