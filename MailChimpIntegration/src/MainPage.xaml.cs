@@ -73,7 +73,7 @@ namespace MailChimpIntegration
             }
             catch (Exception ex)
             {
-                MessageBoxResult res = MessageBox.Show("An Exception occurred while trying to acquire API Key: " + ex.Message);
+                MessageBox.Show("An Exception occurred while trying to acquire API Key: " + ex.Message);
             }
         }
 
@@ -169,8 +169,7 @@ namespace MailChimpIntegration
                 }
                 catch (Exception ex)
                 {
-                    string message = "An Exception at Moctavious Point: " + ex.Message;
-                    MessageBox.Show(message);
+                    MessageBox.Show("An Exception at Moctavious Point: " + ex.Message);
                 }
             }
             catch (Exception ex)
@@ -363,14 +362,14 @@ namespace MailChimpIntegration
                 {
                     Dispatcher.BeginInvoke(() =>
                     {
-                        MessageBoxResult res = MessageBox.Show(result.Error, "MailChimp Integration", MessageBoxButton.OK);
+                        MessageBox.Show(result.Error, "MailChimp Integration", MessageBoxButton.OK);
                         // invok cancel script.
                         HtmlPage.Window.Invoke("cancelClickDelegate");
                     });
                     return;
                 }
 
-                ((DataGrid)this.ListGrid).ItemsSource = result.Data;
+                this.ListGrid.ItemsSource = result.Data;
                 // The progress bar covers every row, so it is hidden only after the grid has its
                 // data.
                 LoadingBar.Visibility = Visibility.Collapsed;
@@ -379,7 +378,7 @@ namespace MailChimpIntegration
             {
                 Dispatcher.BeginInvoke(() =>
                 {
-                    MessageBoxResult res = MessageBox.Show(ex.Message, "MailChimp Integration", MessageBoxButton.OK);
+                    MessageBox.Show(ex.Message, "MailChimp Integration", MessageBoxButton.OK);
                     // invok cancel script.
                     HtmlPage.Window.Invoke("cancelClickDelegate");
                 });
@@ -407,19 +406,19 @@ namespace MailChimpIntegration
         {
             if (ListGrid.SelectedItem == null)
             {
-                MessageBoxResult res = MessageBox.Show("Need to select a MailChimp List.", "MailChimp Integration", MessageBoxButton.OK);
+                MessageBox.Show("Need to select a MailChimp List.", "MailChimp Integration", MessageBoxButton.OK);
             }
             else
             {
                 // The chosen list's Id and Name are handed to the page's fillInTextDelegate script
                 // function, which also closes the dialog.
-                Object res = HtmlPage.Window.Invoke("fillInTextDelegate", ((Data)ListGrid.SelectedItem).Id, ((Data)ListGrid.SelectedItem).Name);
+                HtmlPage.Window.Invoke("fillInTextDelegate", ((Data)ListGrid.SelectedItem).Id, ((Data)ListGrid.SelectedItem).Name);
             }
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            Object retValue1 = HtmlPage.Window.Invoke("cancelClickDelegate");
+            HtmlPage.Window.Invoke("cancelClickDelegate");
         }
     }
 }
