@@ -92,10 +92,10 @@ namespace MailChimpIntegration
                 // missing key and closes through the page's cancel function.
                 if (colResults != null && colResults.Entities.Count != 0)
                 {
-                    var re = colResults.Entities[0];
+                    var setting = colResults.Entities[0];
 
-                    if (re.Attributes.ContainsKey("po_value"))
-                        _apiKey = re.GetAttributeValue<string>("po_value").ToString().ToLower();
+                    if (setting.Attributes.ContainsKey("po_value"))
+                        _apiKey = setting.GetAttributeValue<string>("po_value").ToString().ToLower();
                     else
                     {
                         // Callbacks do not run on the UI thread, so message boxes and page script
@@ -116,7 +116,7 @@ namespace MailChimpIntegration
 
                 _mailChimp = new PowerMailChimp(_apiKey, _serverProtocol);
                 _mailChimp.evtLists += new PowerMailChimp.dlgLists(GetMailChimpListsResponse);
-                GetMailChimpListCount();
+                ExecuteMailChimpListRetrieveMultiple();
             }
             catch (Exception ex)
             {
@@ -141,7 +141,7 @@ namespace MailChimpIntegration
         /// This handles the reply to po_MailChimpListRetrieveMultiple. The Id it returns names the
         /// po_setting record whose po_settingvalue rows hold the wanted list names.
         /// </summary>
-        void ProcessLoginResponse(IAsyncResult result)
+        void ProcessMailChimpListRetrieveMultipleResponse(IAsyncResult result)
         {
             try
             {
@@ -150,7 +150,7 @@ namespace MailChimpIntegration
                 try
                 {
                     // The next request is built on the UI thread, like the one started in
-                    // GetMailChimpListCount.
+                    // ExecuteMailChimpListRetrieveMultiple.
                     Dispatcher.BeginInvoke(() =>
                     {
                         ConditionExpression condition = new ConditionExpression();
@@ -310,12 +310,12 @@ namespace MailChimpIntegration
                     // The number of pages of _count lists that hold the total. For example, a
                     // total of 250 gives 3, so pages 0, 1 and 2 are requested. A total of 100 or
                     // less gives 1, so only the first page is requested.
-                    int iCalc = (_returnedMCListCount + _count - 1) / _count;
+                    int pageCount = (_returnedMCListCount + _count - 1) / _count;
                     // _index counts pages already handled and is passed as iStart on the next
                     // request, so it must be advanced before the comparison below.
                     _index++;
 
-                    if (_index < iCalc)
+                    if (_index < pageCount)
                         GetMailChimps();
                     else
                         Dispatcher.BeginInvoke(() => ShowMCLists(_combinedList));
@@ -341,10 +341,10 @@ namespace MailChimpIntegration
                 }
                  // This is the same page arithmetic as the filtered branch: the number of pages
                  // that hold the total, compared with the count of pages already taken.
-                 int iCalc = (_returnedMCListCount + _count - 1) / _count;
+                 int pageCount = (_returnedMCListCount + _count - 1) / _count;
                  _index++;
 
-                if (_index < iCalc)
+                if (_index < pageCount)
                     GetMailChimps();
                 else
                     Dispatcher.BeginInvoke(() => ShowMCLists(_combinedList));
@@ -385,7 +385,7 @@ namespace MailChimpIntegration
             }
         }
 
-        void GetMailChimpListCount()
+        void ExecuteMailChimpListRetrieveMultiple()
         {
             // This runs on the UI thread because it is reached from a service callback.
             Dispatcher.BeginInvoke(() =>
@@ -396,7 +396,7 @@ namespace MailChimpIntegration
                 };
 
                 var _service = ServiceUtility.GetSoapService();
-                _service.BeginExecute(_request, ProcessLoginResponse, _service);
+                _service.BeginExecute(_request, ProcessMailChimpListRetrieveMultipleResponse, _service);
             });
         }
 
