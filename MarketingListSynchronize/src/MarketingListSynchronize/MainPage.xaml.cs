@@ -16,7 +16,7 @@ namespace MarketingListSynchronize
     {
         private string _sCampaignId = string.Empty;
         private string _sMarketingListId = "";
-        private string _sOrgName = string.Empty;
+        private string _sServiceUrl = string.Empty;
 
         /// <summary>
         /// Constuctor.
@@ -26,7 +26,7 @@ namespace MarketingListSynchronize
             InitializeComponent();
             // The host page must define getServerUrl. A failure here is not caught, so the
             // constructor throws.
-            _sOrgName = (string)HtmlPage.Window.Invoke("getServerUrl");
+            _sServiceUrl = (string)HtmlPage.Window.Invoke("getServerUrl");
             GetMarketingListId();
 
             // The campaign query runs only when a list id was read. Otherwise the error from
@@ -43,14 +43,14 @@ namespace MarketingListSynchronize
 
                 // A list that is not saved yet has no id.
                 if (string.IsNullOrEmpty(_sMarketingListId))
-                    Dispatcher.BeginInvoke(() => ShowError("Save the marketing list before synchronizing it."));
+                    Dispatcher.BeginInvoke(() => ShowMessage("Save the marketing list before synchronizing it."));
 
             }
             catch (Exception ex)
             {
                 // The id is read from the parent form's Xrm.Page object. The error display is
                 // deferred through the Dispatcher.
-                Dispatcher.BeginInvoke(() => ShowError("Failed to get current marketing list id with error: " + ex.Message));
+                Dispatcher.BeginInvoke(() => ShowMessage("Failed to get current marketing list id with error: " + ex.Message));
             }
         }
 
@@ -58,10 +58,10 @@ namespace MarketingListSynchronize
         /// All status text goes through this method, including progress and success messages, not
         /// only errors.
         /// </summary>
-        private void ShowError(string p)
+        private void ShowMessage(string message)
         {
             LoadingProgressBar.Visibility = Visibility.Collapsed;
-            MessageTextBlock.Text = p;
+            MessageTextBlock.Text = message;
         }
 
         private void GetCampaignList()
@@ -80,16 +80,16 @@ namespace MarketingListSynchronize
                 request["Query"] = query;
 
 
-                service.BeginExecute(request, MyAsyncCallback, service);
+                service.BeginExecute(request, OnCampaignsRetrieved, service);
             }
             catch (Exception ex)
             {
                 string sError = "Error: " + ex.Message;
-                ShowError(sError);
+                ShowMessage(sError);
             }
         }
 
-        private void MyAsyncCallback(IAsyncResult result)
+        private void OnCampaignsRetrieved(IAsyncResult result)
         {
             // Code within try...catch is required for predictable errors.
             try
@@ -103,7 +103,7 @@ namespace MarketingListSynchronize
                 if (retrievedCollection.Entities.Count == 0)
                 {
                     string sErrorMsg = "No campaign list found.";
-                    Dispatcher.BeginInvoke(() => ShowError(sErrorMsg));
+                    Dispatcher.BeginInvoke(() => ShowMessage(sErrorMsg));
                     return;
                 }
 
@@ -130,11 +130,11 @@ namespace MarketingListSynchronize
             }
             catch (Exception ex)
             {
-                Dispatcher.BeginInvoke(() => ShowError("Error: " + ex.Message));
+                Dispatcher.BeginInvoke(() => ShowMessage("Error: " + ex.Message));
             }
         }
 
-        private void SynchMarketingList(Guid campaignGuid)
+        private void SynchMarketingList(Guid marketingListId)
         {
             try
             {
@@ -150,20 +150,20 @@ namespace MarketingListSynchronize
 
                 // Link criteria
                 var condition = new ConditionExpression();
-                // This condition is applied to the main campaignresponse entity through filter1,
+                // This condition is applied to the main campaignresponse entity through filter,
                 // not to the linked list.
                 condition.Operator = ConditionOperator.Null;
                 condition.AttributeName = "campaignresponseid";
 
-                var value2 = new ConditionExpression();
-                value2.Operator = ConditionOperator.Equal;
-                value2.AttributeName = "entityid";
+                var listCondition = new ConditionExpression();
+                listCondition.Operator = ConditionOperator.Equal;
+                listCondition.AttributeName = "entityid";
                 // Link criteria restrict the joined list rows to the given id.
-                value2.Values.Add(campaignGuid);
+                listCondition.Values.Add(marketingListId);
 
                 var lfilter = new FilterExpression();
                 lfilter.FilterOperator = LogicalOperator.And;
-                lfilter.Conditions.Add(value2);
+                lfilter.Conditions.Add(listCondition);
 
                 link.LinkCriteria = lfilter;
 
@@ -171,26 +171,26 @@ namespace MarketingListSynchronize
 
                 // Where...
 
-                var filter1 = new FilterExpression();
-                filter1.FilterOperator = LogicalOperator.And;
-                filter1.Conditions.Add(condition);
-                query.Criteria = filter1;
+                var filter = new FilterExpression();
+                filter.FilterOperator = LogicalOperator.And;
+                filter.Conditions.Add(condition);
+                query.Criteria = filter;
 
                 var request = new OrganizationRequest { RequestName = "RetrieveMultiple" };
                 request["Query"] = query;
 
 
                 var service = ServiceUtility.GetSoapService();
-                service.BeginExecute(request, MyAsyncCallback_NextQuery, service);
+                service.BeginExecute(request, OnCampaignResponsesRetrieved, service);
             }
             catch (Exception ex)
             {
                 string sError = "Error: " + ex.Message;
-                Dispatcher.BeginInvoke(() => ShowError(sError));
+                Dispatcher.BeginInvoke(() => ShowMessage(sError));
             }
         }
 
-        private void MyAsyncCallback_NextQuery(IAsyncResult result)
+        private void OnCampaignResponsesRetrieved(IAsyncResult result)
         {
             // Code within try...catch is required for predictable errors.
             try
@@ -212,7 +212,7 @@ namespace MarketingListSynchronize
                             if (retrievedCollection.Entities != null && retrievedCollection.Entities.Count > 0)
                             {
                                 string sErrorMsg = "No lead found within the campaing response list.";
-                                Dispatcher.BeginInvoke(() => ShowError(sErrorMsg));
+                                Dispatcher.BeginInvoke(() => ShowMessage(sErrorMsg));
                                 return;
                             }
                             else
@@ -226,7 +226,7 @@ namespace MarketingListSynchronize
             }
             catch (Exception ex)
             {
-                Dispatcher.BeginInvoke(() => ShowError("Error : " + ex.Message));
+                Dispatcher.BeginInvoke(() => ShowMessage("Error : " + ex.Message));
             }
         }
 
@@ -238,7 +238,7 @@ namespace MarketingListSynchronize
                 BasicHttpBinding binding = null;
                 EndpointAddress endPoint = null;
 
-                Uri wcflocation = new Uri(System.IO.Path.Combine(new string[] { sScheme + "://" + _sOrgName }));
+                Uri wcflocation = new Uri(System.IO.Path.Combine(new string[] { sScheme + "://" + _sServiceUrl }));
 
                 // Only the exact scheme "http" runs without security. Every other scheme uses
                 // transport security.
@@ -259,16 +259,16 @@ namespace MarketingListSynchronize
                 string sOutput = "Please wait, this process will take some time.";
 
                 // This shows right after the asynchronous call starts, before it completes. The
-                // progress bar, which ShowError hides, stays visible until the reply.
+                // progress bar, which ShowMessage hides, stays visible until the reply.
                 Dispatcher.BeginInvoke(() =>
                 {
-                    ShowError(sOutput);
+                    ShowMessage(sOutput);
                     LoadingProgressBar.Visibility = Visibility.Visible;
                 });
             }
             catch (Exception ex)
             {
-                Dispatcher.BeginInvoke(() => ShowError(ex.Message));
+                Dispatcher.BeginInvoke(() => ShowMessage(ex.Message));
             }
         }
 
@@ -285,7 +285,7 @@ namespace MarketingListSynchronize
             else
                 sOutput = "Process Complete without error.";
 
-            Dispatcher.BeginInvoke(() => ShowError(sOutput));
+            Dispatcher.BeginInvoke(() => ShowMessage(sOutput));
 
         }
 
