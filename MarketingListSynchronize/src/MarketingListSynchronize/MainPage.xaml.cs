@@ -84,8 +84,7 @@ namespace MarketingListSynchronize
             }
             catch (Exception ex)
             {
-                string sError = "Error: " + ex.Message;
-                ShowMessage(sError);
+                ShowMessage("Error: " + ex.Message);
             }
         }
 
@@ -102,8 +101,7 @@ namespace MarketingListSynchronize
 
                 if (retrievedCollection.Entities.Count == 0)
                 {
-                    string sErrorMsg = "No campaign list found.";
-                    Dispatcher.BeginInvoke(() => ShowMessage(sErrorMsg));
+                    Dispatcher.BeginInvoke(() => ShowMessage("No campaign list found."));
                     return;
                 }
 
@@ -185,8 +183,7 @@ namespace MarketingListSynchronize
             }
             catch (Exception ex)
             {
-                string sError = "Error: " + ex.Message;
-                Dispatcher.BeginInvoke(() => ShowMessage(sError));
+                Dispatcher.BeginInvoke(() => ShowMessage("Error: " + ex.Message));
             }
         }
 
@@ -211,8 +208,7 @@ namespace MarketingListSynchronize
                             // or null entity list goes on to call the web service.
                             if (retrievedCollection.Entities != null && retrievedCollection.Entities.Count > 0)
                             {
-                                string sErrorMsg = "No lead found within the campaing response list.";
-                                Dispatcher.BeginInvoke(() => ShowMessage(sErrorMsg));
+                                Dispatcher.BeginInvoke(() => ShowMessage("No lead found within the campaing response list."));
                                 return;
                             }
                             else
