@@ -34,7 +34,7 @@ namespace MailChimpIntegration
         /// <summary>
         /// Type of the records to synchronize: 1 contacts, 2 leads, 4 users.
         /// </summary>
-        int _totalChimp = int.MinValue;
+        int _entityType = int.MinValue;
 
         /// <summary>
         /// List of records returned.
@@ -54,12 +54,12 @@ namespace MailChimpIntegration
         /// <summary>
         /// Scheme of the CRM server url.
         /// </summary>
-        string _keyValue = string.Empty;
+        string _serverScheme = string.Empty;
 
         /// <summary>
         /// Set when the selected list returned no members.
         /// </summary>
-        private bool _foundInterestGrouping = false;
+        private bool _noMembersFound = false;
 
         #endregion
 
@@ -75,10 +75,10 @@ namespace MailChimpIntegration
             _listId = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_list_id.value");
 
             // get the server url as either http:// or https://
-            _keyValue = ServiceUtility.GetServerBaseUrl().Scheme;
+            _serverScheme = ServiceUtility.GetServerBaseUrl().Scheme;
 
             // With no list id, the user is told and the window closes. None of the later steps
-            // start, so _marketingGroup and _totalChimp keep their defaults.
+            // start, so _marketingGroup and _entityType keep their defaults.
             if (string.IsNullOrWhiteSpace(_listId))
             {
                 MessageBox.Show("No MailChimp list id was found. Please verify that this integration has been configured correctly.", "Alert", MessageBoxButton.OK);
@@ -91,13 +91,13 @@ namespace MailChimpIntegration
                 _marketingGroup = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_group.value");
 
                 // get whether to use contacts, leads or users
-                _totalChimp = Convert.ToInt32(HtmlPage.Window.Eval("crmForm.all.new_mailchimp_entity_type.DataValue"));
+                _entityType = Convert.ToInt32(HtmlPage.Window.Eval("crmForm.all.new_mailchimp_entity_type.DataValue"));
 
                 #region Start with contacts or leads
 
                 // Starts a chain of asynchronous calls. Each step continues from the previous
                 // step's callback, so the constructor returns before any data arrives.
-                QueryMarketingMembers();
+                QueryApiKey();
 
                 #endregion 
 
@@ -108,7 +108,7 @@ namespace MailChimpIntegration
         /// <summary>
         /// Query the CRM settings records for the MailChimp API key.
         /// </summary>
-        void QueryMarketingMembers()
+        void QueryApiKey()
         {
             // Only exceptions thrown while building or sending the request are caught here.
             // Failures in the response are handled in the callback.
@@ -119,18 +119,18 @@ namespace MailChimpIntegration
                 // the one taken as the API key.
                 query.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "name", "nvarchar" } };
 
-                var o = new OrganizationRequest();
-                o.RequestName = "RetrieveMultiple";
-                o["Query"] = query;
+                var request = new OrganizationRequest();
+                request.RequestName = "RetrieveMultiple";
+                request["Query"] = query;
 
                 var service = ServiceUtility.GetSoapService();
                 // The service instance is passed as the async state so the callback can call
                 // EndExecute on the same object.
-                service.BeginExecute(o, OnQueryMarketingMembersCompleted, service);
+                service.BeginExecute(request, OnQueryApiKeyCompleted, service);
             }
             catch (Exception ex)
             {
-                var r = MessageBox.Show("Unable to get MailChimp Lists.  Please reconfigure this integration", "Alert", MessageBoxButton.OK);
+                MessageBox.Show("Unable to get MailChimp Lists.  Please reconfigure this integration", "Alert", MessageBoxButton.OK);
                 HtmlPage.Window.Invoke("close");
             }
         }
@@ -139,7 +139,7 @@ namespace MailChimpIntegration
         /// Reads the MailChimp API key from the returned settings records.
         /// </summary>
         /// <param name="result">Query Results</param>
-        private void OnQueryMarketingMembersCompleted(IAsyncResult result)
+        private void OnQueryApiKeyCompleted(IAsyncResult result)
         {
             OrganizationResponse response;
             EntityCollection returnCollection;
@@ -217,30 +217,30 @@ namespace MailChimpIntegration
             // The list id is read again from the form just before the member query.
             _listId = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_list_id.value");
 
-            var t = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_fetch.value");
+            var activityId = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_fetch.value");
             // Line breaks are turned into spaces and the ends trimmed, so the field can be used as
             // a single id value in the condition below.
-            t = t.Replace("\r\n", " ").Replace("\r", " ").Trim();
+            activityId = activityId.Replace("\r\n", " ").Replace("\r", " ").Trim();
 
             var qMem = new QueryExpression();
             var linkBase = new LinkEntity();
             // Only 1 (contact), 2 (lead) and 4 (systemuser) set an entity. Any other value leaves
             // the query without an entity name.
-            if (_totalChimp == 1)
+            if (_entityType == 1)
             {
                 qMem.EntityName = "contact";
                 qMem.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "contactid", EncodedStrings.ReadString(1977), "new_email_address" } };
                 linkBase.LinkFromEntityName = "contact";
                 linkBase.LinkFromAttributeName = "contactid";
             }
-            else if (_totalChimp == 2)
+            else if (_entityType == 2)
             {
                 qMem.EntityName = "lead";
                 qMem.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "leadid", "firstname", "lastname", "new_email_address" } };
                 linkBase.LinkFromEntityName = "lead";
                 linkBase.LinkFromAttributeName = "leadid";
             }
-            else if (_totalChimp == 4)
+            else if (_entityType == 4)
             {
                 qMem.EntityName = "systemuser";
                 qMem.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "systemuserid", "firstname", "lastname", "new_email_address" } };
@@ -253,21 +253,21 @@ namespace MailChimpIntegration
             // activity come back.
             linkBase.LinkToEntityName = "activityparty";
             linkBase.LinkToAttributeName = "partyid";
-            var link3 = new LinkEntity();
-            link3.LinkFromEntityName = "activityparty";
-            link3.LinkFromAttributeName = "activityid";
-            link3.LinkToEntityName = "activitypointer";
-            link3.LinkToAttributeName = "activityid";
+            var activityLink = new LinkEntity();
+            activityLink.LinkFromEntityName = "activityparty";
+            activityLink.LinkFromAttributeName = "activityid";
+            activityLink.LinkToEntityName = "activitypointer";
+            activityLink.LinkToAttributeName = "activityid";
 
-            var list = new ConditionExpression();
-            list.AttributeName = "activityid";
-            list.Operator = ConditionOperator.Equal;
-            list.Values.Add(t);
+            var activityCondition = new ConditionExpression();
+            activityCondition.AttributeName = "activityid";
+            activityCondition.Operator = ConditionOperator.Equal;
+            activityCondition.Values.Add(activityId);
 
-            link3.LinkCriteria = new FilterExpression();
-            link3.LinkCriteria.Conditions.Add(list);
+            activityLink.LinkCriteria = new FilterExpression();
+            activityLink.LinkCriteria.Conditions.Add(activityCondition);
 
-            linkBase.LinkEntities.Add(link3);
+            linkBase.LinkEntities.Add(activityLink);
             qMem.LinkEntities.Add(linkBase);
 
             // Distinct keeps a record that is linked through several parties from appearing more
@@ -299,7 +299,7 @@ namespace MailChimpIntegration
                 // An empty result is not treated as an error here. The flag is set, and the
                 // interest grouping callback then shows a message instead of creating a group.
                 if (returnCollection.Entities.Count == 0)
-                    _foundInterestGrouping = true;
+                    _noMembersFound = true;
 
                 foreach (Entity entity in returnCollection.Entities)
                 {
@@ -308,7 +308,7 @@ namespace MailChimpIntegration
                     if (string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address")))
                         continue;
 
-                    if (_totalChimp == 1)
+                    if (_entityType == 1)
                     {
                         // Contacts only supply one name column, so the first name is always empty
                         // for them.
@@ -317,10 +317,10 @@ namespace MailChimpIntegration
                             entity.GetAttributeValue<string>("new_email_address").ToString(),
                             string.Empty,
                             entity.GetAttributeValue<Guid>("contactid").ToString(),
-                            _totalChimp,
+                            _entityType,
                             _marketingGroup));
                     }
-                    else if (_totalChimp == 2 || _totalChimp == 4)
+                    else if (_entityType == 2 || _entityType == 4)
                     {
                         // Leads and users supply both name columns. The id column is picked from
                         // the type: 2 gives leadid, otherwise systemuserid.
@@ -328,8 +328,8 @@ namespace MailChimpIntegration
                             entity.GetAttributeValue<string>("lastname"),
                             entity.GetAttributeValue<string>("new_email_address").ToString(),
                             string.Empty,
-                            entity.GetAttributeValue<Guid>(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
-                            _totalChimp,
+                            entity.GetAttributeValue<Guid>(_entityType.Equals(2) ? "leadid" : "systemuserid").ToString(),
+                            _entityType,
                             _marketingGroup));
                     }
                 }
@@ -350,9 +350,9 @@ namespace MailChimpIntegration
         /// </summary>
         private void ProcessDynamicListMembers()
         {
-            var t = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_fetch.value");
+            var activityId = (string)HtmlPage.Window.Eval("crmForm.all.new_mailchimp_fetch.value");
             // The same clean-up as on the static path: the field is used as an activity id.
-            t = t.Replace("\r\n", " ").Replace("\r", " ").Trim();
+            activityId = activityId.Replace("\r\n", " ").Replace("\r", " ").Trim();
 
             var query = new QueryExpression { EntityName = "activitypointer" };
             query.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { EncodedStrings.ReadString(2443) } };
@@ -360,7 +360,7 @@ namespace MailChimpIntegration
             var condition = new ConditionExpression();
             condition.AttributeName = "activityid";
             condition.Operator = ConditionOperator.Equal;
-            condition.Values.Add(t);
+            condition.Values.Add(activityId);
 
             var filter = new FilterExpression();
             filter.Conditions.Add(condition);
@@ -462,7 +462,7 @@ namespace MailChimpIntegration
                     // missing them only have their id collected for a second lookup.
                     foreach (Entity entity in returnCollection.Entities)
                     {
-                        if (_totalChimp == 1)
+                        if (_entityType == 1)
                         {
                             if (entity.Attributes.ContainsKey(EncodedStrings.ReadString(1977)) && entity.Attributes.ContainsKey("new_email_address"))
                             {
@@ -472,7 +472,7 @@ namespace MailChimpIntegration
                                 {
                                     _crmEntities.Add(new SubscriberRecord(string.Empty, entity.Attributes.GetItem(EncodedStrings.ReadString(1977)).ToString(),
                                        entity.Attributes.GetItem("new_email_address").ToString(), string.Empty, entity.Attributes.GetItem("contactid").ToString(),
-                                       _totalChimp, _marketingGroup));
+                                       _entityType, _marketingGroup));
                                 }
                             }
                             else
@@ -480,7 +480,7 @@ namespace MailChimpIntegration
                                 entityIds.Add(entity.Attributes.GetItem("contactid").ToString());
                             }
                         }
-                        else if (_totalChimp == 2 || _totalChimp == 4)
+                        else if (_entityType == 2 || _entityType == 4)
                         {
                             if (entity.Attributes.ContainsKey("firstname") && entity.Attributes.ContainsKey("lastname")
                                         && entity.Attributes.ContainsKey("new_email_address"))
@@ -490,13 +490,13 @@ namespace MailChimpIntegration
                                     _crmEntities.Add(new SubscriberRecord(entity.Attributes.GetItem("firstname").ToString(),
                                         entity.Attributes.GetItem("lastname").ToString(),
                                         entity.Attributes.GetItem("new_email_address").ToString(), string.Empty,
-                                        entity.Attributes.GetItem(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
-                                        _totalChimp, _marketingGroup));
+                                        entity.Attributes.GetItem(_entityType.Equals(2) ? "leadid" : "systemuserid").ToString(),
+                                        _entityType, _marketingGroup));
                                 }
                             }
                             else
                             {
-                                entityIds.Add(entity.Attributes.GetItem(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString());
+                                entityIds.Add(entity.Attributes.GetItem(_entityType.Equals(2) ? "leadid" : "systemuserid").ToString());
                             }
                         }
                     }
@@ -518,26 +518,26 @@ namespace MailChimpIntegration
 
         /// <summary>
         /// Loads names and e-mails for the given ids with a single In query against the member
-        /// entity chosen by _totalChimp.
+        /// entity chosen by _entityType.
         /// </summary>
-        private void FetchOutlookData(List<object> entities)
+        private void FetchOutlookData(List<object> entityIds)
         {
             var qEx = new QueryExpression();
             var condEx = new ConditionExpression();
 
-            if (_totalChimp == 1)
+            if (_entityType == 1)
             {
                 qEx.EntityName = "contact";
                 qEx.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "contactid", EncodedStrings.ReadString(1977), "new_email_address" } };
                 condEx.AttributeName = "contactid";
             }
-            else if (_totalChimp == 2)
+            else if (_entityType == 2)
             {
                 qEx.EntityName = "lead";
                 qEx.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "leadid", "firstname", "lastname", "new_email_address" } };
                 condEx.AttributeName = "leadid";
             }
-            else if (_totalChimp == 4)
+            else if (_entityType == 4)
             {
                 qEx.EntityName = "systemuser";
                 qEx.ColumnSet = new ColumnSet { Columns = new ObservableCollection<string> { "systemuserid", "firstname", "lastname", "new_email_address" } };
@@ -546,7 +546,7 @@ namespace MailChimpIntegration
 
             condEx.Operator = ConditionOperator.In;
             // Every collected id goes into one In condition.
-            condEx.Values = new ObservableCollection<object>(entities);
+            condEx.Values = new ObservableCollection<object>(entityIds);
 
             var fExpression = new FilterExpression();
             fExpression.Conditions.Add(condEx);
@@ -590,22 +590,22 @@ namespace MailChimpIntegration
                     {
                         // Records with a blank e-mail are left out for every entity type.
                         if (!string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address"))
-                            && _totalChimp == 1)
+                            && _entityType == 1)
                             _crmEntities.Add(new SubscriberRecord(string.Empty,
                                 entity.GetAttributeValue<string>(EncodedStrings.ReadString(1977)),
                                 entity.GetAttributeValue<string>("new_email_address").ToString(),
                                 string.Empty,
                                 entity.GetAttributeValue<Guid>("contactid").ToString(),
-                                _totalChimp,
+                                _entityType,
                                 _marketingGroup));
                         else if (!string.IsNullOrWhiteSpace(entity.GetAttributeValue<string>("new_email_address"))
-                            && (_totalChimp == 2 || _totalChimp == 4))
+                            && (_entityType == 2 || _entityType == 4))
                             _crmEntities.Add(new SubscriberRecord(entity.GetAttributeValue<string>("firstname"),
                                 entity.GetAttributeValue<string>("lastname"),
                                 entity.GetAttributeValue<string>("new_email_address").ToString(),
                                 string.Empty,
-                                entity.GetAttributeValue<Guid>(_totalChimp.Equals(2) ? "leadid" : "systemuserid").ToString(),
-                                _totalChimp,
+                                entity.GetAttributeValue<Guid>(_entityType.Equals(2) ? "leadid" : "systemuserid").ToString(),
+                                _entityType,
                                 _marketingGroup));
                     }
 
@@ -627,11 +627,11 @@ namespace MailChimpIntegration
         /// </summary>
         private void ChimpInterestGroupings()
         {
-            var chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
-            chimpMetal.ListInterestGroupings(_listId);
+            var mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
+            mailChimp.ListInterestGroupings(_listId);
 
             // call back
-            chimpMetal.evtListInterestGroupings += new PowerMailChimp.dlgListInterestGroupings(OnListInterestGroupingsCallBack);
+            mailChimp.evtListInterestGroupings += new PowerMailChimp.dlgListInterestGroupings(OnListInterestGroupingsCallBack);
         }
 
         /// <summary>
@@ -680,7 +680,7 @@ namespace MailChimpIntegration
             {
                 // An empty CRM list with no group yet creates nothing. The user is shown a message
                 // and the window closes.
-                if (_foundInterestGrouping)
+                if (_noMembersFound)
                 {
                     Dispatcher.BeginInvoke(() => UpdateBusyIndicator(false, "Your integration is setup properly. Your list hasn't been loaded.  Did you run your List_Outlook_Maps?", EncodedStrings.ReadString(3291)));
                     Dispatcher.BeginInvoke(() => HtmlPage.Window.Invoke("close"));
@@ -696,7 +696,7 @@ namespace MailChimpIntegration
         /// </summary>
         private void AddInterestGrouping()
         {
-            PowerMailChimp chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
+            PowerMailChimp mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
 
             // The id keeps int.MinValue unless a grouping with our name was found, so a negative
             // id means the whole grouping has to be created.
@@ -704,17 +704,17 @@ namespace MailChimpIntegration
             {
                 // The new grouping is created with our group as its only group and the default
                 // grouping type.
-                Dispatcher.BeginInvoke(() => chimpMetal.ListInterestGroupingAdd(_listId, _interestGroupingName, default(GroupingType), new string[] { _marketingGroup }));
+                Dispatcher.BeginInvoke(() => mailChimp.ListInterestGroupingAdd(_listId, _interestGroupingName, default(GroupingType), new string[] { _marketingGroup }));
 
                 // call back
-                chimpMetal.evtListInterestGroupingAdd += new PowerMailChimp.dlgListInterestGroupingAdd(OnListInterestGroupingAddCallBack);
+                mailChimp.evtListInterestGroupingAdd += new PowerMailChimp.dlgListInterestGroupingAdd(OnListInterestGroupingAddCallBack);
             }
             else
             {
-                Dispatcher.BeginInvoke(() => chimpMetal.ListInterestGroupAdd(_listId, _marketingGroup, _interestGroupingId.ToString()));
+                Dispatcher.BeginInvoke(() => mailChimp.ListInterestGroupAdd(_listId, _marketingGroup, _interestGroupingId.ToString()));
 
                 // call back
-                chimpMetal.evtListInterestGroupAdd += new PowerMailChimp.dlgListInterestGroupAdd(OnListInterestGroupAddCallBack);
+                mailChimp.evtListInterestGroupAdd += new PowerMailChimp.dlgListInterestGroupAdd(OnListInterestGroupAddCallBack);
             }
         }
 
@@ -760,39 +760,38 @@ namespace MailChimpIntegration
         private void ChimpListMergeVars()
         {
             // Requests the list's merge variables. Missing ones are added in the callback.
-            var chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
-            chimpMetal.ListMergeVars(_listId);
-            chimpMetal.evtListMergeVars += new PowerMailChimp.dlgListMergeVars(OnListListMergeVarsCallBack);
+            var mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
+            mailChimp.ListMergeVars(_listId);
+            mailChimp.evtListMergeVars += new PowerMailChimp.dlgListMergeVars(OnListMergeVarsCallBack);
         }
 
         /// <summary>
         /// Adds the USER_ID and APIVERSION merge variables when the list lacks them.
         /// </summary>
         /// <param name="returnVars"></param>
-        private void OnListListMergeVarsCallBack(List<ListMergeVarsResults> returnVars)
+        private void OnListMergeVarsCallBack(List<ListMergeVarsResults> returnVars)
         {
-            // foundZero tracks USER_ID and foundOne tracks APIVERSION. The tag comparison is
-            // exact.
-            var foundZero = false;
-            var foundOne = false;
+            // The tag comparison is exact.
+            var foundUserId = false;
+            var foundApiVersion = false;
             foreach (ListMergeVarsResults result in returnVars)
             {
                 if (result.Tag.Equals("USER_ID"))
                 {
-                    foundZero = true;
+                    foundUserId = true;
                 }
 
                 if (result.Tag.Equals("APIVERSION"))
-                    foundOne = true;
+                    foundApiVersion = true;
             }
 
             // Each missing tag gets its own add request, so zero, one or two requests go out.
-            if (!foundZero || !foundOne)
+            if (!foundUserId || !foundApiVersion)
             {
-                if (!foundZero)
+                if (!foundUserId)
                     ChimpMergeVarAdd("USER_ID", "crm_user_id");
 
-                if (!foundOne)
+                if (!foundApiVersion)
                     ChimpMergeVarAdd("APIVERSION", "v2_integration");
             }
         }
@@ -802,15 +801,15 @@ namespace MailChimpIntegration
         /// </summary>
         private void ChimpMergeVarAdd(string tag, string name)
         {
-            var chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
+            var mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
 
             var options = new MergeVar_Options();
             options.Field_Type = Field_Type.text;
             // The field is marked as required.
             options.Req = true;
 
-            chimpMetal.ListMergeVarAdd(_listId, tag, name, options);
-            chimpMetal.evtMergeVarAdded += new PowerMailChimp.dlgMergeVarAdded(OnListMergeVarAddedCallBack);
+            mailChimp.ListMergeVarAdd(_listId, tag, name, options);
+            mailChimp.evtMergeVarAdded += new PowerMailChimp.dlgMergeVarAdded(OnListMergeVarAddedCallBack);
         }
 
         /// <summary>
@@ -843,7 +842,7 @@ namespace MailChimpIntegration
         {
             // Asks MailChimp for the members of our grouping id and group name, so the comparison
             // below only sees members already tagged with this group.
-            var chimpMetal = new PowerMailChimp(_apiKey, _keyValue);
+            var mailChimp = new PowerMailChimp(_apiKey, _serverScheme);
 
             var options = new Dictionary<string, string>();
             options.Add(EncodedStrings.ReadString(2531), EncodedStrings.ReadString(2560));
@@ -851,8 +850,8 @@ namespace MailChimpIntegration
             options.Add(EncodedStrings.ReadString(2647), EncodedStrings.ReadString(2560));
             options.Add(EncodedStrings.ReadString(2700), _marketingGroup);
 
-            chimpMetal.List(_listId, options);
-            chimpMetal.evtList += new PowerMailChimp.dlgList(OnChimpListMembersCallBack);
+            mailChimp.List(_listId, options);
+            mailChimp.evtList += new PowerMailChimp.dlgList(OnChimpListMembersCallBack);
         }
 
         /// <summary>
@@ -916,7 +915,7 @@ namespace MailChimpIntegration
                 ChimpListSubscribe(true);
             }
 
-            if (_foundInterestGrouping)
+            if (_noMembersFound)
                 Dispatcher.BeginInvoke(() => UpdateBusyIndicator(false, EncodedStrings.ReadString(3362), EncodedStrings.ReadString(3362)));
 
             // Both sides being empty here means every CRM record was matched in MailChimp, so no
@@ -935,7 +934,7 @@ namespace MailChimpIntegration
             // The keys are built as prefix + index + field suffix, with seven entries per record.
             // For example, 3 records give 21 entries with indexes 0 to 2.
             var index = 0;
-            var processor = new PowerMailChimp(_apiKey, _keyValue);
+            var processor = new PowerMailChimp(_apiKey, _serverScheme);
 
             // Every record in _crmEntities goes into one batch. An empty list still sends a batch
             // with no entries.
