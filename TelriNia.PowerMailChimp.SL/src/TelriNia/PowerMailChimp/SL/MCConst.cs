@@ -1,7 +1,7 @@
 namespace TelriNia.PowerMailChimp.SL
 {
     /// <summary>
-    /// Names used by the campaign report calls (PowerMailChimp.6.cs): request parameters and their
+    /// Names used by the campaign report calls (PowerMailChimp.CampaignReports.cs): request parameters and their
     /// defaults, the API method names, and the keys of the JSON replies.
     /// </summary>
     internal static class MCConst
@@ -73,7 +73,7 @@ namespace TelriNia.PowerMailChimp.SL
     }
 
     /// <summary>
-    /// Request parameter names used by the report and folder calls (PowerMailChimp.7.cs).
+    /// Request parameter names used by the report and folder calls (PowerMailChimp.ReportsFoldersDelegates.cs).
     /// </summary>
     internal static class Parameter
     {
@@ -85,7 +85,7 @@ namespace TelriNia.PowerMailChimp.SL
     }
 
     /// <summary>
-    /// API method names used by the report and folder calls (PowerMailChimp.7.cs).
+    /// API method names used by the report and folder calls (PowerMailChimp.ReportsFoldersDelegates.cs).
     /// </summary>
     internal static class MethodNames
     {

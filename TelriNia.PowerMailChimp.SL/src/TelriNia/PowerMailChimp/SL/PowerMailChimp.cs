@@ -17,7 +17,7 @@ namespace TelriNia.PowerMailChimp.SL
 
         #region "Events"
         /// <summary>
-        /// Only some of the delegates (PowerMailChimp.7.cs) have a matching event in this part of the class.
+        /// Only some of the delegates (PowerMailChimp.ReportsFoldersDelegates.cs) have a matching event in this part of the class.
         /// </summary>
         public event dlgLists evtLists;
         public event dlgList evtList;

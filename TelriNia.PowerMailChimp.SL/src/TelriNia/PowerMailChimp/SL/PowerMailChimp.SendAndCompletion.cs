@@ -5,7 +5,7 @@ using System.Net;
 namespace TelriNia.PowerMailChimp.SL
 {
     /// <summary>
-    /// The layer between the public calls and the URL builders of PowerMailChimp.SL.cs: every call
+    /// The layer between the public calls and the URL builders of PowerMailChimp.WebRequests.cs: every call
     /// posts through one send step, and its reply comes back through chkAPICallCompleted, which
     /// hands it to the parser the call pairs with and raises the call's event.
     /// </summary>
