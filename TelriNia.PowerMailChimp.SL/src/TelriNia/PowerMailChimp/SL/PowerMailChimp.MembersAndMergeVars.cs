@@ -46,12 +46,12 @@ namespace TelriNia.PowerMailChimp.SL
             // array is read, and the result carries only the formatted message with null counts.
             var info_jso = JObject.Parse(JSON);
 
-            if ((JToken)info_jso.SelectToken("error") != null)
-                return new MemberInfo(new MCNull<int>(), new MCNull<int>(), null, null, formatError(((object)info_jso.SelectToken("error")).ToString()));
+            if (info_jso.SelectToken("error") != null)
+                return new MemberInfo(new MCNull<int>(), new MCNull<int>(), null, null, formatError(info_jso.SelectToken("error").ToString()));
 
             // The "data" token is turned back into text and parsed again as an array. Each element
             // is either a member record or a per-address error.
-            var results_jso = JArray.Parse(((object)info_jso.SelectToken("data")).ToString());
+            var results_jso = JArray.Parse(info_jso.SelectToken("data").ToString());
 
             foreach (var result in results_jso)
             {
@@ -59,27 +59,27 @@ namespace TelriNia.PowerMailChimp.SL
                 // appear in docs or in the counts built here.
                 if (result.SelectToken("error") != null)
                 {
-                    errs.Add(new EmailError(((object)result.SelectToken("email")).ToString(), ((object)result.SelectToken("error")).ToString()));
+                    errs.Add(new EmailError(result.SelectToken("email").ToString(), result.SelectToken("error").ToString()));
                 }
                 else
                 {
                     // A blank timestamp becomes default(DateTime), which is DateTime.MinValue, not
                     // a null. Callers cannot tell a missing opt-in time from that value.
-                    timestamp_opt.Value = !string.IsNullOrWhiteSpace(((object)result.SelectToken("timestamp_opt")).ToString()) ? Convert.ToDateTime(((object)result.SelectToken("timestamp_opt")).ToString()) : default(DateTime);
-                    timestamp_signup.Value = !string.IsNullOrWhiteSpace(((object)result.SelectToken("timestamp_signup")).ToString()) ? Convert.ToDateTime(((object)result.SelectToken("timestamp_signup")).ToString()) : default(DateTime);
+                    timestamp_opt.Value = !string.IsNullOrWhiteSpace(result.SelectToken("timestamp_opt").ToString()) ? Convert.ToDateTime(result.SelectToken("timestamp_opt").ToString()) : default(DateTime);
+                    timestamp_signup.Value = !string.IsNullOrWhiteSpace(result.SelectToken("timestamp_signup").ToString()) ? Convert.ToDateTime(result.SelectToken("timestamp_signup").ToString()) : default(DateTime);
 
                     // The "merges" object is parsed once per record so each Merges instance is
                     // built only from that record's own keys.
-                    jskeys = JObject.Parse(((object)result.SelectToken("merges")).ToString());
+                    jskeys = JObject.Parse(result.SelectToken("merges").ToString());
                     merges = new Merges();
 
                     // All five merge keys are always added. A key absent from the reply is stored
                     // as an empty string, so lookups on these names never miss.
-                    merges.Add("EMAIL", ((JToken)jskeys).SelectToken("EMAIL") != null ? ((object)((JToken)jskeys).SelectToken("EMAIL")).ToString() : string.Empty);
-                    merges.Add("FNAME", ((JToken)jskeys).SelectToken("FNAME") != null ? ((object)((JToken)jskeys).SelectToken("FNAME")).ToString() : string.Empty);
-                    merges.Add("LNAME", ((JToken)jskeys).SelectToken("LNAME") != null ? ((object)((JToken)jskeys).SelectToken("LNAME")).ToString() : string.Empty);
-                    merges.Add("INTERESTS", ((JToken)jskeys).SelectToken("INTERESTS") != null ? ((object)((JToken)jskeys).SelectToken("INTERESTS")).ToString() : string.Empty);
-                    merges.Add("GROUPINGS", ((JToken)jskeys).SelectToken("GROUPINGS") != null ? ((object)((JToken)jskeys).SelectToken("GROUPINGS")).ToString() : string.Empty);
+                    merges.Add("EMAIL", jskeys.SelectToken("EMAIL") != null ? jskeys.SelectToken("EMAIL").ToString() : string.Empty);
+                    merges.Add("FNAME", jskeys.SelectToken("FNAME") != null ? jskeys.SelectToken("FNAME").ToString() : string.Empty);
+                    merges.Add("LNAME", jskeys.SelectToken("LNAME") != null ? jskeys.SelectToken("LNAME").ToString() : string.Empty);
+                    merges.Add("INTERESTS", jskeys.SelectToken("INTERESTS") != null ? jskeys.SelectToken("INTERESTS").ToString() : string.Empty);
+                    merges.Add("GROUPINGS", jskeys.SelectToken("GROUPINGS") != null ? jskeys.SelectToken("GROUPINGS").ToString() : string.Empty);
 
                     // Each record starts with no location, clients or segments of its own, so a
                     // record without them does not carry the previous record's.
@@ -88,61 +88,61 @@ namespace TelriNia.PowerMailChimp.SL
                     segments = new MCList<MemberStaticSegment>();
 
                     /* Checking if Geo location exists */
-                    if (result.SelectToken("geo").HasValues && !((object)result.SelectToken("geo")).ToString().Contains("error"))
+                    if (result.SelectToken("geo").HasValues && !result.SelectToken("geo").ToString().Contains("error"))
                     {
                         // Geo is read only when the token has children and its text does not
                         // contain "error". An error object in place of location data is skipped
                         // this way.
-                        jsgeo = JObject.Parse(((object)result.SelectToken("geo")).ToString());
+                        jsgeo = JObject.Parse(result.SelectToken("geo").ToString());
 
                         geo = new Geo(
-                            Convert.ToDouble(((object)jsgeo.SelectToken("latitude")).ToString()),
-                            Convert.ToDouble(((object)jsgeo.SelectToken("longitude")).ToString()),
-                            Convert.ToInt32(((object)jsgeo.SelectToken("gmtoff")).ToString()),
-                            Convert.ToInt32(((object)jsgeo.SelectToken("dstoff")).ToString()),
-                            ((object)jsgeo.SelectToken("timezone")).ToString(),
-                            ((object)jsgeo.SelectToken("cc")).ToString(),
-                            ((object)jsgeo.SelectToken("region")).ToString());
+                            Convert.ToDouble(jsgeo.SelectToken("latitude").ToString()),
+                            Convert.ToDouble(jsgeo.SelectToken("longitude").ToString()),
+                            Convert.ToInt32(jsgeo.SelectToken("gmtoff").ToString()),
+                            Convert.ToInt32(jsgeo.SelectToken("dstoff").ToString()),
+                            jsgeo.SelectToken("timezone").ToString(),
+                            jsgeo.SelectToken("cc").ToString(),
+                            jsgeo.SelectToken("region").ToString());
                     }
 
                     // "clients" is read as a single object, so at most one Client is added per
                     // record.
-                    if (result.SelectToken("clients").HasValues && !((object)result.SelectToken("clients")).ToString().Contains("error"))
+                    if (result.SelectToken("clients").HasValues && !result.SelectToken("clients").ToString().Contains("error"))
                     {
-                        jtoken = JObject.Parse(((object)result.SelectToken("clients")).ToString());
+                        jtoken = JObject.Parse(result.SelectToken("clients").ToString());
                         clients.Add(new Client(
-                                ((object)jtoken.SelectToken("name")).ToString(),
-                                ((object)jtoken.SelectToken("icon_url")).ToString()));
+                                jtoken.SelectToken("name").ToString(),
+                                jtoken.SelectToken("icon_url").ToString()));
                     }
 
                     // "static_segments" is an array. Every element becomes one segment, with "id"
                     // converted to int and "added" kept as text.
-                    if (result.SelectToken("static_segments").HasValues && !((object)result.SelectToken("static_segments")).ToString().Contains("error"))
+                    if (result.SelectToken("static_segments").HasValues && !result.SelectToken("static_segments").ToString().Contains("error"))
                     {
-                        jtoken2 = JArray.Parse(((object)result.SelectToken("static_segments")).ToString());
+                        jtoken2 = JArray.Parse(result.SelectToken("static_segments").ToString());
 
                         foreach (var member in jtoken2)
                         {
-                            segments.Add(new MemberStaticSegment(Convert.ToInt32(((object)member.SelectToken("id")).ToString()),
-                                ((object)member.SelectToken("name")).ToString(),
-                                ((object)member.SelectToken("added")).ToString()));
+                            segments.Add(new MemberStaticSegment(Convert.ToInt32(member.SelectToken("id").ToString()),
+                                member.SelectToken("name").ToString(),
+                                member.SelectToken("added").ToString()));
                         }
                     }
 
                     // Enum.Parse is called with ignoreCase true, so "html" and "HTML" both map to
                     // the same EmailType member. Any value not in EmailType throws.
                     docs.Add(new MemberInfoDataItem(
-                        ((object)result.SelectToken("email")).ToString(),
-                        ((object)result.SelectToken("id")).ToString(),
-                        (Types.List.EmailType)Enum.Parse(typeof(Types.List.EmailType), ((object)result.SelectToken("email_type")).ToString(), true),
-                        ((object)result.SelectToken("ip_opt")).ToString(),
-                        ((object)result.SelectToken("ip_signup")).ToString(),
-                        Convert.ToInt32(((object)result.SelectToken("member_rating")).ToString()),
+                        result.SelectToken("email").ToString(),
+                        result.SelectToken("id").ToString(),
+                        (Types.List.EmailType)Enum.Parse(typeof(Types.List.EmailType), result.SelectToken("email_type").ToString(), true),
+                        result.SelectToken("ip_opt").ToString(),
+                        result.SelectToken("ip_signup").ToString(),
+                        Convert.ToInt32(result.SelectToken("member_rating").ToString()),
                         timestamp_opt,
-                        Convert.ToInt32(((object)result.SelectToken("web_id")).ToString()),
-                        ((object)result.SelectToken("language")).ToString(),
+                        Convert.ToInt32(result.SelectToken("web_id").ToString()),
+                        result.SelectToken("language").ToString(),
                         merges,
-                        ((object)result.SelectToken("status")).ToString(),
+                        result.SelectToken("status").ToString(),
                         timestamp_signup,
                         new MCDict<string, string>(),
                         geo,
@@ -154,12 +154,12 @@ namespace TelriNia.PowerMailChimp.SL
             // HasValue is true only for a positive total. A total of 0 is reported the same way as
             // an absent total.
             MCNull<int> total = default(MCNull<int>);
-            total.Value = Convert.ToInt32(((object)info_jso.SelectToken("total")).ToString());
+            total.Value = Convert.ToInt32(info_jso.SelectToken("total").ToString());
             total.HasValue = (total.Value > 0);
 
             // success_count follows the same rule: 0 yields HasValue false.
             MCNull<int> success_count = default(MCNull<int>);
-            success_count.Value = Convert.ToInt32(((object)info_jso.SelectToken("success_count")).ToString());
+            success_count.Value = Convert.ToInt32(info_jso.SelectToken("success_count").ToString());
             success_count.HasValue = (success_count.Value > 0);
 
 
@@ -273,7 +273,7 @@ namespace TelriNia.PowerMailChimp.SL
             BatchError error = new BatchError();
 
             /* Creating an iterable for the number of JSON errors */
-            int count = (int) ((JToken)jso.SelectToken("error_count"));
+            int count = (int)jso.SelectToken("error_count");
 
             // The loop runs error_count times and reads errors[i] by index. It relies on the array
             // holding at least that many entries. With error_count 3, the paths read are errors[0]
@@ -281,11 +281,11 @@ namespace TelriNia.PowerMailChimp.SL
             for (int i = 0; i < count; i++)
             {
                 /* Constructing a list of error codes */
-                error.Email = (string)((JToken)jso.SelectToken(string.Format("errors[{0}].email.email", i)));
+                error.Email = (string)jso.SelectToken(string.Format("errors[{0}].email.email", i));
                 // The explicit int cast on the token converts the JSON number. A missing code
                 // would not yield 0 here.
-                error.Code = (int)((JToken)jso.SelectToken(string.Format("errors[{0}].code", i)));
-                error.Message = (string)((JToken)jso.SelectToken(string.Format("errors[{0}].error", i)));
+                error.Code = (int)jso.SelectToken(string.Format("errors[{0}].code", i));
+                error.Message = (string)jso.SelectToken(string.Format("errors[{0}].error", i));
 
                 // The instance is added and then replaced with a fresh one. If it were reused,
                 // every list entry would point at the last error read when BatchError is a class.
@@ -296,9 +296,9 @@ namespace TelriNia.PowerMailChimp.SL
             /* Constructing return object */
             BatchSubscribe Subscription = new BatchSubscribe(
 
-                addCount: (int)((JToken)jso.SelectToken("add_count")),
-                errorCount: (int)((JToken)jso.SelectToken("error_count")),
-                updateCount: (int)((JToken)jso.SelectToken("update_count")),
+                addCount: (int)jso.SelectToken("add_count"),
+                errorCount: (int)jso.SelectToken("error_count"),
+                updateCount: (int)jso.SelectToken("update_count"),
                 errors: Errors);
 
             return Subscription;
@@ -394,9 +394,9 @@ namespace TelriNia.PowerMailChimp.SL
                 // stored under false. A non-boolean reply without an "error" property returns an
                 // empty dictionary. Text that is not JSON makes JObject.Parse throw.
                 user_obj = JObject.Parse(JSON);
-                if ((JToken)user_obj.SelectToken("error") != null)
+                if (user_obj.SelectToken("error") != null)
                 {
-                    dictionary.Add(key, ((JToken)user_obj.SelectToken("error")).ToString());
+                    dictionary.Add(key, user_obj.SelectToken("error").ToString());
                 }
 
                 return dictionary;
@@ -434,7 +434,7 @@ namespace TelriNia.PowerMailChimp.SL
             {
                 jaa = JArray.Parse(JSON);
                 if (jaa.SelectToken("error") != null)
-                    throw new Exception(((JToken)jaa.SelectToken("error")).ToString());
+                    throw new Exception(jaa.SelectToken("error").ToString());
             }
             catch
             {
@@ -513,9 +513,9 @@ namespace TelriNia.PowerMailChimp.SL
             else
             {
                 user_obj = JObject.Parse(JSON);
-                if ((JToken)user_obj.SelectToken("error") != null)
+                if (user_obj.SelectToken("error") != null)
                 {
-                    dictionary.Add(key, ((JToken)user_obj.SelectToken("error")).ToString());
+                    dictionary.Add(key, user_obj.SelectToken("error").ToString());
                 }
 
                 return dictionary;

@@ -26,8 +26,8 @@ namespace TelriNia.PowerMailChimp.SL
 
             // A service error is thrown here as an exception carrying the error text. The other
             // parsers instead return the message in an Error field.
-            if (((JToken)obj).SelectToken("error") != null)
-                throw new Exception(((JToken)obj).SelectToken("error").ToString());
+            if (obj.SelectToken("error") != null)
+                throw new Exception(obj.SelectToken("error").ToString());
 
             var result = new TemplateListResult();
 
@@ -149,9 +149,9 @@ namespace TelriNia.PowerMailChimp.SL
 
             // On an error reply the list holds exactly one entry, which carries only the Error
             // message. Callers should check Error before using the other fields.
-            if (((JToken)obj).SelectToken("error") != null)
+            if (obj.SelectToken("error") != null)
             {
-                userTemplates.Error = GetErrorMessage(((JToken)obj).SelectToken("error").ToString());
+                userTemplates.Error = GetErrorMessage(obj.SelectToken("error").ToString());
                 result.Add(userTemplates);
                 return result;
             }
@@ -165,12 +165,12 @@ namespace TelriNia.PowerMailChimp.SL
                     foreach (var itemList in Templates.Value)
                     {
                         userTemplates = new ListTemplatesResults(
-                                                                        Convert.ToInt32(((JToken)itemList).SelectToken("id").ToString()), 
-                                                                        ((JToken)itemList).SelectToken("name").ToString(), 
-                                                                        ((JToken)itemList).SelectToken("layout").ToString(),
-                                                                        ((JToken)itemList).SelectToken("preview_image").ToString(),
-                                                                        ((JToken)itemList).SelectToken("date_created").ToString(), 
-                                                                        Convert.ToBoolean(((JToken)itemList).SelectToken("edit_source").ToString()),
+                                                                        Convert.ToInt32(itemList.SelectToken("id").ToString()), 
+                                                                        itemList.SelectToken("name").ToString(), 
+                                                                        itemList.SelectToken("layout").ToString(),
+                                                                        itemList.SelectToken("preview_image").ToString(),
+                                                                        itemList.SelectToken("date_created").ToString(), 
+                                                                        Convert.ToBoolean(itemList.SelectToken("edit_source").ToString()),
                                                                         string.Empty
                                                                   );
 
@@ -215,9 +215,9 @@ namespace TelriNia.PowerMailChimp.SL
             {
                 JObject obj = JObject.Parse(JSONString);
 
-                if (((JToken)obj).SelectToken("error") != null)
+                if (obj.SelectToken("error") != null)
                 {
-                    result.Error = GetErrorMessage(((JToken)obj).SelectToken("error").ToString());
+                    result.Error = GetErrorMessage(obj.SelectToken("error").ToString());
                     return result;
                 }
 
@@ -234,7 +234,7 @@ namespace TelriNia.PowerMailChimp.SL
                             // yields its value, and if it yields several, only the last one is
                             // kept as the section's data.
                             var contentSplit = ((IEnumerable<JToken>)itemList).Values();
-                            var reversString = ((object)itemList).ToString();
+                            var reversString = itemList.ToString();
 
                             string data = string.Empty;
                             string section = string.Empty;
@@ -269,19 +269,19 @@ namespace TelriNia.PowerMailChimp.SL
 
                         foreach (var itemList in Templates.Value)
                         {
-                            var Sections = ((object)itemList).ToString();
+                            var Sections = itemList.ToString();
                             result.Sections.Add(Sections);
 
                         }
                     }
                     if (Templates.Key == "source")
                     {
-                        result.Source = ((object)Templates.Value).ToString();
+                        result.Source = Templates.Value.ToString();
                     }
 
                     if (Templates.Key == "preview")
                     {
-                        result.Preview = ((object)Templates.Value).ToString();
+                        result.Preview = Templates.Value.ToString();
                     }
                 }
 
@@ -305,8 +305,8 @@ namespace TelriNia.PowerMailChimp.SL
         {
             var requestParams = new Dictionary<string, string>();
 
-            requestParams.Add("type", ((object)type).ToString());
-            requestParams.Add("content", ((object)content).ToString());
+            requestParams.Add("type", type.ToString());
+            requestParams.Add("content", content.ToString());
 
             MethodName = "templateGenerateContent";
             string result = CallAPI(MethodName, requestParams);
@@ -350,12 +350,12 @@ namespace TelriNia.PowerMailChimp.SL
             JObject obj = JObject.Parse(JSONString);
 
             // On an error reply the result has a total of 0, no data list, and the error message.
-            if (((JToken)obj).SelectToken("error") != null)
-                return new SL.Types.Campaign.Campaigns(0, null, GetErrorMessage(((JToken)obj).SelectToken("error").ToString()));
+            if (obj.SelectToken("error") != null)
+                return new SL.Types.Campaign.Campaigns(0, null, GetErrorMessage(obj.SelectToken("error").ToString()));
               
             // The reply must contain "data" and "total"; otherwise ToString on the null token
             // throws.
-            JArray jData = JArray.Parse(((JToken)obj).SelectToken("data").ToString());
+            JArray jData = JArray.Parse(obj.SelectToken("data").ToString());
             TelriNia.PowerMailChimp.SL.Types.Campaign.MCList<CampaignsDataItem> oData = new SL.Types.Campaign.MCList<CampaignsDataItem>();
 
             foreach (var v in jData)
@@ -364,19 +364,19 @@ namespace TelriNia.PowerMailChimp.SL
 
                 // A blank last_edit leaves lastUpdate at its default value instead of failing the
                 // conversion.
-                if (!string.IsNullOrWhiteSpace(((JToken)v).SelectToken("last_edit").ToString()))
-                    lastUpdate.Value = Convert.ToDateTime(((JToken)v).SelectToken("last_edit").ToString());
+                if (!string.IsNullOrWhiteSpace(v.SelectToken("last_edit").ToString()))
+                    lastUpdate.Value = Convert.ToDateTime(v.SelectToken("last_edit").ToString());
 
                 oData.Add(new SL.Types.Campaign.CampaignsDataItem(
-                                            ((JToken)v).SelectToken("id").ToString(),
-                                            (SL.Types.Campaign.Status)Enum.Parse(typeof(SL.Types.Campaign.Status), ((JToken)v).SelectToken("status").ToString(), true),
-                                            ((JToken)v).SelectToken("title").ToString(),
+                                            v.SelectToken("id").ToString(),
+                                            (SL.Types.Campaign.Status)Enum.Parse(typeof(SL.Types.Campaign.Status), v.SelectToken("status").ToString(), true),
+                                            v.SelectToken("title").ToString(),
                                             lastUpdate
                                             ));
             }
             
             var result = new TelriNia.PowerMailChimp.SL.Types.Campaign.Campaigns(
-                                            Convert.ToInt32(((JToken)obj).SelectToken("total").ToString()),
+                                            Convert.ToInt32(obj.SelectToken("total").ToString()),
                                             oData,
                                             string.Empty
                                         );
