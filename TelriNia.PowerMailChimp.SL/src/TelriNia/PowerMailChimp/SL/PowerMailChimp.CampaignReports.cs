@@ -28,9 +28,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             // MethodName is set before the post, which takes it along to name this call's reply.
             MethodName = MCConst.MCCampaignUnsubscribes;
-            // The returned string is kept only in a local. Any parsing of the reply has to happen
-            // elsewhere.
-            string sjsonres = PreparePostMethod(MCConst.MCCampaignUnsubscribes, dtHashtable);
+            CallAPI(MCConst.MCCampaignUnsubscribes, dtHashtable);
         }
         public void CampaignUnsubscribes(string CId)
         {
@@ -58,7 +56,7 @@ namespace TelriNia.PowerMailChimp.SL
                 dtHashtable.Add(MCConst.since, string.Format(MCConst.SinceSqlFormat, Since.Value));
 
             MethodName = MCConst.MCCampaignBounceMessages;
-            string sjsonres = PreparePostMethod(MCConst.MCCampaignBounceMessages, dtHashtable);
+            CallAPI(MCConst.MCCampaignBounceMessages, dtHashtable);
         }
         public void CampaignBounceMessages(string CId)
         {
@@ -88,7 +86,7 @@ namespace TelriNia.PowerMailChimp.SL
             dtHashtable.Add(MCConst.limit, Limit.HasValue ? ((Limit.Value > 0) && (Limit.Value < 15000) ? Limit.Value.ToString() : MCConst.max15000) : MCConst.max1000);
 
             MethodName = MCConst.MCCampaignOpenedAIM;
-            string sjsonres = PreparePostMethod(MCConst.MCCampaignOpenedAIM, dtHashtable);
+            CallAPI(MCConst.MCCampaignOpenedAIM, dtHashtable);
         }
 
         public void CampaignOpenedAIM(string CId)

@@ -24,7 +24,7 @@ namespace TelriNia.PowerMailChimp.SL
             if (objResult.SelectToken("error") != null)
             {
                 // On an error response, the list is returned with only Error set and no Data.
-                Cl.Error = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                Cl.Error = GetErrorMessage(objResult.SelectToken("error").ToString());
                 return Cl;
             }
             else
@@ -234,7 +234,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             MethodName = "campaignSendTest";
 
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
         private CampaignResult ParseCampaignResult(string Result)
         {
@@ -253,7 +253,7 @@ namespace TelriNia.PowerMailChimp.SL
                 try
                 {
                     JObject objResult = JObject.Parse(Result);
-                    message = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                    message = GetErrorMessage(objResult.SelectToken("error").ToString());
                 }
                 catch (Exception)
                 {
@@ -279,7 +279,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             MethodName = "campaignSendNow";
 
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
 
         private CampaignResult ParseCampaignNow(string Result)
@@ -295,7 +295,7 @@ namespace TelriNia.PowerMailChimp.SL
                 try
                 {
                     JObject objResult = JObject.Parse(Result);
-                    message = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                    message = GetErrorMessage(objResult.SelectToken("error").ToString());
                 }
                 catch (Exception)
                 {
@@ -332,7 +332,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             MethodName = "campaignSchedule";
 
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
         private CampaignResult ParseCampaignSchedule(string Result)
         {
@@ -347,7 +347,7 @@ namespace TelriNia.PowerMailChimp.SL
                 try
                 {
                     JObject objResult = JObject.Parse(Result);
-                    message = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                    message = GetErrorMessage(objResult.SelectToken("error").ToString());
                 }
                 catch (Exception)
                 {
@@ -372,7 +372,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             MethodName = "campaignUnschedule";
 
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
 
         private CampaignResult ParseCampaignUnSchedule(string Result)
@@ -388,7 +388,7 @@ namespace TelriNia.PowerMailChimp.SL
                 try
                 {
                     JObject objResult = JObject.Parse(Result);
-                    message = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                    message = GetErrorMessage(objResult.SelectToken("error").ToString());
                 }
                 catch (Exception)
                 {
@@ -423,7 +423,7 @@ namespace TelriNia.PowerMailChimp.SL
             Params.Add("status", Status);
 
             MethodName = "campaignMembers";
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
 
 
@@ -483,7 +483,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             if (objResult.SelectToken("error") != null)
             {
-                return new Members(0, null, CheckMailChimpStatus(objResult.SelectToken("error").ToString()));
+                return new Members(0, null, GetErrorMessage(objResult.SelectToken("error").ToString()));
             }
             else
             {
@@ -529,7 +529,7 @@ namespace TelriNia.PowerMailChimp.SL
             MethodName = "campaignStats";
 
             // Call Method
-            CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
 
 

@@ -48,7 +48,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             // The response is not read here; it reaches evtListMergeVarUpdate through
             // chkAPICallCompleted.
-            var jsonresponse = PostURL(MethodName, parameters);
+            CallAPI(MethodName, parameters);
         }
         private Dictionary<Boolean, String> ResultsSuccessTrueOrError(String Results)
         {
@@ -96,7 +96,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             this.MethodName = "listInterestGroupingAdd";
 
-            var jsonresponse = PostURL("listInterestGroupingAdd", parameters);
+            CallAPI("listInterestGroupingAdd", parameters);
         }
         private int ConvertToInt(String method_response)
         {
@@ -115,7 +115,7 @@ namespace TelriNia.PowerMailChimp.SL
             parameters.Add("id", ID);
             this.MethodName = "listInterestGroupings";
 
-            var jsonresponse = PostURL("listInterestGroupings", parameters);
+            CallAPI("listInterestGroupings", parameters);
         }
         private List<InterestGrouping> ConvertToListOf_ListInterestGroupings(String Method_Response)
         {
@@ -202,7 +202,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             this.MethodName = "listInterestGroupAdd";
 
-            var jsonresponse = PostURL("listInterestGroupAdd", parameters);
+            CallAPI("listInterestGroupAdd", parameters);
         }
         /// <summary>Add a single interest group</summary>
         /// <param name="ID">the list to connect to. Get by calling lists()</param>
@@ -235,7 +235,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             this.MethodName = "listInterestGroupDel";
 
-            var jsonresponse = PostURL("listInterestGroupDel", parameters);
+            CallAPI("listInterestGroupDel", parameters);
         }
         private Boolean ConvertToBooleanOrException(String method_response)
         {
@@ -256,7 +256,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             this.MethodName = "listStaticSegmentAdd";
 
-            var jsonresponse = PostURL("listStaticSegmentAdd", parameters);
+            CallAPI("listStaticSegmentAdd", parameters);
         }
         private int ConvertToIntOrException(String method_response)
         {
@@ -287,7 +287,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             this.MethodName = "listStaticSegmentMembersAdd";
 
-            var jsonresponse = PostURL("listStaticSegmentMembersAdd", parameters);
+            CallAPI("listStaticSegmentMembersAdd", parameters);
         }
         private List<ListStaticSegmentAddMembersResults> Convert_to_ListOfListStaticSegmentAddMembersResults(String Method_Response)
         {
@@ -358,8 +358,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             this.MethodName = "templatesList";
 
-            // Templates go through PostURLForTemplates, not PostURL used by the list methods.
-            var jsonresponse = PostURLForTemplates("templatesList", parameters);
+            CallAPI("templatesList", parameters);
         }
         /// <summary>Retrieve the templates available to the account</summary>
         /// <returns/>

@@ -122,7 +122,7 @@ namespace TelriNia.PowerMailChimp.SL
         public void Lists(Dictionary<string, string> Filters)
         {
             MethodName = "lists";
-            MCAPICall(MethodName, Filters);
+            CallAPI(MethodName, Filters);
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace TelriNia.PowerMailChimp.SL
             // "0".
             dCriteria.Add("limit", (!iLimit.HasValue) ? "25" : (iLimit.Value > 0 && iLimit.Value <= 100) ? iLimit.Value.ToString() : "25");
 
-            MCAPICall(MethodName, dCriteria);
+            CallAPI(MethodName, dCriteria);
         }
 
         public void Lists()
@@ -161,7 +161,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             if (rootObject.SelectToken("error") != null)
             {
-                localtMCList.Error = ParseError(rootObject.SelectToken("error").ToString());
+                localtMCList.Error = GetErrorMessage(rootObject.SelectToken("error").ToString());
                 return localtMCList;
             }
 
@@ -244,7 +244,7 @@ namespace TelriNia.PowerMailChimp.SL
                 Filters.Add("email_" + i++.ToString() + "_email", e);
 
             MethodName = "listMemberInfo";
-            MCAPICall(MethodName, Filters);
+            CallAPI(MethodName, Filters);
         }
     }
 }

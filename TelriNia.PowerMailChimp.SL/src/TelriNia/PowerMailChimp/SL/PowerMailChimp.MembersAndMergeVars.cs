@@ -47,7 +47,7 @@ namespace TelriNia.PowerMailChimp.SL
             var info_jso = JObject.Parse(JSON);
 
             if (info_jso.SelectToken("error") != null)
-                return new MemberInfo(new MCNull<int>(), new MCNull<int>(), null, null, formatError(info_jso.SelectToken("error").ToString()));
+                return new MemberInfo(new MCNull<int>(), new MCNull<int>(), null, null, GetErrorMessage(info_jso.SelectToken("error").ToString()));
 
             // The "data" token is turned back into text and parsed again as an array. Each element
             // is either a member record or a per-address error.
@@ -208,7 +208,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             // MethodName is set before the request so the response can be matched to this call.
             this.MethodName = "listBatchSubscribe";
-            var parse = requestAPIReceiveJSON("listBatchSubscribe", dictionary);
+            CallAPI("listBatchSubscribe", dictionary);
 
         }
 
@@ -337,7 +337,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             // The request name is recorded in MethodName before sending, as in the other calls.
             this.MethodName = "listMergeVarAdd";
-            var parse = requestAPIReceiveJSON("listMergeVarAdd", dictionary);
+            CallAPI("listMergeVarAdd", dictionary);
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ namespace TelriNia.PowerMailChimp.SL
             dictionary.Add("id", ID.Trim());
 
             this.MethodName = "listMergeVars";
-            var parse = requestAPIReceiveJSON("listMergeVars", dictionary);
+            CallAPI("listMergeVars", dictionary);
 
         }
 
@@ -484,7 +484,7 @@ namespace TelriNia.PowerMailChimp.SL
             dictionary.Add("tag", MergeTag.Trim());
 
             this.MethodName = "listMergeVarDel";
-            var parse = requestAPIReceiveJSON("listMergeVarDel", dictionary);
+            CallAPI("listMergeVarDel", dictionary);
 
         }
 

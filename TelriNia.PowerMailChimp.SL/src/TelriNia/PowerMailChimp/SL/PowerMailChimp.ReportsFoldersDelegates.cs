@@ -34,7 +34,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             // Every request method overwrites MethodName just before sending.
             MethodName = MethodNames.reportNotOpened;
-            string responseValue = APIConnection(MethodNames.reportNotOpened, parameters);
+            CallAPI(MethodNames.reportNotOpened, parameters);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace TelriNia.PowerMailChimp.SL
             parameters.Add(Parameter.limit, (!Limit.HasValue ? "100" : (Limit.Value > 0 && Limit.Value < 15000 ? Limit.Value.ToString() : "15000")));
 
             MethodName = MethodNames.reportClickDetailAIM;
-            APIConnection(MethodNames.reportClickDetailAIM, parameters);
+            CallAPI(MethodNames.reportClickDetailAIM, parameters);
 		}
 
         public void CampaignClickDetailAIM(string CId, string URL)
@@ -132,7 +132,7 @@ namespace TelriNia.PowerMailChimp.SL
             parameters.Add(Parameter.type, FolderType.ToString().ToLower());
        
             MethodName = MethodNames.foldersList;
-            APIConnectionArray(MethodNames.foldersList, parameters);
+            CallAPI(MethodNames.foldersList, parameters);
         }
 
         /// <summary>

@@ -32,16 +32,6 @@ namespace TelriNia.PowerMailChimp.SL
             return doPostJSONMethod(method, parameters);
         }
 
-        // The same send step under the names the public calls use.
-        private string MCAPICall(string method, Dictionary<string, string> parameters) { return CallAPI(method, parameters); }
-        private string requestAPIReceiveJSON(string method, Dictionary<string, string> parameters) { return CallAPI(method, parameters); }
-        private string PostURL(string method, Dictionary<string, string> parameters) { return CallAPI(method, parameters); }
-        private string PostURLForTemplates(string method, Dictionary<string, string> parameters) { return CallAPI(method, parameters); }
-        private string CallMethod(string method, Dictionary<string, string> parameters) { return CallAPI(method, parameters); }
-        private string PreparePostMethod(string method, Dictionary<string, string> parameters) { return CallAPI(method, parameters); }
-        private string APIConnection(string method, Dictionary<string, string> parameters) { return CallAPI(method, parameters); }
-        private string APIConnectionArray(string method, Dictionary<string, string> parameters) { return CallAPI(method, parameters); }
-
         /// <summary>
         /// Starts a request that carries everything in its URL. Silverlight has no blocking
         /// request, so the reply is read in chkGetPostStreamResult, which hands it to
@@ -185,10 +175,6 @@ namespace TelriNia.PowerMailChimp.SL
         {
             return ErrorMessage.ContainsKey(error) ? ErrorMessage[error] : error;
         }
-
-        private string CheckMailChimpStatus(string error) { return GetErrorMessage(error); }
-        private string ParseError(string error) { return GetErrorMessage(error); }
-        private string formatError(string error) { return GetErrorMessage(error); }
 
         #endregion
     }

@@ -129,7 +129,7 @@ namespace TelriNia.PowerMailChimp.SL
 
 
             MethodName = "templateListResult";
-            string result = CallAPI(MethodName, requestParams);
+            CallAPI(MethodName, requestParams);
             
         }
 
@@ -309,7 +309,7 @@ namespace TelriNia.PowerMailChimp.SL
             requestParams.Add("content", content.ToString());
 
             MethodName = "templateGenerateContent";
-            string result = CallAPI(MethodName, requestParams);
+            CallAPI(MethodName, requestParams);
 
         }
 
@@ -337,7 +337,7 @@ namespace TelriNia.PowerMailChimp.SL
             requestParams.Add("cid", Campaign_ID.Trim());
 
             MethodName = "campaignInfo";
-            string result = CallAPI(MethodName, requestParams);
+            CallAPI(MethodName, requestParams);
         }
 
         /// <summary>
@@ -401,7 +401,7 @@ namespace TelriNia.PowerMailChimp.SL
                 Filters.Add("full_search", campaignID);
             }
 
-            string result = CallAPI(MethodName, Filters);
+            CallAPI(MethodName, Filters);
         }
 
         /// <summary>
