@@ -78,9 +78,7 @@ namespace TelriNia.PowerMailChimp.SL
                             if (properties != null)
                             {
 
-                                SegmentOptions opts = GetSegmentOption(properties);
-
-                                cd.SegmentOptions.Add(opts);
+                                cd.SegmentOptions.Add(GetSegmentOption(properties));
                             }
 
                         }
@@ -95,9 +93,7 @@ namespace TelriNia.PowerMailChimp.SL
                                 if (properties != null)
                                 {
 
-                                    SegmentOptions opts = GetSegmentOption(properties);
-
-                                    cd.SegmentOptions.Add(opts);
+                                    cd.SegmentOptions.Add(GetSegmentOption(properties));
 
                                 }
                             }
@@ -122,7 +118,7 @@ namespace TelriNia.PowerMailChimp.SL
 
         private SegmentOptions GetSegmentOption(JToken properties)
         {
-            string strMatch = (string)properties.SelectToken(String.Format("match"));
+            string strMatch = (string)properties.SelectToken("match");
             Match match;
             // Only "any" maps to OR. Any other value, including a missing match, gives AND.
             if (strMatch == "any")
@@ -136,7 +132,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             List<SegmentCondition> conditions = new List<SegmentCondition>();
             
-            JToken conditionsToken = properties.SelectToken(String.Format("conditions"));
+            JToken conditionsToken = properties.SelectToken("conditions");
             // conditions is expected to be an array. Each entry is read through indexed paths on
             // the original token.
             JArray conditionsArray = JArray.FromObject(conditionsToken);
@@ -199,12 +195,10 @@ namespace TelriNia.PowerMailChimp.SL
                     op = "";
                 }
                 // Conditions keep the order in which the response listed them.
-                SegmentCondition end = new SegmentCondition(field, condition_type, value, op, isarray);
-                conditions.Add(end);
+                conditions.Add(new SegmentCondition(field, condition_type, value, op, isarray));
             }
 
-            SegmentOptions opts = new SegmentOptions(match, conditions);
-            return opts;
+            return new SegmentOptions(match, conditions);
         }
 
         /// <summary>

@@ -294,14 +294,12 @@ namespace TelriNia.PowerMailChimp.SL
             }
 
             /* Constructing return object */
-            BatchSubscribe Subscription = new BatchSubscribe(
+            return new BatchSubscribe(
 
                 addCount: (int)jso.SelectToken("add_count"),
                 errorCount: (int)jso.SelectToken("error_count"),
                 updateCount: (int)jso.SelectToken("update_count"),
                 errors: Errors);
-
-            return Subscription;
         }
 
         /// <summary>

@@ -108,9 +108,9 @@ namespace TelriNia.PowerMailChimp.SL
             {
                 // Values are lowercased, so a value whose text is "True" is sent as "true". The
                 // fallback applies only when the text form is blank.
-                requestParams.Add("user", string.IsNullOrWhiteSpace(types.User.ToString()) ? "true".ToLower() : types.User.ToString().ToLower());
-                requestParams.Add("gallery", string.IsNullOrWhiteSpace(types.Gallery.ToString()) ? "false".ToLower() : types.Gallery.ToString().ToLower());
-                requestParams.Add("base", string.IsNullOrWhiteSpace(types.Base.ToString()) ? "false".ToLower() : types.Base.ToString().ToLower());
+                requestParams.Add("user", string.IsNullOrWhiteSpace(types.User.ToString()) ? "true" : types.User.ToString().ToLower());
+                requestParams.Add("gallery", string.IsNullOrWhiteSpace(types.Gallery.ToString()) ? "false" : types.Gallery.ToString().ToLower());
+                requestParams.Add("base", string.IsNullOrWhiteSpace(types.Base.ToString()) ? "false" : types.Base.ToString().ToLower());
             }
 
           
@@ -123,8 +123,8 @@ namespace TelriNia.PowerMailChimp.SL
             // own default.
             if (inactives != null)
             {
-                requestParams.Add("include_inactives", string.IsNullOrWhiteSpace(inactives.Include.ToString()) ? "false".ToLower() : inactives.Include.ToString().ToLower());
-                requestParams.Add("only_inactives", string.IsNullOrWhiteSpace(inactives.Only.ToString()) ? "false".ToLower() : inactives.Only.ToString().ToLower());
+                requestParams.Add("include_inactives", string.IsNullOrWhiteSpace(inactives.Include.ToString()) ? "false" : inactives.Include.ToString().ToLower());
+                requestParams.Add("only_inactives", string.IsNullOrWhiteSpace(inactives.Only.ToString()) ? "false" : inactives.Only.ToString().ToLower());
             }
 
 
@@ -141,7 +141,6 @@ namespace TelriNia.PowerMailChimp.SL
         /// <returns></returns>
         private List<ListTemplatesResults> ParseTemplateListResultInfo(string JSONString)
         {     
-            var JSONresult = new JArray();
             var userTemplates = new ListTemplatesResults();
             var result = new List<ListTemplatesResults>();
             
@@ -208,7 +207,6 @@ namespace TelriNia.PowerMailChimp.SL
         /// <returns>TemplateInfo</returns>
         private TemplateInfo ParseTemplateInfo(string JSONString)
         {
-            var JSONresult = string.Empty;
             var result = new TemplateInfo();
             
             try
@@ -269,8 +267,7 @@ namespace TelriNia.PowerMailChimp.SL
 
                         foreach (var itemList in Templates.Value)
                         {
-                            var Sections = itemList.ToString();
-                            result.Sections.Add(Sections);
+                            result.Sections.Add(itemList.ToString());
 
                         }
                     }
@@ -375,13 +372,11 @@ namespace TelriNia.PowerMailChimp.SL
                                             ));
             }
             
-            var result = new TelriNia.PowerMailChimp.SL.Types.Campaign.Campaigns(
+            return new TelriNia.PowerMailChimp.SL.Types.Campaign.Campaigns(
                                             Convert.ToInt32(obj.SelectToken("total").ToString()),
                                             oData,
                                             string.Empty
                                         );
-
-            return result;
         }
 
 

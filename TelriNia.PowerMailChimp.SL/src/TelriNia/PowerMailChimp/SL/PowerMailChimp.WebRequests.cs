@@ -170,7 +170,7 @@ namespace TelriNia.PowerMailChimp.SL
             catch (Exception RscException)
             {
                 // Failures are shown to the user and, as a failed request, reach the call's event.
-                MessageBoxResult strIgnore = MessageBox.Show("doPostJSON:Exception\r\n" + RscException.Message);
+                MessageBox.Show("doPostJSON:Exception\r\n" + RscException.Message);
                 chkAPICallCompleted("chkGetPostStreamResult:Exception\r\n" + RscException.Message + "..." + "\r\n", MethodName);
                 return "";
             }
@@ -217,7 +217,7 @@ namespace TelriNia.PowerMailChimp.SL
             }
             catch (Exception RscException)
             {
-                MessageBoxResult strIgnore = MessageBox.Show("doPostJSON:Exception\r\n" + RscException.Message);
+                MessageBox.Show("doPostJSON:Exception\r\n" + RscException.Message);
                 chkAPICallCompleted("chkGetPostStreamResult:Exception\r\n" + RscException.Message + "..." + "\r\n", MethodName);
                 return "";
             }
