@@ -22,8 +22,8 @@ namespace TelriNia.PowerMailChimp.SL
         {
             // Both start as string tokens through Json.NET's implicit conversion from string. They
             // are overwritten before they are read.
-            JToken jtoken = string.Empty;
-            JToken jtoken2 = string.Empty;
+            JToken jsclients = string.Empty;
+            JToken jssegments = string.Empty;
             JObject jskeys = new JObject();
             JObject jsgeo = new JObject();
 
@@ -109,23 +109,23 @@ namespace TelriNia.PowerMailChimp.SL
                     // record.
                     if (result.SelectToken("clients").HasValues && !result.SelectToken("clients").ToString().Contains("error"))
                     {
-                        jtoken = JObject.Parse(result.SelectToken("clients").ToString());
+                        jsclients = JObject.Parse(result.SelectToken("clients").ToString());
                         clients.Add(new Client(
-                                jtoken.SelectToken("name").ToString(),
-                                jtoken.SelectToken("icon_url").ToString()));
+                                jsclients.SelectToken("name").ToString(),
+                                jsclients.SelectToken("icon_url").ToString()));
                     }
 
                     // "static_segments" is an array. Every element becomes one segment, with "id"
                     // converted to int and "added" kept as text.
                     if (result.SelectToken("static_segments").HasValues && !result.SelectToken("static_segments").ToString().Contains("error"))
                     {
-                        jtoken2 = JArray.Parse(result.SelectToken("static_segments").ToString());
+                        jssegments = JArray.Parse(result.SelectToken("static_segments").ToString());
 
-                        foreach (var member in jtoken2)
+                        foreach (var segment in jssegments)
                         {
-                            segments.Add(new MemberStaticSegment(Convert.ToInt32(member.SelectToken("id").ToString()),
-                                member.SelectToken("name").ToString(),
-                                member.SelectToken("added").ToString()));
+                            segments.Add(new MemberStaticSegment(Convert.ToInt32(segment.SelectToken("id").ToString()),
+                                segment.SelectToken("name").ToString(),
+                                segment.SelectToken("added").ToString()));
                         }
                     }
 

@@ -199,7 +199,7 @@ namespace TelriNia.PowerMailChimp.SL
         public delegate void dlgListCampaignUnSchedule(CampaignResult campResult);
         public delegate void dlgListCampaigns(CampaignList campaignList);
         public delegate void dlgListInterestGroupAdd(bool Succeeds);
-        public delegate void dlgListInterestGroupDel(bool Secceeds);
+        public delegate void dlgListInterestGroupDel(bool Succeeds);
         public delegate void dlgListInterestGroupingAdd(int Succeeds);
         public delegate void dlgListInterestGroupings(List<InterestGrouping> GroupingList);
         public delegate void dlgListMemberInfo(MemberInfo memberInfo);
@@ -207,7 +207,7 @@ namespace TelriNia.PowerMailChimp.SL
         public delegate void dlgListMergeVarUpdate(Dictionary<bool, string> isUpdated);
         public delegate void dlgListMergeVars(List<ListMergeVarsResults> MergeTagsList);
         public delegate void dlgListStaticSegmentAdd(int SegmentID);
-        public delegate void dlgListStaticSegmentMembersAdd(List<ListStaticSegmentAddMembersResults> OperationResuts);
+        public delegate void dlgListStaticSegmentMembersAdd(List<ListStaticSegmentAddMembersResults> OperationResults);
         public delegate void dlgListTemplateInfo(TemplateInfo templateinfo);
         public delegate void dlgListTemplates(List<ListTemplatesResults> TemplatesList);
         public delegate void dlgLists(MCList List);

@@ -232,7 +232,7 @@ namespace TelriNia.PowerMailChimp.SL
                             // yields its value, and if it yields several, only the last one is
                             // kept as the section's data.
                             var contentSplit = ((IEnumerable<JToken>)itemList).Values();
-                            var reversString = itemList.ToString();
+                            var entryText = itemList.ToString();
 
                             string data = string.Empty;
                             string section = string.Empty;
@@ -247,7 +247,7 @@ namespace TelriNia.PowerMailChimp.SL
                                 // The section name is whatever text comes before the first colon
                                 // in the entry's text form, without the quote marks around it. If
                                 // that text has no colon, the whole entry text is used.
-                                string[] split = reversString.Split(':');
+                                string[] split = entryText.Split(':');
                                 if (split != null && split.Length > 0) 
                                     section = split[0].Trim('"');
                             }
