@@ -14,21 +14,21 @@ namespace TelriNia.PowerMailChimp.SL
         /// <param name="Limit">optional - control paging of campaigns, number of items to return per page (up to 15000), defaults to 1000</param>
         public void CampaignUnsubscribes(string CId, int? Start, int? Limit)
         {
-            Dictionary<string, string> dtHashtable = new Dictionary<string, string>();
+            Dictionary<string, string> parameters = new Dictionary<string, string>();
             // CId must not be null, because Trim is called on it. Surrounding whitespace is
             // removed before the id goes into the request.
-            dtHashtable.Add(MCConst.cid, CId.Trim());
+            parameters.Add(MCConst.cid, CId.Trim());
             // A start of zero or below, or a null start, is sent as MCConst.def0. A positive start
             // is sent as its decimal text, so Start = 3 sends "3".
-            dtHashtable.Add(MCConst.start, Start.HasValue ? (Start.Value > 0 ? Start.Value.ToString() : MCConst.def0) : MCConst.def0);
+            parameters.Add(MCConst.start, Start.HasValue ? (Start.Value > 0 ? Start.Value.ToString() : MCConst.def0) : MCConst.def0);
             // A limit of zero, below zero, or 15000 and above is not sent as given; it is replaced
             // by MCConst.max15000. A null limit sends MCConst.max1000 instead. So Limit = 20000
             // sends max15000, and Limit = 500 sends "500".
-            dtHashtable.Add(MCConst.limit, Limit.HasValue ? ((Limit.Value > 0) && (Limit.Value < 15000) ? Limit.Value.ToString() : MCConst.max15000) : MCConst.max1000);
+            parameters.Add(MCConst.limit, Limit.HasValue ? ((Limit.Value > 0) && (Limit.Value < 15000) ? Limit.Value.ToString() : MCConst.max15000) : MCConst.max1000);
 
             // MethodName is set before the post, which takes it along to name this call's reply.
             MethodName = MCConst.MCCampaignUnsubscribes;
-            CallAPI(MCConst.MCCampaignUnsubscribes, dtHashtable);
+            CallAPI(MCConst.MCCampaignUnsubscribes, parameters);
         }
         public void CampaignUnsubscribes(string CId)
         {
@@ -43,20 +43,20 @@ namespace TelriNia.PowerMailChimp.SL
         /// <param name="Since">optional - pull only messages since this time</param>
         public void CampaignBounceMessages(string CId, int? Start, int? Limit, DateTime? Since)
         {
-            Dictionary<string, string> dtHashtable = new Dictionary<string, string>();
-            dtHashtable.Add(MCConst.cid, CId.Trim());
-            dtHashtable.Add(MCConst.start, Start.HasValue ? (Start.Value > 0 ? Start.Value.ToString() : MCConst.def0) : MCConst.def0);
+            Dictionary<string, string> parameters = new Dictionary<string, string>();
+            parameters.Add(MCConst.cid, CId.Trim());
+            parameters.Add(MCConst.start, Start.HasValue ? (Start.Value > 0 ? Start.Value.ToString() : MCConst.def0) : MCConst.def0);
             // Here the range is 1 to 50. Zero, negative values and 51 and above are replaced by
             // MCConst.max51, and a null limit sends MCConst.def25. For example, Limit = 60 sends
             // max51.
-            dtHashtable.Add(MCConst.limit, Limit.HasValue ? ((Limit.Value > 0) && (Limit.Value < 51) ? Limit.Value.ToString() : MCConst.max51) : MCConst.def25);
+            parameters.Add(MCConst.limit, Limit.HasValue ? ((Limit.Value > 0) && (Limit.Value < 51) ? Limit.Value.ToString() : MCConst.max51) : MCConst.def25);
             // The since key is added only when a date is given. Without it the request carries no
             // date filter.
             if (Since.HasValue)
-                dtHashtable.Add(MCConst.since, string.Format(MCConst.SinceSqlFormat, Since.Value));
+                parameters.Add(MCConst.since, string.Format(MCConst.SinceSqlFormat, Since.Value));
 
             MethodName = MCConst.MCCampaignBounceMessages;
-            CallAPI(MCConst.MCCampaignBounceMessages, dtHashtable);
+            CallAPI(MCConst.MCCampaignBounceMessages, parameters);
         }
         public void CampaignBounceMessages(string CId)
         {
@@ -78,15 +78,15 @@ namespace TelriNia.PowerMailChimp.SL
         /// <param name="Limit">optional - control paging of campaigns, number of items to return per page (up to 15000), defaults to 1000</param>
         public void CampaignOpenedAIM(string CId, int? Start, int? Limit)
         {
-            Dictionary<string, string> dtHashtable = new Dictionary<string, string>();
-            dtHashtable.Add(MCConst.cid, CId.Trim());
-            dtHashtable.Add(MCConst.start, Start.HasValue ? (Start.Value > 0 ? Start.Value.ToString() : MCConst.def0) : MCConst.def0);
+            Dictionary<string, string> parameters = new Dictionary<string, string>();
+            parameters.Add(MCConst.cid, CId.Trim());
+            parameters.Add(MCConst.start, Start.HasValue ? (Start.Value > 0 ? Start.Value.ToString() : MCConst.def0) : MCConst.def0);
             // This uses the same limit rules as CampaignUnsubscribes: 1 to 14999 is sent as given,
             // out-of-range values send max15000, and null sends max1000.
-            dtHashtable.Add(MCConst.limit, Limit.HasValue ? ((Limit.Value > 0) && (Limit.Value < 15000) ? Limit.Value.ToString() : MCConst.max15000) : MCConst.max1000);
+            parameters.Add(MCConst.limit, Limit.HasValue ? ((Limit.Value > 0) && (Limit.Value < 15000) ? Limit.Value.ToString() : MCConst.max15000) : MCConst.max1000);
 
             MethodName = MCConst.MCCampaignOpenedAIM;
-            CallAPI(MCConst.MCCampaignOpenedAIM, dtHashtable);
+            CallAPI(MCConst.MCCampaignOpenedAIM, parameters);
         }
 
         public void CampaignOpenedAIM(string CId)
