@@ -24,7 +24,7 @@ namespace TelriNia.PowerMailChimp.SL
             if (objResult.SelectToken("error") != null)
             {
                 // On an error response, the list is returned with only Error set and no Data.
-                Cl.Error = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                Cl.Error = GetErrorMessage(objResult.SelectToken("error").ToString());
                 return Cl;
             }
             else
@@ -78,9 +78,7 @@ namespace TelriNia.PowerMailChimp.SL
                             if (properties != null)
                             {
 
-                                SegmentOptions opts = GetSegmentOption(properties);
-
-                                cd.SegmentOptions.Add(opts);
+                                cd.SegmentOptions.Add(GetSegmentOption(properties));
                             }
 
                         }
@@ -95,9 +93,7 @@ namespace TelriNia.PowerMailChimp.SL
                                 if (properties != null)
                                 {
 
-                                    SegmentOptions opts = GetSegmentOption(properties);
-
-                                    cd.SegmentOptions.Add(opts);
+                                    cd.SegmentOptions.Add(GetSegmentOption(properties));
 
                                 }
                             }
@@ -122,7 +118,7 @@ namespace TelriNia.PowerMailChimp.SL
 
         private SegmentOptions GetSegmentOption(JToken properties)
         {
-            string strMatch = (string)properties.SelectToken(String.Format("match"));
+            string strMatch = (string)properties.SelectToken("match");
             Match match;
             // Only "any" maps to OR. Any other value, including a missing match, gives AND.
             if (strMatch == "any")
@@ -136,7 +132,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             List<SegmentCondition> conditions = new List<SegmentCondition>();
             
-            JToken conditionsToken = properties.SelectToken(String.Format("conditions"));
+            JToken conditionsToken = properties.SelectToken("conditions");
             // conditions is expected to be an array. Each entry is read through indexed paths on
             // the original token.
             JArray conditionsArray = JArray.FromObject(conditionsToken);
@@ -199,12 +195,10 @@ namespace TelriNia.PowerMailChimp.SL
                     op = "";
                 }
                 // Conditions keep the order in which the response listed them.
-                SegmentCondition end = new SegmentCondition(field, condition_type, value, op, isarray);
-                conditions.Add(end);
+                conditions.Add(new SegmentCondition(field, condition_type, value, op, isarray));
             }
 
-            SegmentOptions opts = new SegmentOptions(match, conditions);
-            return opts;
+            return new SegmentOptions(match, conditions);
         }
 
         /// <summary>
@@ -234,7 +228,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             MethodName = "campaignSendTest";
 
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
         private CampaignResult ParseCampaignResult(string Result)
         {
@@ -253,7 +247,7 @@ namespace TelriNia.PowerMailChimp.SL
                 try
                 {
                     JObject objResult = JObject.Parse(Result);
-                    message = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                    message = GetErrorMessage(objResult.SelectToken("error").ToString());
                 }
                 catch (Exception)
                 {
@@ -279,7 +273,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             MethodName = "campaignSendNow";
 
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
 
         private CampaignResult ParseCampaignNow(string Result)
@@ -295,7 +289,7 @@ namespace TelriNia.PowerMailChimp.SL
                 try
                 {
                     JObject objResult = JObject.Parse(Result);
-                    message = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                    message = GetErrorMessage(objResult.SelectToken("error").ToString());
                 }
                 catch (Exception)
                 {
@@ -332,7 +326,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             MethodName = "campaignSchedule";
 
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
         private CampaignResult ParseCampaignSchedule(string Result)
         {
@@ -347,7 +341,7 @@ namespace TelriNia.PowerMailChimp.SL
                 try
                 {
                     JObject objResult = JObject.Parse(Result);
-                    message = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                    message = GetErrorMessage(objResult.SelectToken("error").ToString());
                 }
                 catch (Exception)
                 {
@@ -372,7 +366,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             MethodName = "campaignUnschedule";
 
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
 
         private CampaignResult ParseCampaignUnSchedule(string Result)
@@ -388,7 +382,7 @@ namespace TelriNia.PowerMailChimp.SL
                 try
                 {
                     JObject objResult = JObject.Parse(Result);
-                    message = CheckMailChimpStatus(objResult.SelectToken("error").ToString());
+                    message = GetErrorMessage(objResult.SelectToken("error").ToString());
                 }
                 catch (Exception)
                 {
@@ -423,7 +417,7 @@ namespace TelriNia.PowerMailChimp.SL
             Params.Add("status", Status);
 
             MethodName = "campaignMembers";
-            string strResult = CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
 
 
@@ -483,7 +477,7 @@ namespace TelriNia.PowerMailChimp.SL
 
             if (objResult.SelectToken("error") != null)
             {
-                return new Members(0, null, CheckMailChimpStatus(objResult.SelectToken("error").ToString()));
+                return new Members(0, null, GetErrorMessage(objResult.SelectToken("error").ToString()));
             }
             else
             {
@@ -529,7 +523,7 @@ namespace TelriNia.PowerMailChimp.SL
             MethodName = "campaignStats";
 
             // Call Method
-            CallMethod(MethodName, Params);
+            CallAPI(MethodName, Params);
         }
 
 

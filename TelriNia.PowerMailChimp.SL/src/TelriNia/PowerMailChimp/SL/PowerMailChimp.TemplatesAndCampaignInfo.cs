@@ -26,8 +26,8 @@ namespace TelriNia.PowerMailChimp.SL
 
             // A service error is thrown here as an exception carrying the error text. The other
             // parsers instead return the message in an Error field.
-            if (((JToken)obj).SelectToken("error") != null)
-                throw new Exception(((JToken)obj).SelectToken("error").ToString());
+            if (obj.SelectToken("error") != null)
+                throw new Exception(obj.SelectToken("error").ToString());
 
             var result = new TemplateListResult();
 
@@ -108,9 +108,9 @@ namespace TelriNia.PowerMailChimp.SL
             {
                 // Values are lowercased, so a value whose text is "True" is sent as "true". The
                 // fallback applies only when the text form is blank.
-                requestParams.Add("user", string.IsNullOrWhiteSpace(types.User.ToString()) ? "true".ToLower() : types.User.ToString().ToLower());
-                requestParams.Add("gallery", string.IsNullOrWhiteSpace(types.Gallery.ToString()) ? "false".ToLower() : types.Gallery.ToString().ToLower());
-                requestParams.Add("base", string.IsNullOrWhiteSpace(types.Base.ToString()) ? "false".ToLower() : types.Base.ToString().ToLower());
+                requestParams.Add("user", string.IsNullOrWhiteSpace(types.User.ToString()) ? "true" : types.User.ToString().ToLower());
+                requestParams.Add("gallery", string.IsNullOrWhiteSpace(types.Gallery.ToString()) ? "false" : types.Gallery.ToString().ToLower());
+                requestParams.Add("base", string.IsNullOrWhiteSpace(types.Base.ToString()) ? "false" : types.Base.ToString().ToLower());
             }
 
           
@@ -123,13 +123,13 @@ namespace TelriNia.PowerMailChimp.SL
             // own default.
             if (inactives != null)
             {
-                requestParams.Add("include_inactives", string.IsNullOrWhiteSpace(inactives.Include.ToString()) ? "false".ToLower() : inactives.Include.ToString().ToLower());
-                requestParams.Add("only_inactives", string.IsNullOrWhiteSpace(inactives.Only.ToString()) ? "false".ToLower() : inactives.Only.ToString().ToLower());
+                requestParams.Add("include_inactives", string.IsNullOrWhiteSpace(inactives.Include.ToString()) ? "false" : inactives.Include.ToString().ToLower());
+                requestParams.Add("only_inactives", string.IsNullOrWhiteSpace(inactives.Only.ToString()) ? "false" : inactives.Only.ToString().ToLower());
             }
 
 
             MethodName = "templateListResult";
-            string result = CallAPI(MethodName, requestParams);
+            CallAPI(MethodName, requestParams);
             
         }
 
@@ -141,7 +141,6 @@ namespace TelriNia.PowerMailChimp.SL
         /// <returns></returns>
         private List<ListTemplatesResults> ParseTemplateListResultInfo(string JSONString)
         {     
-            var JSONresult = new JArray();
             var userTemplates = new ListTemplatesResults();
             var result = new List<ListTemplatesResults>();
             
@@ -149,9 +148,9 @@ namespace TelriNia.PowerMailChimp.SL
 
             // On an error reply the list holds exactly one entry, which carries only the Error
             // message. Callers should check Error before using the other fields.
-            if (((JToken)obj).SelectToken("error") != null)
+            if (obj.SelectToken("error") != null)
             {
-                userTemplates.Error = GetErrorMessage(((JToken)obj).SelectToken("error").ToString());
+                userTemplates.Error = GetErrorMessage(obj.SelectToken("error").ToString());
                 result.Add(userTemplates);
                 return result;
             }
@@ -165,12 +164,12 @@ namespace TelriNia.PowerMailChimp.SL
                     foreach (var itemList in Templates.Value)
                     {
                         userTemplates = new ListTemplatesResults(
-                                                                        Convert.ToInt32(((JToken)itemList).SelectToken("id").ToString()), 
-                                                                        ((JToken)itemList).SelectToken("name").ToString(), 
-                                                                        ((JToken)itemList).SelectToken("layout").ToString(),
-                                                                        ((JToken)itemList).SelectToken("preview_image").ToString(),
-                                                                        ((JToken)itemList).SelectToken("date_created").ToString(), 
-                                                                        Convert.ToBoolean(((JToken)itemList).SelectToken("edit_source").ToString()),
+                                                                        Convert.ToInt32(itemList.SelectToken("id").ToString()), 
+                                                                        itemList.SelectToken("name").ToString(), 
+                                                                        itemList.SelectToken("layout").ToString(),
+                                                                        itemList.SelectToken("preview_image").ToString(),
+                                                                        itemList.SelectToken("date_created").ToString(), 
+                                                                        Convert.ToBoolean(itemList.SelectToken("edit_source").ToString()),
                                                                         string.Empty
                                                                   );
 
@@ -208,16 +207,15 @@ namespace TelriNia.PowerMailChimp.SL
         /// <returns>TemplateInfo</returns>
         private TemplateInfo ParseTemplateInfo(string JSONString)
         {
-            var JSONresult = string.Empty;
             var result = new TemplateInfo();
             
             try
             {
                 JObject obj = JObject.Parse(JSONString);
 
-                if (((JToken)obj).SelectToken("error") != null)
+                if (obj.SelectToken("error") != null)
                 {
-                    result.Error = GetErrorMessage(((JToken)obj).SelectToken("error").ToString());
+                    result.Error = GetErrorMessage(obj.SelectToken("error").ToString());
                     return result;
                 }
 
@@ -234,7 +232,7 @@ namespace TelriNia.PowerMailChimp.SL
                             // yields its value, and if it yields several, only the last one is
                             // kept as the section's data.
                             var contentSplit = ((IEnumerable<JToken>)itemList).Values();
-                            var reversString = ((object)itemList).ToString();
+                            var entryText = itemList.ToString();
 
                             string data = string.Empty;
                             string section = string.Empty;
@@ -249,7 +247,7 @@ namespace TelriNia.PowerMailChimp.SL
                                 // The section name is whatever text comes before the first colon
                                 // in the entry's text form, without the quote marks around it. If
                                 // that text has no colon, the whole entry text is used.
-                                string[] split = reversString.Split(':');
+                                string[] split = entryText.Split(':');
                                 if (split != null && split.Length > 0) 
                                     section = split[0].Trim('"');
                             }
@@ -269,19 +267,18 @@ namespace TelriNia.PowerMailChimp.SL
 
                         foreach (var itemList in Templates.Value)
                         {
-                            var Sections = ((object)itemList).ToString();
-                            result.Sections.Add(Sections);
+                            result.Sections.Add(itemList.ToString());
 
                         }
                     }
                     if (Templates.Key == "source")
                     {
-                        result.Source = ((object)Templates.Value).ToString();
+                        result.Source = Templates.Value.ToString();
                     }
 
                     if (Templates.Key == "preview")
                     {
-                        result.Preview = ((object)Templates.Value).ToString();
+                        result.Preview = Templates.Value.ToString();
                     }
                 }
 
@@ -305,11 +302,11 @@ namespace TelriNia.PowerMailChimp.SL
         {
             var requestParams = new Dictionary<string, string>();
 
-            requestParams.Add("type", ((object)type).ToString());
-            requestParams.Add("content", ((object)content).ToString());
+            requestParams.Add("type", type.ToString());
+            requestParams.Add("content", content.ToString());
 
             MethodName = "templateGenerateContent";
-            string result = CallAPI(MethodName, requestParams);
+            CallAPI(MethodName, requestParams);
 
         }
 
@@ -337,7 +334,7 @@ namespace TelriNia.PowerMailChimp.SL
             requestParams.Add("cid", Campaign_ID.Trim());
 
             MethodName = "campaignInfo";
-            string result = CallAPI(MethodName, requestParams);
+            CallAPI(MethodName, requestParams);
         }
 
         /// <summary>
@@ -350,12 +347,12 @@ namespace TelriNia.PowerMailChimp.SL
             JObject obj = JObject.Parse(JSONString);
 
             // On an error reply the result has a total of 0, no data list, and the error message.
-            if (((JToken)obj).SelectToken("error") != null)
-                return new SL.Types.Campaign.Campaigns(0, null, GetErrorMessage(((JToken)obj).SelectToken("error").ToString()));
+            if (obj.SelectToken("error") != null)
+                return new SL.Types.Campaign.Campaigns(0, null, GetErrorMessage(obj.SelectToken("error").ToString()));
               
             // The reply must contain "data" and "total"; otherwise ToString on the null token
             // throws.
-            JArray jData = JArray.Parse(((JToken)obj).SelectToken("data").ToString());
+            JArray jData = JArray.Parse(obj.SelectToken("data").ToString());
             TelriNia.PowerMailChimp.SL.Types.Campaign.MCList<CampaignsDataItem> oData = new SL.Types.Campaign.MCList<CampaignsDataItem>();
 
             foreach (var v in jData)
@@ -364,24 +361,22 @@ namespace TelriNia.PowerMailChimp.SL
 
                 // A blank last_edit leaves lastUpdate at its default value instead of failing the
                 // conversion.
-                if (!string.IsNullOrWhiteSpace(((JToken)v).SelectToken("last_edit").ToString()))
-                    lastUpdate.Value = Convert.ToDateTime(((JToken)v).SelectToken("last_edit").ToString());
+                if (!string.IsNullOrWhiteSpace(v.SelectToken("last_edit").ToString()))
+                    lastUpdate.Value = Convert.ToDateTime(v.SelectToken("last_edit").ToString());
 
                 oData.Add(new SL.Types.Campaign.CampaignsDataItem(
-                                            ((JToken)v).SelectToken("id").ToString(),
-                                            (SL.Types.Campaign.Status)Enum.Parse(typeof(SL.Types.Campaign.Status), ((JToken)v).SelectToken("status").ToString(), true),
-                                            ((JToken)v).SelectToken("title").ToString(),
+                                            v.SelectToken("id").ToString(),
+                                            (SL.Types.Campaign.Status)Enum.Parse(typeof(SL.Types.Campaign.Status), v.SelectToken("status").ToString(), true),
+                                            v.SelectToken("title").ToString(),
                                             lastUpdate
                                             ));
             }
             
-            var result = new TelriNia.PowerMailChimp.SL.Types.Campaign.Campaigns(
-                                            Convert.ToInt32(((JToken)obj).SelectToken("total").ToString()),
+            return new TelriNia.PowerMailChimp.SL.Types.Campaign.Campaigns(
+                                            Convert.ToInt32(obj.SelectToken("total").ToString()),
                                             oData,
                                             string.Empty
                                         );
-
-            return result;
         }
 
 
@@ -401,7 +396,7 @@ namespace TelriNia.PowerMailChimp.SL
                 Filters.Add("full_search", campaignID);
             }
 
-            string result = CallAPI(MethodName, Filters);
+            CallAPI(MethodName, Filters);
         }
 
         /// <summary>
