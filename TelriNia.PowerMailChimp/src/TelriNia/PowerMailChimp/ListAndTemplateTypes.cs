@@ -252,8 +252,8 @@ namespace TelriNia.PowerMailChimp
     /// </summary>
     public sealed class TemplateInfo
     {
-        private string Source1;
-        private string Preview1;
+        private string sourceValue;
+        private string previewValue;
         public List<string> Sections = new List<string>();
         public Dictionary<string, string> DefaultContent = new Dictionary<string,string>();
 
@@ -268,11 +268,11 @@ namespace TelriNia.PowerMailChimp
         {
             get
             {
-                return Source1;
+                return sourceValue;
             }
             set
             {
-                Source1 = value;
+                sourceValue = value;
             }
         }
 
@@ -280,11 +280,11 @@ namespace TelriNia.PowerMailChimp
         {
             get
             {
-                return Preview1;
+                return previewValue;
             }
             set
             {
-                Preview1 = value;
+                previewValue = value;
             }
         }
     }

@@ -19,7 +19,7 @@ namespace TelriNia.PowerMailChimp
         /// </summary>
         public PCStats CampaignStats(string CampaignID)
         {
-            MCDateTime lastEmail = new MCDateTime();
+            MCDateTime lastClick = new MCDateTime();
             // Build Post Data
             Dictionary<string, string> parameterDict = new Dictionary<string, string>();
             parameterDict.Add("cid", CampaignID.Trim());
@@ -51,8 +51,8 @@ namespace TelriNia.PowerMailChimp
                             // A blank last_open becomes DateTime.MinValue. Callers should treat
                             // that as "never opened", not as a real date.
                             lastOpen.Value = string.IsNullOrWhiteSpace(kv.Value.SelectToken("last_open").ToString()) ? default(DateTime) : Convert.ToDateTime(kv.Value.SelectToken("last_open").ToString());
-                            lastEmail.Value = string.IsNullOrWhiteSpace(kv.Value.SelectToken("last_click").ToString()) ? default(DateTime) : Convert.ToDateTime(kv.Value.SelectToken("last_click").ToString());
-                            TimezoneStats item = new TimezoneStats(Convert.ToInt32(kv.Value.SelectToken("opens").ToString()), lastOpen, Convert.ToInt32(kv.Value.SelectToken("unique_opens").ToString()), Convert.ToInt32(kv.Value.SelectToken("clicks").ToString()), lastEmail, Convert.ToInt32(kv.Value.SelectToken("unique_clicks").ToString()), Convert.ToInt32(kv.Value.SelectToken("bounces").ToString()), Convert.ToInt32(kv.Value.SelectToken("total").ToString()), Convert.ToInt32(kv.Value.SelectToken("sent").ToString()));
+                            lastClick.Value = string.IsNullOrWhiteSpace(kv.Value.SelectToken("last_click").ToString()) ? default(DateTime) : Convert.ToDateTime(kv.Value.SelectToken("last_click").ToString());
+                            TimezoneStats item = new TimezoneStats(Convert.ToInt32(kv.Value.SelectToken("opens").ToString()), lastOpen, Convert.ToInt32(kv.Value.SelectToken("unique_opens").ToString()), Convert.ToInt32(kv.Value.SelectToken("clicks").ToString()), lastClick, Convert.ToInt32(kv.Value.SelectToken("unique_clicks").ToString()), Convert.ToInt32(kv.Value.SelectToken("bounces").ToString()), Convert.ToInt32(kv.Value.SelectToken("total").ToString()), Convert.ToInt32(kv.Value.SelectToken("sent").ToString()));
                             timewarpStats.Add(i++, item);
                         }
                     }
@@ -89,18 +89,18 @@ namespace TelriNia.PowerMailChimp
                 {
                     JArray arrReasons = JArray.Parse(resultJSON.SelectToken("unsubscribes").ToString());
                     var reasons = new MCList<UnsubscribesDataItem>();
-                    MCNull<UnsubscribeReason> url;
+                    MCNull<UnsubscribeReason> unsubscribeReason;
 
                     foreach (var reason in arrReasons)
                     {
-                        url = new MCNull<UnsubscribeReason>();
+                        unsubscribeReason = new MCNull<UnsubscribeReason>();
                         // An empty reason leaves the MCNull without a value. A non-empty reason is
                         // matched to UnsubscribeReason case-insensitively, and an unknown name
                         // makes Enum.Parse throw.
                         if (!string.IsNullOrWhiteSpace(reason.SelectToken("reason").ToString()))
-                            url.Value = (UnsubscribeReason)Enum.Parse(typeof(UnsubscribeReason), reason.SelectToken("reason").ToString(), true);
+                            unsubscribeReason.Value = (UnsubscribeReason)Enum.Parse(typeof(UnsubscribeReason), reason.SelectToken("reason").ToString(), true);
                         // add to list
-                        reasons.Add(new UnsubscribesDataItem(reason.SelectToken("email").ToString(), url, reason.SelectToken("reason_text").ToString()));
+                        reasons.Add(new UnsubscribesDataItem(reason.SelectToken("email").ToString(), unsubscribeReason, reason.SelectToken("reason_text").ToString()));
                     }
 
                     // The total is the service's full count across all pages, not the number of

@@ -106,8 +106,8 @@ namespace TelriNia.PowerMailChimp
         {
             Dictionary<string, string> args = new Dictionary<string, string>();
 
-            JToken tempToken = string.Empty;
-            JToken mergintoken = string.Empty;
+            JToken segmentsToken = string.Empty;
+            JToken clientToken = string.Empty;
 
             JObject mergeVarsObject = new JObject();
             JObject geoObject = new JObject();
@@ -143,8 +143,8 @@ namespace TelriNia.PowerMailChimp
             // "data" must be present here. Its absence makes ToString throw on a null token.
             JArray datArr = JArray.Parse(parsed.SelectToken("data").ToString());
 
-            MCDateTime lastChanged;
-            MCDateTime lastOpened;
+            MCDateTime timestamp;
+            MCDateTime infoChanged;
             foreach (JToken item in datArr)
             {
                 // A per-address error is recorded in the errors list and does not abort the call.
@@ -158,8 +158,8 @@ namespace TelriNia.PowerMailChimp
                     // A blank "timestamp" or "info_changed" maps to DateTime.MinValue. Any other
                     // text must be a date Convert.ToDateTime can parse with the current culture,
                     // or an exception is thrown.
-                    lastChanged.Value = string.IsNullOrWhiteSpace(item.SelectToken("timestamp").ToString()) ? DateTime.MinValue : Convert.ToDateTime(item.SelectToken("timestamp").ToString());
-                    lastOpened.Value = string.IsNullOrWhiteSpace(item.SelectToken("info_changed").ToString()) ? DateTime.MinValue : Convert.ToDateTime(item.SelectToken("info_changed").ToString());
+                    timestamp.Value = string.IsNullOrWhiteSpace(item.SelectToken("timestamp").ToString()) ? DateTime.MinValue : Convert.ToDateTime(item.SelectToken("timestamp").ToString());
+                    infoChanged.Value = string.IsNullOrWhiteSpace(item.SelectToken("info_changed").ToString()) ? DateTime.MinValue : Convert.ToDateTime(item.SelectToken("info_changed").ToString());
                     mergeVarsObject = JObject.Parse(item.SelectToken("merges").ToString());
                     Merges mergeVars = new Merges();
                     // Only these five merge fields are copied. Each one defaults to empty when
@@ -184,8 +184,8 @@ namespace TelriNia.PowerMailChimp
                     {
                         // "clients" is read as a single object, and it yields at most one Client
                         // per member.
-                        mergintoken = JObject.Parse(item.SelectToken("clients").ToString());
-                        clients.Add(new Client(mergintoken.SelectToken("name").ToString(), mergintoken.SelectToken("badge").ToString()));
+                        clientToken = JObject.Parse(item.SelectToken("clients").ToString());
+                        clients.Add(new Client(clientToken.SelectToken("name").ToString(), clientToken.SelectToken("badge").ToString()));
                     }
                     hasSegs = item.SelectToken("static_segments").HasValues && !item.SelectToken("static_segments").ToString().Contains("error");
                     segments = new MCList<MemberStaticSegment>();
@@ -193,8 +193,8 @@ namespace TelriNia.PowerMailChimp
                     {
                         // "static_segments" is read as an array, with one MemberStaticSegment for
                         // each element.
-                        tempToken = JArray.Parse(item.SelectToken("static_segments").ToString());
-                        foreach (JToken segment in tempToken)
+                        segmentsToken = JArray.Parse(item.SelectToken("static_segments").ToString());
+                        foreach (JToken segment in segmentsToken)
                         {
                             segments.Add(new MemberStaticSegment(Convert.ToInt32(segment.SelectToken("id").ToString()), segment.SelectToken("name").ToString(), segment.SelectToken("added").ToString()));
                         }
@@ -202,7 +202,7 @@ namespace TelriNia.PowerMailChimp
 
                     // The email type is parsed case-insensitively against EmailType. An unknown
                     // value throws ArgumentException.
-                    data.Add(new MemberInfoDataItem(item.SelectToken("email").ToString(), item.SelectToken("id").ToString(), (EmailType)Enum.Parse(typeof(EmailType), item.SelectToken("email_type").ToString(), true), item.SelectToken("ip_opt").ToString(), item.SelectToken("ip_signup").ToString(), Convert.ToInt32(item.SelectToken("member_rating").ToString()), lastOpened, Convert.ToInt32(item.SelectToken("web_id").ToString()), item.SelectToken("language").ToString(), mergeVars, item.SelectToken("status").ToString(), lastChanged, new MCDict<string, string>(), geoInfo, clients, segments));
+                    data.Add(new MemberInfoDataItem(item.SelectToken("email").ToString(), item.SelectToken("id").ToString(), (EmailType)Enum.Parse(typeof(EmailType), item.SelectToken("email_type").ToString(), true), item.SelectToken("ip_opt").ToString(), item.SelectToken("ip_signup").ToString(), Convert.ToInt32(item.SelectToken("member_rating").ToString()), infoChanged, Convert.ToInt32(item.SelectToken("web_id").ToString()), item.SelectToken("language").ToString(), mergeVars, item.SelectToken("status").ToString(), timestamp, new MCDict<string, string>(), geoInfo, clients, segments));
                 }
             }
 

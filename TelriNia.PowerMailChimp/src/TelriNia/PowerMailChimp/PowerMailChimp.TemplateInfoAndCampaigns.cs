@@ -42,24 +42,24 @@ namespace TelriNia.PowerMailChimp
                         foreach (JToken trx in val)
                         {
                             var valuelist = trx.Values();
-                            var dictValue = trx.ToString();
-                            var dictKey = string.Empty;
-                            var tempkey = string.Empty;
-                            foreach (string tmpkey in valuelist)
+                            var propertyText = trx.ToString();
+                            var content = string.Empty;
+                            var sectionName = string.Empty;
+                            foreach (string value in valuelist)
                             {
-                                dictKey = tmpkey;
+                                content = value;
                             }
                             try
                             {
                                 // The key is the text before the first colon of the property's
                                 // JSON text without its quotes, e.g. "\"header\": \"<p>Hi</p>\""
                                 // yields "header", as Sections names it.
-                                tempkey = dictValue.Split(':')[0].Trim('"');
+                                sectionName = propertyText.Split(':')[0].Trim('"');
                             }
                             catch { }
                             // A repeated key makes Add throw. The outer catch then returns the
                             // object filled only up to that point.
-                            return_val.DefaultContent.Add(tempkey, dictKey);
+                            return_val.DefaultContent.Add(sectionName, content);
                         }
                     }
                     if (propertyname == "sections")
@@ -158,13 +158,12 @@ namespace TelriNia.PowerMailChimp
                 }
                 // Status is matched case-insensitively. A status with no matching enum member
                 // makes Enum.Parse throw and aborts the whole listing.
-                var c = new CampaignsDataItem(
+                campaigns.Add(new CampaignsDataItem(
                     campaign.SelectToken("id").ToString(),
                     (Status)Enum.Parse(typeof(Status), campaign.SelectToken("status").ToString(), true),
                     campaign.SelectToken("title").ToString(),
                     sendtime)
-                    { SegmentOpts = segmentOpts, };
-                campaigns.Add(c);
+                    { SegmentOpts = segmentOpts, });
             }
             // Total is the server's count of all matching campaigns, not the number of items
             // returned in this call.
@@ -260,13 +259,12 @@ namespace TelriNia.PowerMailChimp
                 {
                 }
 
-                var c = new CampaignsDataItem(
+                campaigns.Add(new CampaignsDataItem(
                     campaign.SelectToken("id").ToString(),
                     (Status)Enum.Parse(typeof(Status), campaign.SelectToken("status").ToString(), true),
                     campaign.SelectToken("title").ToString(),
                     sendtime)
-                { SegmentOpts = segmentOpts, };
-                campaigns.Add(c);
+                { SegmentOpts = segmentOpts, });
             }
             return new Campaigns(Convert.ToInt32(jsonResponse.SelectToken("total").ToString()), campaigns);
         }

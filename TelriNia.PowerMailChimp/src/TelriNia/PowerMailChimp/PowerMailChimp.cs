@@ -187,7 +187,7 @@ namespace TelriNia.PowerMailChimp
 			List<MCUserInformation> UserInformation = new List<MCUserInformation>();
 
 			StringReader Reader = new StringReader(Response);
-			int IterateReader = 0;
+			int ColumnIndex = 0;
 			int IterateFoundTags = 0;
 
 			Dictionary<MergeTagFieldHolder, int> MergeTagFieldLocations = new Dictionary<MergeTagFieldHolder, int>();
@@ -198,8 +198,8 @@ namespace TelriNia.PowerMailChimp
 			MergeTagFieldLocations.Add(new MergeTagFieldHolder("GroupingsField"), -1);
 			MergeTagFieldLocations.Add(new MergeTagFieldHolder("WebIDField"), -1);
 
-			foreach (string F in MergeTagsFields)
-				MergeTagFieldLocations.Add(new MergeTagFieldHolder(F), -1);
+			foreach (string field in MergeTagsFields)
+				MergeTagFieldLocations.Add(new MergeTagFieldHolder(field), -1);
 
 
 			// The first line of the reply is a JSON array of column names. A JSON object with an
@@ -230,20 +230,20 @@ namespace TelriNia.PowerMailChimp
 					if (IterateFoundTags.Equals(MergeTagFieldLocations.Count))
 						break;
 
-					var List =
+					var matches =
 						(from KV in MergeTagFieldLocations
 						where KV.Value == -1
 							&& KV.Key.MergeTagField.Equals(r.ToString())
 						select KV).ToDictionary(Item => Item.Key, Item => Item.Value);
 
-					foreach (var KV in List)
+					foreach (var KV in matches)
 					{
-						MergeTagFieldLocations[KV.Key] = IterateReader;
+						MergeTagFieldLocations[KV.Key] = ColumnIndex;
 						IterateFoundTags++;
 						break;
 					}
 
-					IterateReader++;
+					ColumnIndex++;
 				}
 			}
 			// Each following line is one member as a JSON array. Any parse or index failure throws

@@ -25,8 +25,8 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin
                     throw new POExtensionException("no Parameters");
 
                 // Parse Params
-                var entdic = strParams.Split('|').Select(c => c.Split('=')).ToDictionary(c => c[0], c => c[1]);
-                var sourceId = new Guid(entdic["copyfromid"].ToString());
+                var parameters = strParams.Split('|').Select(c => c.Split('=')).ToDictionary(c => c[0], c => c[1]);
+                var sourceId = new Guid(parameters["copyfromid"].ToString());
 
                 // get source entity
                 var source = service.Retrieve("account", sourceId, new ColumnSet(true));
