@@ -91,10 +91,7 @@ namespace TelriNia.PowerMailChimp
             // Tracking
             if (Options.Tracking != null)
             {
-                // The new Tracking is replaced at once by the caller's instance, so t simply
-                // refers to Options.Tracking.
-                var t = new Tracking();
-                t = Options.Tracking;
+                var t = Options.Tracking;
 
                 thisData.Add("options[tracking][opens]", t.Opens.ToString().ToLower());
                 thisData.Add("options[tracking][html_clicks]", t.HtmlClicks.ToString().ToLower());

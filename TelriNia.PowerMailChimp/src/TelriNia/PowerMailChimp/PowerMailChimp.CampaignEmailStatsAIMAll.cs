@@ -48,7 +48,6 @@ namespace TelriNia.PowerMailChimp
                     else
                     {
                         JObject objActions = JObject.Parse(resultJSON.SelectToken("data").ToString());
-                        int objActionsCount = objActions.Count;
                         // Each property name is the key of the resulting map, and its value is an
                         // array of action objects.
                         foreach (var token in objActions.Children())

@@ -254,14 +254,13 @@ namespace TelriNia.PowerMailChimp
             // Missing fields get defaults: strings become empty, is_trial becomes false and
             // is_approved becomes true. Booleans are lowercased before Convert.ToBoolean, which
             // accepts only "true" or "false" in any case, so a value such as "1" throws.
-            AccountDetails accountDetails = new AccountDetails(
+            return new AccountDetails(
                 j.SelectToken("user_id") != null ? j.SelectToken("user_id").ToString() : string.Empty,
                 j.SelectToken("login_id") != null ? j.SelectToken("login_id").ToString() : string.Empty,
                 j.SelectToken("is_approved") != null ? Convert.ToBoolean(j.SelectToken("is_approved").ToString().ToLower()) : true,
                 j.SelectToken("is_trial") != null ? Convert.ToBoolean(j.SelectToken("is_trial").ToString().ToLower()) : false,
                 j.SelectToken("health_score") != null ? j.SelectToken("health_score").ToString() : string.Empty
                 );
-            return accountDetails;
         }
 
         /// <summary>

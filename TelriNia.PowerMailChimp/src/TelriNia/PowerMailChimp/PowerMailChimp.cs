@@ -177,8 +177,7 @@ namespace TelriNia.PowerMailChimp
 		/// </summary>
 		public List<MCUserInformation> List(string ListID, Dictionary<string, string> Segment, List<string> MergeTagsFields)
 		{
-			Dictionary<string, string> Parameters = new Dictionary<string, string>();
-						Parameters = new Dictionary<string, string>(Segment);
+			Dictionary<string, string> Parameters = new Dictionary<string, string>(Segment);
 			Parameters.Add("id", ListID.Trim());
 
 			string Response = this.SendMethodRequest("lists/subscribe", Parameters);

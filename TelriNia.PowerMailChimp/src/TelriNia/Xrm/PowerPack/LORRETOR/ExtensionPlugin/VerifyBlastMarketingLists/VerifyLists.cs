@@ -200,12 +200,10 @@ namespace TelriNia.Xrm.PowerPack.LORRETOR.ExtensionPlugin.VerifyBlastMarketingLi
 			// with that id.
 			conditions.Add(new SegmentCondition(group.ToString(), "interests", contactArray));
 
-			var segOptions = new SegmentOptions(Match.OR, conditions);
-
 			var segOptionsDict = new Dictionary<Match, List<SegmentCondition>>();
 			segOptionsDict.Add(Match.OR, conditions);
 
-			var result = lorretor.CampaignUpdate(campaignID, "segment_opts", segOptionsDict);
+			lorretor.CampaignUpdate(campaignID, "segment_opts", segOptionsDict);
 		}
 
 		private bool VerifySegmentConditions(Dictionary<Guid, string> guidList, InterestGrouping grouping, List<SegmentCondition> conditions)
