@@ -322,36 +322,36 @@ namespace TelriNia.PowerMailChimp
             {
                 // Reached when the reply is not a JSON array; the reply is then read as an error
                 // object.
-                JObject ResultJSON2 = JObject.Parse(Result);
-                if (ResultJSON2.SelectToken("error") != null)
+                JObject ErrorJSON = JObject.Parse(Result);
+                if (ErrorJSON.SelectToken("error") != null)
                 {
                     // Code 211 is treated as "no groupings defined" and yields an empty list
                     // instead of an exception; any other error code is raised.
-                    if (ResultJSON2.SelectToken("code").ToString().Equals("211"))
+                    if (ErrorJSON.SelectToken("code").ToString().Equals("211"))
                         return new List<InterestGrouping>();
                     else
-                        throw new Exception(ResultJSON2.SelectToken("error").ToString());
+                        throw new Exception(ErrorJSON.SelectToken("error").ToString());
                 }
             }
 
             List<InterestGrouping> IG = new List<InterestGrouping>();
 
-            foreach (JToken group in ResultJSON)
+            foreach (JToken groupingToken in ResultJSON)
             {
                 List<InterestGroup> Groups = new List<InterestGroup>();
                 InterestGroup GP = new InterestGroup();
-                foreach (JToken groups in group.SelectToken("groups"))
+                foreach (JToken groupToken in groupingToken.SelectToken("groups"))
                 {
-                    GP.Bit = groups.SelectToken("bit").ToString();
-                    GP.Name = groups.SelectToken("name").ToString();
-                    GP.DisplayOrder = groups.SelectToken("display_order").ToString();
-                    GP.Subscribers = Convert.ToInt32(groups.SelectToken("subscribers").ToString());
+                    GP.Bit = groupToken.SelectToken("bit").ToString();
+                    GP.Name = groupToken.SelectToken("name").ToString();
+                    GP.DisplayOrder = groupToken.SelectToken("display_order").ToString();
+                    GP.Subscribers = Convert.ToInt32(groupToken.SelectToken("subscribers").ToString());
                     Groups.Add(GP);
                     // A fresh instance is needed for each group, otherwise every entry in Groups
                     // would be the same object holding the last group's values.
                     GP = new InterestGroup();
                 }
-                string IG_Type = group.SelectToken("form_field").ToString().ToLower();
+                string IG_Type = groupingToken.SelectToken("form_field").ToString().ToLower();
                 // The service's form_field names are mapped to GroupingType member names before
                 // Enum.Parse; a value with no matching member makes Enum.Parse throw.
                 switch (IG_Type)
@@ -371,10 +371,10 @@ namespace TelriNia.PowerMailChimp
                 // The grouping's id must be an integer token here; the cast throws if the service
                 // returns a non-numeric id.
                 InterestGrouping grouping = new InterestGrouping(
-                    (int)group.SelectToken("id"),
-                    group.SelectToken("name").ToString(),
+                    (int)groupingToken.SelectToken("id"),
+                    groupingToken.SelectToken("name").ToString(),
                     (GroupingType)Enum.Parse(typeof(GroupingType), IG_Type, true),
-                    group.SelectToken("display_order").ToString(),
+                    groupingToken.SelectToken("display_order").ToString(),
                     Groups);
                 IG.Add(grouping);
                 Groups = new List<InterestGroup>();
