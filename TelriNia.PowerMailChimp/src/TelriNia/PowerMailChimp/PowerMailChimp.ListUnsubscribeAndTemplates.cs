@@ -83,8 +83,7 @@ namespace TelriNia.PowerMailChimp
                 {
                     // code, error and email are all required on each error entry. The code is kept
                     // as text, not converted to a number.
-                    ListStaticSegmentAddMembersError errors = new ListStaticSegmentAddMembersError(error.SelectToken("code").ToString(), error.SelectToken("email").ToString(), error.SelectToken("error").ToString());
-                    result.Errors.Add(errors);
+                    result.Errors.Add(new ListStaticSegmentAddMembersError(error.SelectToken("code").ToString(), error.SelectToken("email").ToString(), error.SelectToken("error").ToString()));
                 }
 
                 results.Add(result);
@@ -599,22 +598,20 @@ namespace TelriNia.PowerMailChimp
 
             // Only the "user" section is collected, matched case-sensitively. Gallery and base
             // templates in the reply are dropped.
-            foreach (KeyValuePair<string, JToken> i in Data_Message)
+            foreach (KeyValuePair<string, JToken> section in Data_Message)
             {
-                if (!String.IsNullOrWhiteSpace(i.Key) && i.Key.Equals("user"))
+                if (!String.IsNullOrWhiteSpace(section.Key) && section.Key.Equals("user"))
                 {
-                    foreach (JToken templates in i.Value)
+                    foreach (JToken template in section.Value)
                     {
                         // id and edit_source are converted from their string forms. edit_source
                         // must therefore read "True" or "False", and a missing field throws.
-                        ListTemplatesResults items = new ListTemplatesResults(Convert.ToInt32(templates.SelectToken("id").ToString()),
-                        templates.SelectToken("name").ToString(),
-                        templates.SelectToken("layout").ToString(),
-                        templates.SelectToken("preview_image").ToString(),
-                        templates.SelectToken("date_created").ToString(),
-                        Convert.ToBoolean(templates.SelectToken("edit_source").ToString()));
-
-                        Final.Add(items);
+                        Final.Add(new ListTemplatesResults(Convert.ToInt32(template.SelectToken("id").ToString()),
+                        template.SelectToken("name").ToString(),
+                        template.SelectToken("layout").ToString(),
+                        template.SelectToken("preview_image").ToString(),
+                        template.SelectToken("date_created").ToString(),
+                        Convert.ToBoolean(template.SelectToken("edit_source").ToString())));
 
                     }
 
