@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace TelriNia.Dynamix.CRM.UserControls
 {
     /// <summary>
-    /// The data grid the pages place (006, 008, 013): the SDK DataGrid under the library's name.
+    /// The data grid the pages place (MailChimpIntegration, OrganizeMergeTage, TemplateList, the configuration screen): the SDK DataGrid under the library's name.
     /// </summary>
     public class PODataGrid : DataGrid
     {
