@@ -14,7 +14,6 @@ using System.Windows.Browser;
 using TelriNia.PowerMailChimp.SL;
 using MarketingListSynchronize.MCIntegrationService;
 using System.Windows.Controls.Primitives;
-using System.Text;
 using System.IO;
 using System.Globalization;
 using System.ServiceModel;
